@@ -1,0 +1,47 @@
+namespace AnimationOrTween
+{
+    /// <summary>
+    /// -1 plays in reverse, 1 plays forward, and 0 toggles.
+    /// </summary>
+    public enum Direction
+    {
+        Reverse = -1,
+        Toggle = 0,
+        Forward = 1,
+    }
+
+    public enum DisableCondition
+    {
+        /// <summary>
+        /// These values line up with Direction: -1 for reverse and 1 for forward.
+        /// </summary>
+        DisableAfterReverse = -1,
+        DoNotDisable = 0,
+        DisableAfterForward = 1,
+    }
+
+    public enum EnableCondition
+    {
+        DoNothing = 0,
+        EnableThenPlay = 1,
+        IgnoreDisabledState = 2,
+    }
+
+    public enum Trigger
+    {
+        OnClick,
+        OnHover,
+        OnPress,
+        OnHoverTrue,
+        OnHoverFalse,
+        OnPressTrue,
+        OnPressFalse,
+        OnActivate,
+        OnActivateTrue,
+        OnActivateFalse,
+        OnDoubleClick,
+        OnSelect,
+        OnSelectTrue,
+        OnSelectFalse,
+    }
+}

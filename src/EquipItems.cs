@@ -1,0 +1,38 @@
+using UnityEngine;
+
+/// <summary>
+/// Example script showing how to build two items and apply them to an equipment.
+/// </summary>
+
+[AddComponentMenu("NGUI/Examples/Equip Items")]
+public class EquipItems : MonoBehaviour
+{
+	public int[] itemIDs;
+
+	void Start ()
+	{
+		if (itemIDs != null && itemIDs.Length > 0)
+		{
+			InvEquipment eq = GetComponent<InvEquipment>();
+			if (eq == null) eq = gameObject.AddComponent<InvEquipment>();
+
+			int maxQuality = 12;
+
+			for (int i = 0, imax = itemIDs.Length; i < imax; ++i)
+			{
+				int id = itemIDs[i];
+                InvBaseItem baseItem = InvDatabase.FindByID(id);
+
+				if (baseItem != null)
+				{
+					InvGameItem item = new InvGameItem(id, baseItem);
+					item.quality = (InvGameItem.Quality)Random.Range(0, maxQuality);
+					item.itemLevel = NGUITools.RandomRange(baseItem.minItemLevel, baseItem.maxItemLevel);
+					eq.Equip(item);
+				}
+				else Debug.LogWarning("Can't resolve the item ID of " + id);
+			}
+		}
+		Destroy(this);
+	}
+}

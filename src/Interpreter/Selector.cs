@@ -1,0 +1,14 @@
+namespace Interpreter
+{
+	/// <summary>
+	/// Holds no state or behaviour.
+	/// </summary>
+	public class Selector
+	{
+		public Selector()
+		{
+		}
+	}
+
+
+}

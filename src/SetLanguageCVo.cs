@@ -1,0 +1,4 @@
+public class SetLanguageCVo
+{
+    public int languageType;
+}

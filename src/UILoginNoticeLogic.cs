@@ -1,0 +1,35 @@
+using UIFramework;
+using UnityEngine;
+using System;
+
+public class UILoginNoticeLogic : UIBaseLogic<UiLoginNoticePanel>
+{
+
+    /// <summary>
+    /// Skipped when the player opted out earlier this same day of the month, or when there is no
+    /// notice text to show.
+    /// </summary>
+    public override void Show(EPanelID mPanelId, PanelData mData = null)
+    {
+        if(DateTime.Now.Day == SettingData.setting.lastShowDay 
+        || StringUtil.isEmpty(PureSingleton<LoginNoticeMgr>.instance.noticeData))
+            return;
+        base.Show(mPanelId, mData);
+    }
+    protected override void InitPanel()
+    {
+        panel.OnConfirmClick = (GameObject go) =>
+        {
+            // Stores the day of the month; clearing to 0 lets the popup show again next login.
+            if (panel.noPromptToggle.value)
+                SettingData.setting.lastShowDay = DateTime.Now.Day;
+            else
+                SettingData.setting.lastShowDay = 0;
+            Hide();
+        };
+        panel.OnNoPromptToggle = new EventDelegate(() =>
+        {
+        });
+    }
+    
+}

@@ -1,0 +1,6 @@
+    public class UISettingAboutLogic : UIBaseLogic<UISettingAboutPanel>
+    {
+        protected override void InitPanel()
+        {
+        }
+    }
