@@ -6,7 +6,7 @@ public class CardCfg : CardBaseCfg, ICfg
 {
     public string baseId;
     public List<int> evolutions = new List<int>();
-    private string _description;
+    public string _description;
     public ECardType type;
     public ESex sex;
     public int cardMinType;

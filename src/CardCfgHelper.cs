@@ -31,14 +31,14 @@ public class CardCfgHelper : BaseCfgHelper<CardCfgHelper, CardCfg>
     internal List<CardCfg> GetPokedexCfg(EUICareerType type)
     {
         // EUICareerType.None means no career filter, returning every catalogue card.
-        if (type == EUICareerType.None)
+        if (type == EUICareerType.All)
         {
             // FindAll returns a new list on each call, so callers may modify it freely.
             return cfgList.FindAll(a => a.InPokedex == true);
         }
         else
         {
-            return cfgList.FindAll(a => a.InPokedex == true && a.career == type);
+            return cfgList.FindAll(a => a.InPokedex == true && (int)a.career == (int)type);
         };
     }
     /// <summary>

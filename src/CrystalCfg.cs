@@ -1,3 +1,4 @@
+using Message;
 using System.Collections.Generic;
 using UnityEngine;
 

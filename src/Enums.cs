@@ -609,6 +609,7 @@ public enum EFriendCmd
 public enum EItemType
 {
 	Money = 0, //金钱资源	
+	Currency = 0, //Money 的别名
 	CardFragment = 1, //卡牌碎片	
 	Mining = 2, //矿物资源	
 	Collection = 3, //转职材料	
@@ -767,6 +768,10 @@ public enum ERoleCmd
 public enum EResultCode
 {
 	scucess = 0,
+	Success = 0, //scucess 的别名
+	OK = 0,
+	RC_SUCCEED = 0,
+	RESULT_OK = 0,
 	error_card_id = 2, //卡牌不存在
 	error_item_not_enough = 3, //物品不足
 	error_gold_not_enough = 4, //金币不足

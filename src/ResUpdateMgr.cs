@@ -124,7 +124,7 @@ public class ResUpdateMgr
                     });
                     while (true)
                     {
-                        yield return null;
+                        yield break;
                     }
                 }
                 OutLog.Log("下载服务端的ZIP更新比对文件----完成");
@@ -153,7 +153,7 @@ public class ResUpdateMgr
                 });
                 while (true)
                 {
-                    yield return null;
+                    yield break;
                 }
             }
             OutLog.Log("下载服务端的更新比对文件----完成");
@@ -221,7 +221,7 @@ public class ResUpdateMgr
 
     public static IEnumerator ProcessResUpdate()
     {
-        if (waitCheck)
+        while (waitCheck)
         {
             yield return null;
         }

@@ -83,10 +83,8 @@ public class UIBagReception : NetBaseReception<UIBagReception>, INetReception
                         NetResultCode.TipResult(respVo.result);
                         return;
                     }                  
-                    MessageCenter.PostMessage(EMessage.Bag_List_Refresh);
-                    // The refresh message is posted before the list is stored, so listeners that
-                    // read the bag at once still see the old list.
                     PureSingleton<UIBagDataMgr>.instance.SetGoodsData(respVo.goods);
+                    MessageCenter.PostMessage(EMessage.Bag_List_Refresh);
                     // Reports the bag list as received to the login sequence; on failure it is
                     // never called.
                     GameInitRequest.Reception();

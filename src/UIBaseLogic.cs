@@ -1,3 +1,4 @@
+using ECheackOpenFlag = OpenFlag;
 using UnityEngine;
 using UIFramework;
 using TorleMex;

@@ -31,6 +31,27 @@ public class UICopyIntorPanel : UIBasePanel
 	{
 		this.copyCfg = (CopyBaseCfg)panelData.data;
 	}
+
+	protected override void OnShowPanel()
+	{
+		// 每次显示换成这一关的胜利奖励和掉落
+		ClearGrid(VictoryAward);
+		ClearGrid(DropGrid);
+		copyCfg.rewardMoney.ForEach(PrintRewardMoney);
+		BaseCfgHelper<DropOutCfgHelper, DropOutCfg>.instance.GetByGroup(copyCfg.dropGroup).ForEach(PrintDropOutCfg);
+		VictoryAward.repositionNow = true;
+		DropGrid.repositionNow = true;
+	}
+
+	void ClearGrid(UIGrid grid)
+	{
+		for (int i = grid.transform.childCount - 1; i >= 0; i--)
+		{
+			GameObject child = grid.transform.GetChild(i).gameObject;
+			child.SetActive(false);
+			GameObjectUtil.Destroy(child);
+		}
+	}
 	#endregion
 	protected override void AddDelegate()
 	{

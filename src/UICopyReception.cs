@@ -1,5 +1,7 @@
 using UnityEngine;
 using TorleMex;
+using battle;
+using UIFramework;
 
 public class UICopyReception : NetBaseReception<UICopyReception>, INetReception
 {

@@ -14,7 +14,7 @@ public class UICreateAccountLogic : UIBaseLogic<UICreateAccountPanel>
     {
         panel.OnBind = go =>
         {
-            if (!VerifyInputUtil.VerifyInput(panel.InputAc.value, panel.InputPsw.value))
+            if (!VerifyInputUtil.VerifyInput(panel.InputAc.value, panel.InputPsw.value, true))
             {
                 return;
             }
@@ -38,6 +38,7 @@ public class UICreateAccountLogic : UIBaseLogic<UICreateAccountPanel>
                     break;
                 case UIAccountCreatePanelType.CreateAccount:
                 default:
+                    SettingData.setting.visitorName = string.Empty;
                     Engine.Instance.StartCoroutine(UseRegist());
                     break;
             }

@@ -168,7 +168,7 @@ public class UIFriendDataMgr : PureSingleton<UIFriendDataMgr>,IDispose
     public void RemoveRecommendPlayer(long playerID)
     {
         // Reads the backing field so a null list does not trigger the getter's auto-request.
-        if(RecommendPlayers==null){return;}
+        if(recommendPlayers==null){return;}
         OtherInfoVo removePlayer = RecommendPlayers.Find((OtherInfoVo a) => {
             return a.playerId == playerID;
         });

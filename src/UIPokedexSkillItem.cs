@@ -1,4 +1,5 @@
 using battle;
+using UIFramework;
 using UnityEngine;
 
 

@@ -1,5 +1,6 @@
 using System;
 using UnityEngine;
+using UIFramework;
 
 
 public class UISettingChangeIconLogic : UIBaseLogic<UISettingChangeIconPanel>

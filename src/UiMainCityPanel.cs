@@ -184,7 +184,7 @@ public class UiMainCityPanel : UIBasePanel
         // The delay is in milliseconds, plus 100 so the recheck lands just after the start. For
         // example, 30 s to go gives 30100 ms.
         if(deltatime.TotalSeconds>0)
-        TimerBaseManager<TimerManager>.instance.DoOnce((int)(deltatime.TotalSeconds*1000)+100, new Handler(UpdateActivity2State));
+        TimerBaseManager<TimerManager>.instance.DoOnce((int)Math.Min(deltatime.TotalSeconds*1000+100, 86400000), new Handler(UpdateActivity2State));
     }
 
     /// <summary>

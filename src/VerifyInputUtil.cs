@@ -13,15 +13,15 @@ public class VerifyInputUtil
     }
     public static bool VerifyInput(string value, bool isTips = false)
     {
-        if (!Regex.IsMatch(value, @"^[\w\@_]*$"))
-        {
-            UIDialog.Show("ui_text_notMatch");
-            return false;
-        }
-
         if (value.IndexOf(" ", StringComparison.Ordinal) != -1)
         {
             UIDialog.Show("ui_input_not_spaces");
+            return false;
+        }
+
+        if (!Regex.IsMatch(value, @"^[\w\@_]*$"))
+        {
+            UIDialog.Show("ui_text_notMatch");
             return false;
         }
 
@@ -41,7 +41,7 @@ public class VerifyInputUtil
             }
             return false;
         }
-        byte[] bytes = Util.ToBytes(value);
+        byte[] bytes = Util.stringToBytes(value);
         if (bytes.Length < min || bytes.Length > max)
         {
             if (isTips)

@@ -1,6 +1,7 @@
 using LitJson;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 
 namespace GameFramework
 {

@@ -1,0 +1,4 @@
+/// <summary>
+/// 卡牌格子的点击回调
+/// </summary>
+public delegate void CardItemClick(PartCardItem vo);

@@ -1,0 +1,44 @@
+// Namespaces named by `using` lines of the first commit that hold no types in this code.
+namespace TorleMex
+{
+}
+
+namespace Weltavex.Utils
+{
+}
+
+namespace com.lorlenix.sg.GameCore.data
+{
+}
+
+namespace Assets.Scripts.MapView
+{
+}
+
+namespace Logic
+{
+}
+
+namespace ProtoDef
+{
+}
+
+namespace Data
+{
+}
+
+namespace sxmj.proto
+{
+}
+
+namespace Utils
+{
+}
+
+namespace UIProtocol
+{
+}
+
+namespace SignMsg
+{
+}

@@ -1,0 +1,10 @@
+/// <summary>
+/// 赛季奖励表。表由 ConfigMgr 原样存着，第一次用到时在构造里解析
+/// </summary>
+public class SeasonRewardCfgHelper : BaseCfgHelper<SeasonRewardCfgHelper, SeasonRewardCfg>
+{
+    public SeasonRewardCfgHelper()
+    {
+        AnalysisConfig(ConfigRule.SeasonReward);
+    }
+}

@@ -1,0 +1,41 @@
+using UIFramework;
+
+/// <summary>
+/// 万能碎片兑换：用万能碎片合成卡牌碎片，一次 1 个或最多 10 个
+/// </summary>
+public class UICardChangePieceLogic : UIBaseLogic<UICardChangePiecePanel>
+{
+    protected override void InitPanel()
+    {
+        panel.OnChangeOne = g =>
+        {
+            UIBagRequest.SynthesisItem(panel.data.item.id, 1);
+        };
+        panel.OnChangeMany = g =>
+        {
+            // 与按钮上显示的数量一致：拥有的万能碎片数，最多 10 个
+            int num = PureSingleton<UIBagDataMgr>.instance.GetItemNum(panel.data.item.needItem[0].item);
+            UIBagRequest.SynthesisItem(panel.data.item.id, num >= 10 ? 10 : num == 0 ? 1 : num);
+        };
+        panel.OnClose = g =>
+        {
+            MessageCenter.PostMessage(EMessage.Hide_View, EPanelID.CardChangePiece);
+        };
+
+        panel.AddObserver = () =>
+        {
+            MessageCenter.AddMessage(EMessage.Bag_OnCompound, OnRefresh);
+            MessageCenter.AddMessage(EMessage.Bag_List_Refresh, OnRefresh);
+        };
+        panel.RemoveObserver = () =>
+        {
+            MessageCenter.RemoveMessage(EMessage.Bag_OnCompound, OnRefresh);
+            MessageCenter.RemoveMessage(EMessage.Bag_List_Refresh, OnRefresh);
+        };
+    }
+
+    private void OnRefresh()
+    {
+        panel.RefreshNum();
+    }
+}

@@ -1,0 +1,29 @@
+/// <summary>
+/// 竞技场数据：竞技场（和挑战赛）的队伍
+/// </summary>
+public class UIJJCDataMgr : PureSingleton<UIJJCDataMgr>
+{
+    public JJCInfoVo JJCInfoVo = new JJCInfoVo();
+
+    public void AddBattleCard(long cardId)
+    {
+        CardVo vo = PureSingleton<UICardDataMgr>.instance.GetCard(cardId);
+        if (vo == null || JJCInfoVo.cardIdList.Contains(cardId))
+        {
+            return;
+        }
+        JJCInfoVo.cardIdList.Add(cardId);
+        JJCInfoVo.cardList.Add(vo);
+    }
+
+    public void RemoveBattleCard(long cardId)
+    {
+        JJCInfoVo.cardIdList.Remove(cardId);
+        JJCInfoVo.cardList.RemoveAll(a => a.cardId == cardId);
+    }
+
+    public bool ContainsBattleList(long cardId)
+    {
+        return JJCInfoVo.cardIdList.Contains(cardId);
+    }
+}

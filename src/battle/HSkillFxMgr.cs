@@ -1,0 +1,31 @@
+using UnityEngine;
+
+namespace battle
+{
+    /// <summary>
+    /// 技能特效：武器挂到骨骼上，特效加到节点下（名字为空时不做）
+    /// </summary>
+    public class HSkillFxMgr : PureSingleton<HSkillFxMgr>
+    {
+        /// <summary>
+        /// 把武器模型挂到 parent 下名为 skeleton 的骨骼上（找不到骨骼时挂在 parent 上）
+        /// </summary>
+        public void PlayFx(string weapon, string skeleton, Transform parent)
+        {
+            if (string.IsNullOrEmpty(weapon))
+                return;
+            Transform bone = Util.FindSkeletonInChildren(parent, skeleton);
+            GameObjectUtil.AddChild2(bone != null ? bone.gameObject : parent.gameObject, AssetMgr.LoadFx(weapon));
+        }
+
+        /// <summary>
+        /// 在 parent 上播放特效，from/to 为施法者和目标所在格子
+        /// </summary>
+        public void PlayFx(string fx, Transform parent, Vector2 from, Vector2 to)
+        {
+            if (string.IsNullOrEmpty(fx))
+                return;
+            GameObjectUtil.AddChild2(parent.gameObject, AssetMgr.LoadFx(fx));
+        }
+    }
+}

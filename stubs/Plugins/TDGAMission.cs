@@ -1,0 +1,18 @@
+// Stand-in for TalkingData's TDGAMission: mission begin/complete/fail events, recorded in TalkingDataLog.
+public static class TDGAMission
+{
+    public static void OnBegin(string missionId)
+    {
+        TalkingDataLog.Record("TDGAMission.OnBegin(" + missionId + ")");
+    }
+
+    public static void OnCompleted(string missionId)
+    {
+        TalkingDataLog.Record("TDGAMission.OnCompleted(" + missionId + ")");
+    }
+
+    public static void OnFailed(string missionId, string cause)
+    {
+        TalkingDataLog.Record("TDGAMission.OnFailed(" + missionId + ", " + cause + ")");
+    }
+}

@@ -1,0 +1,15 @@
+// Stand-in for Unity's AsyncOperation: an operation that is already done when returned.
+namespace UnityEngine
+{
+    public class AsyncOperation : YieldInstruction
+    {
+        public bool isDone { get; internal set; }
+        public float progress { get { return isDone ? 1f : 0f; } }
+        public bool allowSceneActivation { get; set; }
+
+        public AsyncOperation()
+        {
+            isDone = true;
+        }
+    }
+}

@@ -1,0 +1,27 @@
+// Stand-in for Unity's SceneManager: LoadScene goes through UnityHost.LoadScene.
+namespace UnityEngine.SceneManagement
+{
+    public static class SceneManager
+    {
+        public static void LoadScene(string sceneName)
+        {
+            UnityHost.LoadScene(sceneName);
+        }
+
+        public static void LoadScene(string sceneName, LoadSceneMode mode)
+        {
+            UnityHost.LoadScene(sceneName);
+        }
+
+        public static Scene GetActiveScene()
+        {
+            return new Scene(UnityHost.ActiveScene);
+        }
+    }
+
+    public enum LoadSceneMode
+    {
+        Single = 0,
+        Additive = 1,
+    }
+}

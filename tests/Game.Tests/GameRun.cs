@@ -1,0 +1,107 @@
+using System;
+using System.IO;
+using System.Threading;
+using StandIn.Player;
+using StandIn.Server;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Game.Tests
+{
+    /// <summary>
+    /// The game as the Player runs it: the stand-in servers and the "Start" scene, booted once for the
+    /// whole test run (the game keeps its state in statics, as in Unity), with frames pumped on demand.
+    /// </summary>
+    public static class GameRun
+    {
+        public static StandInServers Servers;
+        public static string DataDir;
+        /// <summary>The game time at which GameLogo's scene "Start" became the active scene.</summary>
+        public static float StartSceneAt;
+        static Engine engine;
+
+        /// <summary>Boots the game once: settings, logics, the update check and all configs, then GameLogin.</summary>
+        public static void Boot()
+        {
+            if (engine != null)
+                return;
+            string home = Path.Combine(Path.GetTempPath(), "game-tests-" + Guid.NewGuid().ToString("N"));
+            DataDir = Scenes.DefaultDataDir(Path.Combine(home, "server"));
+            UnityHost.PersistentDataPath = Path.Combine(home, "persistent");
+            Directory.CreateDirectory(UnityHost.PersistentDataPath);
+            Servers = new StandInServers(DataDir, null);
+            Servers.Start();
+            Scenes.Register(Servers);
+            float start = Time.time;
+            UnityHost.LoadScene("Logo");
+            Assert.True(RunUntil(() => UnityHost.ActiveScene == "Start", 10), "GameLogo did not load Start");
+            StartSceneAt = Time.time - start;
+            engine = UnityEngine.Object.FindObjectOfType<Engine>();
+            Assert.True(RunUntil(() => Commands.Find("kaichang(Clone)") != null, 60), "the boot did not reach the login opening");
+        }
+
+        /// <summary>The replies the game server gives from now on: a file under tests/Game.Tests/Data.</summary>
+        public static void Replies(string dataFile)
+        {
+            Servers.SetReplies(Path.Combine(AppContext.BaseDirectory, "Data", dataFile));
+        }
+
+        /// <summary>Runs frames until cond holds or maxSeconds of game time pass; pauses a little each
+        /// frame so that replies over loopback arrive in a few frames, as they would at 30 frames a second.</summary>
+        public static bool RunUntil(Func<bool> cond, float maxSeconds = 20)
+        {
+            for (float t = 0; t < maxSeconds; t += UnityHost.FrameTime)
+            {
+                if (cond())
+                    return true;
+                UnityHost.RunFrame();
+                Thread.Sleep(1);
+            }
+            return cond();
+        }
+
+        /// <summary>From wherever the game is (the opening after Boot, or the game after an earlier test: logged out
+        /// first) to the Enter button of the server panel: skips the opening, logs in with the default account
+        /// tester/123456 in the LoginAccount panel (or the saved account logs in by itself), then clicks Enter,
+        /// which connects to the game server. The game server answers with the replies of repliesFile.</summary>
+        public static void Run(float seconds)
+        {
+            RunUntil(() => false, seconds);
+        }
+
+        public static GameObject Find(string path)
+        {
+            return Commands.Find(path);
+        }
+
+        /// <summary>Clicks the active object whose path ends with path, as the Player's click does, then runs a frame.</summary>
+        public static void Click(string path)
+        {
+            GameObject go = Find(path);
+            Assert.True(go != null, "no active object ends with " + path + "\n" + Commands.Screen());
+            UICamera.Click(go);
+            UnityHost.RunFrame();
+        }
+
+        public static void Type(string path, string text)
+        {
+            GameObject go = Find(path);
+            Assert.True(go != null, "no active input ends with " + path);
+            go.GetComponent<UIInput>().value = text;
+        }
+
+        public static string Screen()
+        {
+            return Commands.Screen();
+        }
+
+        public static string Label(string path)
+        {
+            GameObject go = Find(path);
+            Assert.True(go != null, "no active label ends with " + path + "\n" + Commands.Screen());
+            return go.GetComponent<UILabel>().text;
+        }
+    }
+}
