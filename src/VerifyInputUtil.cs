@@ -13,15 +13,15 @@ public class VerifyInputUtil
     }
     public static bool VerifyInput(string value, bool isTips = false)
     {
-        if (value.IndexOf(" ", StringComparison.Ordinal) != -1)
-        {
-            UIDialog.Show("ui_input_not_spaces");
-            return false;
-        }
-
         if (!Regex.IsMatch(value, @"^[\w\@_]*$"))
         {
             UIDialog.Show("ui_text_notMatch");
+            return false;
+        }
+
+        if (value.IndexOf(" ", StringComparison.Ordinal) != -1)
+        {
+            UIDialog.Show("ui_input_not_spaces");
             return false;
         }
 
