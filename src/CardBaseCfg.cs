@@ -47,6 +47,11 @@ public abstract class CardBaseCfg : ICfg
     /// 羁绊卡牌 id
     /// </summary>
     public List<int> Fetters = new List<int>();
+    /// <summary>
+    /// 合体技需要的伙伴（逗号分隔的卡牌 baseId），先试 fetters1，不成再试 fetters2
+    /// </summary>
+    public string fetters1;
+    public string fetters2;
 
     public string name
     {

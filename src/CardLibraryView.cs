@@ -59,6 +59,18 @@ public class CardLibraryView : IDispose
         grid.GetComponent<UIGrid>().repositionNow = true;
     }
 
+    /// <summary>
+    /// 已上阵的卡牌显示上阵标记（布阵界面）
+    /// </summary>
+    public void UpdateBattleMark()
+    {
+        for (int i = 0; i < cardItems.Count; i++)
+        {
+            if (cardItems[i].cardVo != null)
+                cardItems[i].SetBattleMark(PureSingleton<UIPresetTeamMgr>.instance.isInBattle(cardItems[i].cardVo.cardId));
+        }
+    }
+
     private void SetCardCount(int count)
     {
         for (int i = cardItems.Count; i < count; i++)

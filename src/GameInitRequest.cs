@@ -106,8 +106,12 @@ public class GameInitRequest
 
         if (UICopyDataMgr.instance.copyInfo != null && UICopyDataMgr.instance.copyInfo.nextPassMainId == 1)
         {
-            UIRoleRequest.EnterMainScene();
-            UICopyRequest.EnterCopy(UICopyDataMgr.instance.copyInfo.nextPassMainId, battle.EBattleType.Main);
+            //新角色先看世界观，关闭时由 SkipWeltanschauung 进入第一关；世界观打不开时直接进入
+            if (!WeltanschauungLogic.Show())
+            {
+                UIRoleRequest.EnterMainScene();
+                UICopyRequest.EnterCopy(UICopyDataMgr.instance.copyInfo.nextPassMainId, battle.EBattleType.Main);
+            }
         }
         else
         {

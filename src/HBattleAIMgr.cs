@@ -76,9 +76,7 @@ public class HBattleAIMgr : PureSingleton<HBattleAIMgr>, IDispose
 	{
 		get
 		{
-			if (aiList == null)return false;
-			if (aiList.Count == 0)return false;
-			return true;
+			return aiList != null;
 		}
 	} 
 	public void Dispose()

@@ -7,4 +7,8 @@ public class JJCInfoVo
 {
     public List<long> cardIdList = new List<long>();
     public List<CardVo> cardList = new List<CardVo>();
+    /// <summary>
+    /// 段位（DanCfg id）
+    /// </summary>
+    public int myDan;
 }

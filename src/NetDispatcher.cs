@@ -12,14 +12,37 @@ public class NetDispatcher : IClientCallback
     {
         // login
         // net
+        { ENetModule.Account, UIAccountReception.instance },
+        { ENetModule.Role, UIRoleReception.instance },
+        { ENetModule.Equipment, UIEquipReception.instance },
+        { ENetModule.JJC, UIJJCReception.instance },
+        { ENetModule.CONVOY, UIEscortReception.instance },
+        { ENetModule.OPERACTIVITIES, UIOperateReception.instance },
+        { ENetModule.UNION, UIGuildReception.instance },
+        { ENetModule.MIRACLE, UIMiracleReception.instance },
+        { ENetModule.EMAIL, UIEmailReception.instance },
+        { ENetModule.QIANDAO, UISignReception.instance },
+        { ENetModule.TASK, UITaskReception.instance },
+        { ENetModule.ACTIVITY, UIActivityReception.instance },
+        { ENetModule.WELFARE, UIWelfareReception.instance },
         // main
+        { ENetModule.Chat, UIChatReception.instance },
         // cards
+        { ENetModule.Card, UICardReception.instance },
         // bagshop
+        { ENetModule.Bag, UIBagReception.instance },
+        { ENetModule.SHOP, UIShopReception.instance },
         // friend
+        { ENetModule.FRIEND, UIFriendReception.instance },
         // mining
+        { ENetModule.MINING, UIMiningReception.instance },
         // copy
+        { ENetModule.Copy, UICopyReception.instance },
+        { ENetModule.ACTIVITY_FUBEN, UICopyActivityReception.instance },
         // jjc
+        { ENetModule.RANK_ARENA, UIJJCRankReception.instance },
         // battle
+        { ENetModule.Battle, HBattleReception.instance },
     };
 
     public void ProcessNetMessage(Msg msg, string clientJson)

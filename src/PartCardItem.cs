@@ -75,7 +75,7 @@ public class PartCardItem : IDispose
             nameLabel.text = Language.text(vo.name);
         SetLevel(vo.level);
         SetStar(vo.star);
-        GameObjectUtil.SetActive(battleMark, false);
+        GameObjectUtil.SetActive(battleMark, nture.showBattleMark && PureSingleton<UIPresetTeamMgr>.instance.isInBattle(vo.cardId));
         GameObjectUtil.SetActive(redPoint, nture.showRedPoint && (PureSingleton<RedPointManager>.instance.GetCardEvolutionPoint(vo.cardId)
             || PureSingleton<RedPointManager>.instance.GetCardSkillPoint(vo.cardId) || PureSingleton<RedPointManager>.instance.GetCardEquipPoint(vo.cardId)));
         GameObjectUtil.SetActive(convoy, nture.showConvoy && vo.isConvoy);

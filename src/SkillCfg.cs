@@ -38,6 +38,18 @@ public class SkillCfg : ICfg
     /// 技能效果 id（SkillEffectCfg）
     /// </summary>
     public string effectId;
+    /// <summary>
+    /// 战斗中的技能类型（普攻、主动、合体、必杀、气力）
+    /// </summary>
+    public battle.ESkillType skillType;
+    /// <summary>
+    /// 消耗：气力技能耗 mp，必杀耗怒气
+    /// </summary>
+    public int cost;
+    /// <summary>
+    /// 爆炸范围：相对落点的格子偏移（空为只打落点）
+    /// </summary>
+    public List<Vector2> explodeRangeList = new List<Vector2>();
 
     public string name
     {

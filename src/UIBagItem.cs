@@ -7,7 +7,6 @@ using UnityEngine;
 public class UIBagItem : IDispose
 {
     public GameObject go;
-    public UIBagItemData data;
     UISprite frame;
     UITexture icon;
     UILabel numLabel;
@@ -25,7 +24,6 @@ public class UIBagItem : IDispose
     /// </summary>
     public void UpdateItem()
     {
-        data = null;
         go.SetActive(true);
         SetView(UIBagUtil.GetBorderName(false), null, string.Empty);
     }
@@ -43,11 +41,6 @@ public class UIBagItem : IDispose
     public void UpdateItem(GoodsSVo goods)
     {
         UpdateItem(new UIBagItemData(goods));
-    }
-
-    public void UpdateItem(ItemCfg cfg)
-    {
-        UpdateItem(new UIBagItemData(cfg));
     }
 
     public void UpdateItem(DropOutCfg outCfg)
@@ -69,7 +62,6 @@ public class UIBagItem : IDispose
 
     public void UpdateItem(UIBagItemData itemData)
     {
-        data = itemData;
         go.SetActive(true);
         if (itemData.CardID != 0)
         {

@@ -88,9 +88,11 @@ public class UICardEvolutionPanel : UIBasePanel
         {
             // Missing items are created one per frame. Items already pooled are refreshed without
             // waiting.
-            if (i >= cardItems.Count) { CreateCardItem(); yield return null; }
+            bool created = i >= cardItems.Count;
+            if (created) { CreateCardItem(); }
             cardItems[i].UpdateItem(BaseCfgHelper<CardEvolutionCfgHelper, CardEvolutionCfg>.instance.GetCfg(currentCard.cfg.evolutions[i]), currentCard.level);
             CardGrid.repositionNow = true;
+            if (created) { yield return null; }
         }
     }
 

@@ -75,6 +75,21 @@ public class UICardLogic : UIBaseLogic<UICardPanel>
         };
     }
 
+    public override void Show(EPanelID mPanelId, PanelData mData = null)
+    {
+        base.Show(mPanelId, mData);
+        if (IsShow)
+        {
+            // 界面只隐藏上一个页签，其余页签视图在这里隐藏，只留选中的一个
+            UICardBaseView[] tabs = { panel.upgradeView, panel.equipView, panel.evolveView, panel.skillView, panel.runeView };
+            for (int i = 0; i < tabs.Length; i++)
+            {
+                if (tabs[i] != panel.currentView)
+                    tabs[i].HideView();
+            }
+        }
+    }
+
     private void OnCardChange()
     {
         panel.RefreshData();

@@ -16,6 +16,16 @@ public class UIEscortDataMgr : PureSingleton<UIEscortDataMgr>
     /// </summary>
     public List<long> LootTempCardIdList = new List<long>();
 
+    /// <summary>
+    /// 保存的抢夺队伍
+    /// </summary>
+    public List<long> LootCardIdList = new List<long>();
+
+    /// <summary>
+    /// 选中的护送车
+    /// </summary>
+    public EscortCfg CurrentChoose;
+
     public List<CardVo> TempCardList
     {
         get { return tempcarIdList.Select(id => PureSingleton<UICardDataMgr>.instance.GetCard(id)).Where(vo => vo != null).ToList(); }
@@ -55,6 +65,14 @@ public class UIEscortDataMgr : PureSingleton<UIEscortDataMgr>
     public void RemoveLootCard(long cardId)
     {
         LootTempCardIdList.Remove(cardId);
+    }
+
+    /// <summary>
+    /// 保存抢夺队伍
+    /// </summary>
+    public void SaveLootCard()
+    {
+        LootCardIdList = new List<long>(LootTempCardIdList);
     }
 
     public bool ContainsLootList(long cardId)

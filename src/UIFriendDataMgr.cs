@@ -120,7 +120,7 @@ public class UIFriendDataMgr : PureSingleton<UIFriendDataMgr>,IDispose
     {
         RecommendPlayers = recommendPlayers;
 
-        if(RecommendPlayers == null)
+        if(this.recommendPlayers == null)
         {
             RecommendPlayers = new List<OtherInfoVo>();
         }

@@ -38,4 +38,13 @@ public class UIGuildRequest
         UIWaiting.Show();
         GameSocket.SendMessage(ENetModule.UNION, (int)UIGuildCmd.GET_UNION_INFO);
     }
+
+    /// <summary>
+    /// 挑战公会boss（用玩家的出战队伍）
+    /// </summary>
+    public static void BattleBoss()
+    {
+        UIWaiting.Show();
+        GameSocket.SendMessage(ENetModule.UNION, (int)UIGuildCmd.BATTLE_BOSS);
+    }
 }

@@ -26,4 +26,12 @@ public class UIJJCDataMgr : PureSingleton<UIJJCDataMgr>
     {
         return JJCInfoVo.cardIdList.Contains(cardId);
     }
+
+    /// <summary>
+    /// 竞技场战斗的初始化推送：交给战斗开始加载
+    /// </summary>
+    public void SetJJCBattleDtatVo(battle.BattleInitPushSVo vo)
+    {
+        PureSingleton<battle.HBattleDataMgr>.instance.SetBattleData(vo);
+    }
 }

@@ -29,7 +29,7 @@ public class UIJJCRankDataMgr : PureSingleton<UIJJCRankDataMgr>, IDispose
         // Newest records come first: b.time - a.time is positive when b is later.
         vo.records.Sort((a, b) =>
         {
-            return (int)(b.time - a.time);
+            return b.time.CompareTo(a.time);
         });
 
         JJCRankInfo = vo;

@@ -1,3 +1,5 @@
+using UnityEngine;
+
 public class UIJJCRankingItem : GridPartItem, IDispose
 {
     public UIJJCRankNetVo.ArenaRoleVo myData;

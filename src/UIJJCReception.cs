@@ -13,6 +13,7 @@ public class UIJJCReception : NetBaseReception<UIJJCReception>, INetReception
         {
             case EJJCCmd.GET_ARENA_INFO:
                 {
+                    PureSingleton<UIJJCDataMgr>.instance.JJCInfoVo = Util.ToObject<JJCInfoVo>(json);
                     if (GameInitRequest.isInitRequest)
                     {
                         GameInitRequest.Reception();

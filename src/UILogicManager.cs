@@ -39,12 +39,22 @@ public class UILogicManager
         { EPanelID.CreateRole, () => new UICreateRoleLogic() },
         { EPanelID.AccountQuestion, () => new UIAccountQuestionLogic() },
         // main
+        { EPanelID.MainCity, () => new UIMainCityLogic() },
         { EPanelID.MainTopBar, () => new UIMainTopLogic() },
         { EPanelID.ChangeIcon, () => new UISettingChangeIconLogic() },
         { EPanelID.SettingAbout, () => new UISettingAboutLogic() },
         { EPanelID.Topup, () => new UITopupLogic() },
         { EPanelID.Notice, () => new UINoticeLogic() },
         // cards
+        { EPanelID.CardLibrary, () => new UICardLibraryLogic() },
+        { EPanelID.Card, () => new UICardLogic() },
+        { EPanelID.CardEvolution, () => new UICardEvolutionLogic() },
+        { EPanelID.CardDecompose, () => new UICardDecomposeLogic() },
+        { EPanelID.Card_EquipRune, () => new UICardEquipRuneLogic() },
+        { EPanelID.CardChangePiece, () => new UICardChangePieceLogic() },
+        { EPanelID.GetCard, () => new UIGetCardLogic() },
+        { EPanelID.Pokedex, () => new UIPokedexLogic() },
+        { EPanelID.PokedexInfo, () => new UIPokedexInfoLogic() },
         // bagshop
         { EPanelID.Bag, () => new UIBagLogic() },
         { EPanelID.SaleNum, () => new UISaleNumLogic() },
@@ -57,6 +67,7 @@ public class UILogicManager
         { EPanelID.ItemDetails, () => new UICommonLogic<UIItemDetailsPanel>() },
         // friend
         { EPanelID.Friend, () => new UIFriendLogic() },
+        { EPanelID.FriendInfo, () => new UIFriendInfoLogic() },
         // mining
         { EPanelID.Mining, () => new UIMiningLogic() },
         { EPanelID.Mining_BuyBomb, () => new UIMiningBuyBombLogic() },
@@ -64,9 +75,15 @@ public class UILogicManager
         { EPanelID.Mining_UseBomb, () => new UIMiningUseBombLogic() },
         { EPanelID.Mining_UseItem, () => new UIMiningUseItemLogic() },
         // copy
+        { EPanelID.Copy, () => new UICopyLogic() },
         { EPanelID.CopyIntor, () => new UICopyIntorLogic() },
         { EPanelID.CopyActivityDoor, () => new UICommonLogic<UICopyActivityDoorPanel>() },
         // jjc
+        { EPanelID.JJCMenu, () => new UIJJCMenuLogic() },
+        { EPanelID.JJCRanking, () => new UIJJCRankingLogic() },
+        { EPanelID.JJCRankingRule, () => new UIJJCRankingRuleLogic() },
+        { EPanelID.JJCRankRecode, () => new UIJJCRecodeLogic() },
+        { EPanelID.JJCRule, () => new UIJJCRuleLogic() },
         // battle
     };
 

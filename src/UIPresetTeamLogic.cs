@@ -1,3 +1,5 @@
+using UIFramework;
+
 /// <summary>
 /// Default preset rules, also used for arena modes, which offer the battle-entry button.
 /// </summary>

@@ -8,6 +8,11 @@ public class UITrainingCampDataMgr : PureSingleton<UITrainingCampDataMgr>
 {
     public List<long> tempcarIdList = new List<long>();
 
+    /// <summary>
+    /// 训练场信息（出战卡牌）
+    /// </summary>
+    public TrainingInfoVo trainingInfo = new TrainingInfoVo();
+
     public List<CardVo> TempCardList
     {
         get { return tempcarIdList.Select(id => PureSingleton<UICardDataMgr>.instance.GetCard(id)).Where(vo => vo != null).ToList(); }

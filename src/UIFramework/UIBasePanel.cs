@@ -107,20 +107,18 @@ namespace UIFramework
 
         internal void CallShow(PanelData panelData)
         {
+            //先注册监听，面板显示时发出的消息（如红点检查）才有人收到
             if (!IsShown)
             {
                 gameObject.SetActive(true);
-            }
-            InitData(panelData);
-            OnShowPanel();
-            if (!IsShown)
-            {
                 IsShown = true;
                 if (AddObserver != null)
                 {
                     AddObserver();
                 }
             }
+            InitData(panelData);
+            OnShowPanel();
         }
 
         internal void CallHide()

@@ -52,6 +52,15 @@ namespace UIFramework
             { EPanelID.Topup, "UI_TopupAndShop/Topup" },
             { EPanelID.Notice, "UI_Common/Notice" },
             // cards
+            { EPanelID.CardLibrary, "UI_Cards/CardLibrary" },
+            { EPanelID.Card, "UI_Cards/Card" },
+            { EPanelID.CardEvolution, "UI_Cards/CardEvolution" },
+            { EPanelID.CardDecompose, "UI_Cards/CardDecompose" },
+            { EPanelID.Card_EquipRune, "UI_Cards/CardEquipRune" },
+            { EPanelID.CardChangePiece, "UI_Cards/CardChangePiece" },
+            { EPanelID.GetCard, "UI_Cards/GetCard" },
+            { EPanelID.Pokedex, "UI_Pokedex/Pokedex" },
+            { EPanelID.PokedexInfo, "UI_Pokedex/PokedexInfo" },
             // bagshop
             { EPanelID.Bag, "UI_Bag/Bag" },
             { EPanelID.SaleNum, "UI_Bag/SaleNum" },
@@ -76,6 +85,13 @@ namespace UIFramework
             { EPanelID.CopyIntor, "UI_Copy/CopyIntor" },
             { EPanelID.CopyActivityDoor, "UI_Copy/CopyActivityDoor" },
             // jjc
+            { EPanelID.JJCRanking, "UI_JJC/JJCRanking" },
+            { EPanelID.JJCRankingRule, "UI_JJC/JJCRankingRule" },
+            { EPanelID.JJCRankRecode, "UI_JJC/JJCRankRecode" },
+            { EPanelID.JJCRule, "UI_JJC/JJCRule" },
+            { EPanelID.PresetTeam, "UI_Team/PresetTeam" },
+            { EPanelID.CampPresetTeam, "UI_Team/PresetTeam" },
+            { EPanelID.EscortPresetTeam, "UI_Team/PresetTeam" },
             // battle
         };
 

@@ -177,7 +177,7 @@ namespace battle
                         
 					    for (int i = 0; i < skillInfo.cfgSkill.attackRangeList.Count; i++)
 					    {
-						    var targetTemp =skillInfo.cfgSkill.attackRangeList[i].ToPoint2();
+						    var targetTemp =(curActorInfo.vector2 + skillInfo.cfgSkill.attackRangeList[i]).ToPoint2();
 						    // Only the first four cells of the configured range are tried as
 						    // explosion centres.
 						    if (i >= 4)continue;

@@ -27,5 +27,33 @@ namespace battle
                 return;
             GameObjectUtil.AddChild2(parent.gameObject, AssetMgr.LoadFx(fx));
         }
+
+        public void PlayFx(string fx, Transform parent)
+        {
+            PlayFx(fx, parent, Vector2.zero, Vector2.zero);
+        }
+
+        /// <summary>
+        /// 在地图的格子上播放特效
+        /// </summary>
+        public void PlayFx(string fx, Vector2 cell)
+        {
+            if (string.IsNullOrEmpty(fx))
+                return;
+            GameObject go = GameObjectUtil.AddChild2(HBattleMapUtil.GetBattleMapTf.gameObject, AssetMgr.LoadFx(fx));
+            go.transform.localPosition = new Vector3(cell.x - 0.5f, 0, cell.y - 0.5f);
+        }
+
+        /// <summary>
+        /// 去掉挂在骨骼上的武器模型（按 PlayFx 时的名字找）
+        /// </summary>
+        public void DestroyFx(string weapon, string skeleton)
+        {
+            if (string.IsNullOrEmpty(weapon))
+                return;
+            GameObject go = GameObject.Find(weapon + "(Clone)");
+            if (go != null)
+                Object.Destroy(go);
+        }
     }
 }

@@ -175,15 +175,7 @@ namespace battle
          */
         void JudeValidActor(HBattleActor mAttackActor, List<HBattleActor> targetActors)
         {
-            targetActors.ForEach(targetActor =>
-            {
-                bool isRange = IsAttackRange(mAttackActor, targetActor);
-                if (!isRange)
-                {
-                    targetActors.Remove(targetActor);
-                    JudeValidActor(mAttackActor, targetActors);
-                }
-            });
+            targetActors.RemoveAll(targetActor => !IsAttackRange(mAttackActor, targetActor));
         }
         /**
          * 选中的大招目标在攻击合体技能范围内

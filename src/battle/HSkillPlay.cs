@@ -36,13 +36,10 @@ namespace battle
                     MessageCenter.PostMessage(EMessage.Destroy_View, UIFramework.EPanelID.BattleBigMerge);
                     PlayOneAttack();
                 }, false);
-                if (mAttackVo.attackSkillType == ESkillType.Super)
-                {
-                    MessageCenter.PostMessage(EMessage.Hide_View, UIFramework.EPanelID.BattleFiexd);
-                }
             }
             else if (mAttackVo.attackGroupId == mapInfo.GetOurGroupId() && mAttackVo.attackSkillType == ESkillType.Super)
             {
+                MessageCenter.PostMessage(EMessage.Hide_View, UIFramework.EPanelID.BattleFiexd);
                 MessageCenter.PostMessage(EMessage.Open_View, UIFramework.EPanelID.BattleBigSuper, new UIFramework.PanelData(attackVo));
                 HBattleMap.scaleTimeMgr.DoOnce(1500, delegate
                 {

@@ -125,6 +125,8 @@ namespace StandIn.Player
             if (label != null) parts.Add("label=\"" + label.text + "\"");
             UISprite sprite = go.GetComponent<UISprite>();
             if (sprite != null && !string.IsNullOrEmpty(sprite.spriteName)) parts.Add("sprite=" + sprite.spriteName);
+            UITexture texture = go.GetComponent<UITexture>();
+            if (texture != null && texture.mainTexture != null) parts.Add("texture=" + texture.mainTexture.name);
             UIInput input = go.GetComponent<UIInput>();
             if (input != null) parts.Add("input=\"" + input.value + "\"");
             UIToggle toggle = go.GetComponent<UIToggle>();

@@ -1,5 +1,6 @@
 // Stand-in for Unity's prefab assets: builds a template tree from a view file, one line per object:
-// `path/from/root Type1 Type2 Type.field=value` (first line: the root's name; `#` starts a comment; "..." quotes).
+// `path/from/root Type1 Type2 Type.field=value` (first line: the root's name; `#` starts a comment; "..." quotes;
+// `GameObject.active=false` makes the object start inactive).
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -50,6 +51,11 @@ namespace UnityEngine
                         continue;
                     }
                     string lhs = tok.Substring(0, eq), value = tok.Substring(eq + 1);
+                    if (lhs == "GameObject.active")
+                    {
+                        go.SetActive(value == "true");
+                        continue;
+                    }
                     int dot = lhs.LastIndexOf('.');
                     Type ct = dot > 0 ? FindType(lhs.Substring(0, dot)) : null;
                     Component comp = ct != null ? go.GetComponent(ct) : null;

@@ -14,9 +14,7 @@ namespace Game.Tests
             GameRun.Boot();
 
             Assert.InRange(GameRun.StartSceneAt, 3f, 3.3f);
-            UiLoadingPanel loading = (UiLoadingPanel)UIManager.Instance.GetPanel(EPanelID.Loading);
-            Assert.Equal(1f, loading.GetComponentInChildren<UISlider>(true).value);
-            Assert.False(loading.IsShown);
+            Assert.Equal(1f, GameRun.LoadingBarAtOpening);
             Assert.Equal(16, WorldRule.player_account_maxLength);
             Assert.Equal(ECareerType.Sword, CardCfgHelper.instance.GetCfg(1001).career);
         }
@@ -73,8 +71,8 @@ namespace Game.Tests
             UIManager.Instance.DestroyPanel(EPanelID.SettingAbout);
             UIManager.panelPaths.Remove(EPanelID.SettingAbout);
 
-            Assert.Equal(new[] { "property", "logic", "bind", "delegate", "data 1", "show", "observe",
-                "unobserve", "hide", "data 2", "show", "observe" }, panel.calls.GetRange(0, 12));
+            Assert.Equal(new[] { "property", "logic", "bind", "delegate", "observe", "data 1", "show",
+                "unobserve", "hide", "observe", "data 2", "show" }, panel.calls.GetRange(0, 12));
         }
 
         [Fact]

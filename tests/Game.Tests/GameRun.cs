@@ -20,6 +20,8 @@ namespace Game.Tests
         public static string DataDir;
         /// <summary>The game time at which GameLogo's scene "Start" became the active scene.</summary>
         public static float StartSceneAt;
+        /// <summary>The Loading panel's bar when the login opening shows.</summary>
+        public static float LoadingBarAtOpening;
         static Engine engine;
 
         /// <summary>Boots the game once: settings, logics, the update check and all configs, then GameLogin.</summary>
@@ -40,6 +42,7 @@ namespace Game.Tests
             StartSceneAt = Time.time - start;
             engine = UnityEngine.Object.FindObjectOfType<Engine>();
             Assert.True(RunUntil(() => Commands.Find("kaichang(Clone)") != null, 60), "the boot did not reach the login opening");
+            LoadingBarAtOpening = UIFramework.UIManager.Instance.GetPanel(UIFramework.EPanelID.Loading).GetComponentInChildren<UISlider>(true).value;
         }
 
         /// <summary>The replies the game server gives from now on: a file under tests/Game.Tests/Data.</summary>
@@ -66,6 +69,52 @@ namespace Game.Tests
         /// first) to the Enter button of the server panel: skips the opening, logs in with the default account
         /// tester/123456 in the LoginAccount panel (or the saved account logs in by itself), then clicks Enter,
         /// which connects to the game server. The game server answers with the replies of repliesFile.</summary>
+        public static void EnterGame(string repliesFile)
+        {
+            Boot();
+            Replies(repliesFile);
+            if (UIMainCityDataMgr.isGameing || PlayerData.playerVo != null || PlayerData.accountVo != null)
+            {
+                UILoginMgr.CompelLogout();
+                Run(0.5f);
+            }
+            if (GameObject.Find("GameLogin") != null)
+            {
+                UICamera.Click(null);
+                UnityHost.RunFrame();
+            }
+            Func<bool> serverReady = () => Find("LoginServer/Center/EnterBtn") != null && Find("LoginAccount/Center/Center/InputAc") == null
+                && ServerListDataMgr.instance.curServerVo != null && !UIWaiting.isShowing;
+            Assert.True(RunUntil(() => serverReady() || Find("LoginAccount/Center/Center/InputAc") != null, 20), "no login screen\n" + Screen());
+            if (!serverReady())
+            {
+                Type("LoginAccount/Center/Center/InputAc", "tester");
+                Type("LoginAccount/Center/Center/InputPsw", "123456");
+                Click("LoginAccount/BottomRight/LoginBtn");
+                Assert.True(RunUntil(serverReady, 20), "the account login did not reach the server panel\n" + Screen());
+            }
+            Click("LoginServer/Center/EnterBtn");
+        }
+
+        /// <summary>EnterGame, then runs until the game opens the main city (Open_View MainCity posted), i.e. the
+        /// game login, the initial load and the data requests are done.</summary>
+        public static void LogIn(string repliesFile)
+        {
+            bool mainCity = false;
+            Handler<UIFramework.EPanelID> onOpen = id => mainCity |= id == UIFramework.EPanelID.MainCity;
+            MessageCenter.AddMessage(EMessage.Open_View, onOpen);
+            try
+            {
+                EnterGame(repliesFile);
+                Assert.True(RunUntil(() => mainCity && !GameInitRequest.isGettingData, 30), "the game did not reach the main city\n" + Screen());
+                Run(1f); // the last replies (ENTER_MAIN_SCENE) arrive
+            }
+            finally
+            {
+                MessageCenter.RemoveMessage(EMessage.Open_View, onOpen);
+            }
+        }
+
         public static void Run(float seconds)
         {
             RunUntil(() => false, seconds);
