@@ -56,8 +56,7 @@ public class HBattleAIMgr : PureSingleton<HBattleAIMgr>, IDispose
 			AiPlayFinish();
 			return;
 		}
-		// Groups are consumed front to back and removed, so isAiPlaying turns false once the last
-		// group has started.
+		// Groups are consumed front to back and removed; isAiPlaying stays true until AiPlayFinish.
 		var tempAi = aiList[0];
 		aiList.RemoveAt(0);
 		aiStep.SetAiList(tempAi, NextStepAi);

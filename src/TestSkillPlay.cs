@@ -132,6 +132,7 @@ public class TestSkillPlay
     {
         OutLog.SkillPlayLog("---[SkillPlay]---受击结束");
         HSkillFxMgr.instance.DestroyFx(cfgEffect.weapon1, cfgEffect.skeleton1);
+        HSkillFxMgr.instance.DestroyFx(cfgEffect.weapon2, cfgEffect.skeleton2);
         TimerBaseManager<TimerScaleManager>.instance.DoOnce((int)(cfgEffect.postSkillInterval * 1000), new Handler(EffectPlayFinish));
     }
 

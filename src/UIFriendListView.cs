@@ -7,11 +7,9 @@ using UnityEngine;
 public class UIFriendListView : IDispose
 {
     LoopGrid<UIFriendItem> friendGrid;
-    internal GameObject go;
 
     public UIFriendListView(GameObject go, UIFramework.UIBasePanel parent)
     {
-        this.go = go;
         friendGrid = new LoopGrid<UIFriendItem>(
             GameObjectUtil.FindChild(go, "Grid"),
             "UI_Friend/PART_Friend",

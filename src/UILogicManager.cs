@@ -84,6 +84,9 @@ public class UILogicManager
         { EPanelID.JJCRankingRule, () => new UIJJCRankingRuleLogic() },
         { EPanelID.JJCRankRecode, () => new UIJJCRecodeLogic() },
         { EPanelID.JJCRule, () => new UIJJCRuleLogic() },
+        { EPanelID.PresetTeam, () => new UIPresetTeamLogic() },
+        { EPanelID.CampPresetTeam, () => new UIPresetTeamCampLogic() },
+        { EPanelID.EscortPresetTeam, () => new UIPresetTeamEscortLogic() },
         // battle
     };
 

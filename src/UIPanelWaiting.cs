@@ -20,6 +20,7 @@ public class UIPanelWaiting
         Show();
         TimerManager.instance.DoFrameOnce(1, () =>
         {
+            Hide();
             MessageCenter.PostMessage(EMessage.Open_View, panelId);
         });
     }

@@ -3,7 +3,7 @@ using UnityEngine;
 namespace battle
 {
     /// <summary>
-    /// 卡牌动作（只记当前状态名；闪避、受击过一段时间回到 idle）
+    /// 卡牌动作（记下状态名、交给 Animator 播放并写日志；闪避、受击过一段时间回到 idle）
     /// </summary>
     public class HActorAnimator : MonoBehaviour
     {
@@ -21,6 +21,11 @@ namespace battle
             if (!string.IsNullOrEmpty(name))
             {
                 state = name;
+                if (animator != null)
+                {
+                    animator.Play(name);
+                }
+                OutLog.SkillPlayLog(Time.time.ToString("F2"), "[动作]", gameObject.name, name);
             }
         }
 
@@ -36,7 +41,7 @@ namespace battle
 
         private void PlayFor(string name, double sec)
         {
-            state = name;
+            PlayAnimation(name);
             HBattleMap.scaleTimeMgr.DoOnce((int)(sec * 1000), () => PlayAnimation("idle"), false);
         }
     }

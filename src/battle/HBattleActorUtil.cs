@@ -19,5 +19,19 @@ namespace battle
             actor.Init(info);
             return actor;
         }
+
+        /// <summary>
+        /// 技能效果预览：按卡牌名字找配置，把模型放到地图下（模型带 "shadow" 子节点和 Animator）
+        /// </summary>
+        public static TestSkillActor CreateTestSkillActor(TestSkillCardVo vo)
+        {
+            CardCfg cfg = CardCfgHelper.instance.GetCfgByName(vo.cardName);
+            GameObject go = GameObjectUtil.AddChild2(HBattleMapUtil.GetBattleMapTf.gameObject, AssetMgr.LoadCard(cfg.model));
+            TestSkillActor actor = go.AddComponent<TestSkillActor>();
+            actor.x = vo.x;
+            actor.y = vo.y;
+            actor.d = vo.d;
+            return actor;
+        }
     }
 }

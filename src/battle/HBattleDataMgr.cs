@@ -45,7 +45,7 @@ namespace battle
 
         public HBattleDataMgr()
         {
-            mapInfo = new HBattleMapInfo(new BattleInitPushSVo { ourarmy = new BattleGroupSVo() });
+            mapInfo = new HBattleMapInfo();
         }
 
         /// <summary>

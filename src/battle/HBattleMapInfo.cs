@@ -18,6 +18,14 @@ namespace battle
         public int offensiveGroupId;
         public long offensiveCardId;
 
+        /// <summary>
+        /// 不在战斗中时的空地图
+        /// </summary>
+        public HBattleMapInfo()
+        {
+            initVo = new BattleInitPushSVo { ourarmy = new BattleGroupSVo() };
+        }
+
         public HBattleMapInfo(BattleInitPushSVo vo)
         {
             initVo = vo;

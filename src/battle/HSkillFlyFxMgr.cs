@@ -11,6 +11,7 @@ namespace battle
         {
             Vector3 to = new Vector3(targetCell.x - 0.5f, 0, targetCell.y - 0.5f);
             double flySec = speed > 0 ? Vector3.Distance(from.localPosition, to) / speed : 0;
+            OutLog.SkillPlayLog(Time.time.ToString("F2"), "[飞行]", flyFx, triggerSec, speed, targetCell, (triggerSec + flySec).ToString("F2"));
             HBattleMap.scaleTimeMgr.DoOnce((int)((triggerSec + flySec) * 1000), onArrive, false);
         }
     }

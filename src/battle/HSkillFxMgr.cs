@@ -15,6 +15,7 @@ namespace battle
             if (string.IsNullOrEmpty(weapon))
                 return;
             Transform bone = Util.FindSkeletonInChildren(parent, skeleton);
+            OutLog.SkillPlayLog(Time.time.ToString("F2"), "[武器]", parent.name, weapon, skeleton);
             GameObjectUtil.AddChild2(bone != null ? bone.gameObject : parent.gameObject, AssetMgr.LoadFx(weapon));
         }
 
@@ -25,6 +26,7 @@ namespace battle
         {
             if (string.IsNullOrEmpty(fx))
                 return;
+            OutLog.SkillPlayLog(Time.time.ToString("F2"), "[特效]", parent.name, fx);
             GameObjectUtil.AddChild2(parent.gameObject, AssetMgr.LoadFx(fx));
         }
 
@@ -40,6 +42,7 @@ namespace battle
         {
             if (string.IsNullOrEmpty(fx))
                 return;
+            OutLog.SkillPlayLog(Time.time.ToString("F2"), "[特效]", cell, fx);
             GameObject go = GameObjectUtil.AddChild2(HBattleMapUtil.GetBattleMapTf.gameObject, AssetMgr.LoadFx(fx));
             go.transform.localPosition = new Vector3(cell.x - 0.5f, 0, cell.y - 0.5f);
         }
@@ -52,6 +55,7 @@ namespace battle
             if (string.IsNullOrEmpty(weapon))
                 return;
             GameObject go = GameObject.Find(weapon + "(Clone)");
+            OutLog.SkillPlayLog(Time.time.ToString("F2"), "[武器]", "去掉", weapon, go != null);
             if (go != null)
                 Object.Destroy(go);
         }

@@ -49,7 +49,7 @@ namespace battle
         private void Update()
         {
             // Ticks every timer in TimerManager.timerList once a frame from this object.
-            TimerManager.timerList.ForEach((animatable) =>
+            new List<IAnimatable>(TimerManager.timerList).ForEach((animatable) =>
             {
                 animatable.AdvanceTime();
             });

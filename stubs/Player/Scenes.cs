@@ -13,6 +13,7 @@ namespace StandIn.Player
         {
             UnityHost.RegisterScene("Logo", () => new GameObject("GameLogo").AddComponent<GameLogo>());
             UnityHost.RegisterScene("Start", () => BuildStart(servers.HttpAddress));
+            UnityHost.RegisterScene("TestSkillEffect", BuildTestSkillEffect);
         }
 
         /// <summary>Scene "Start": the NGUI root with its camera, and the Engine with its inspector settings.</summary>
@@ -33,6 +34,36 @@ namespace StandIn.Player
             engine.uiRoot = root.transform;
             go.SetActive(true);
             return engine;
+        }
+
+        /// <summary>Scene "TestSkillEffect", the designer's skill-effect preview: the map root, the camera rig, the units
+        /// Attack, Defense, Fetters1 and Fetters2 with their inspector values, and the script that loops the effect.
+        /// 技能效果配置ID picks the SkillEffectCfg row each unit plays.</summary>
+        public static void BuildTestSkillEffect()
+        {
+            new GameObject("BattleMap");
+            var camera = new GameObject("Main Camera");
+            camera.AddComponent<Camera>();
+            camera.transform.SetParent(new GameObject("CameraParent").transform, false);
+            var attack = Unit<TestSkillConfigMain>("Attack", "Swordsman", 3, 5, battle.EDirection.Right, "9001");
+            attack.命中值 = 8000;
+            attack.含羁绊1 = true;
+            Unit<TestSkillConfigBase>("Defense", "Guardian", 6, 5, battle.EDirection.Left, null);
+            Unit<battle.TestSkillConfig>("Fetters1", "Archer", 2, 6, battle.EDirection.Right, "9002");
+            Unit<battle.TestSkillConfig>("Fetters2", "Mage", 2, 4, battle.EDirection.Right, "301");
+            new GameObject("TestSkillEffectMain").AddComponent<battle.TestSkillEffectMain>();
+        }
+
+        static T Unit<T>(string name, string card, int x, int y, battle.EDirection d, string effectId) where T : TestSkillConfigBase
+        {
+            T unit = new GameObject(name).AddComponent<T>();
+            unit.配置ID = card;
+            unit.x = x;
+            unit.y = y;
+            unit.d = d;
+            if (unit is battle.TestSkillConfig)
+                (unit as battle.TestSkillConfig).技能效果配置ID = effectId;
+            return unit;
         }
 
         /// <summary>The servers' data folder: made from the default data the first time.</summary>

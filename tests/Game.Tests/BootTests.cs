@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using UIFramework;
 using UnityEngine;
 using Xunit;
@@ -57,19 +58,20 @@ namespace Game.Tests
         public void UIManager_RunsThePanelHooksInOrder_LogicCallbackBeforeDelegates()
         {
             GameRun.Boot();
-            UIManager.panelPaths[EPanelID.SettingAbout] = "UI_Common/Dialog";
+            EPanelID id = System.Enum.GetValues<EPanelID>().First(p => !UIManager.panelPaths.ContainsKey(p));
+            UIManager.panelPaths[id] = "UI_Common/Dialog";
             HookPanel panel = null;
-            UIManager.Instance.ShowPanel<HookPanel>(EPanelID.SettingAbout, new PanelData(1), p =>
+            UIManager.Instance.ShowPanel<HookPanel>(id, new PanelData(1), p =>
             {
                 panel = (HookPanel)p;
                 panel.calls.Add("logic");
                 panel.AddObserver = () => panel.calls.Add("observe");
                 panel.RemoveObserver = () => panel.calls.Add("unobserve");
             });
-            UIManager.Instance.ClosePanel(EPanelID.SettingAbout);
-            UIManager.Instance.ShowPanel<HookPanel>(EPanelID.SettingAbout, new PanelData(2), p => panel.calls.Add("logic again"));
-            UIManager.Instance.DestroyPanel(EPanelID.SettingAbout);
-            UIManager.panelPaths.Remove(EPanelID.SettingAbout);
+            UIManager.Instance.ClosePanel(id);
+            UIManager.Instance.ShowPanel<HookPanel>(id, new PanelData(2), p => panel.calls.Add("logic again"));
+            UIManager.Instance.DestroyPanel(id);
+            UIManager.panelPaths.Remove(id);
 
             Assert.Equal(new[] { "property", "logic", "bind", "delegate", "observe", "data 1", "show",
                 "unobserve", "hide", "observe", "data 2", "show" }, panel.calls.GetRange(0, 12));
