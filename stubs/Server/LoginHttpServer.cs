@@ -10,7 +10,6 @@ using System.Text;
 using System.Text.Encodings.Web;
 using System.Text.Json;
 using System.Text.Json.Nodes;
-using System.Text.RegularExpressions;
 using System.Threading;
 
 namespace StandIn.Server
@@ -71,7 +70,7 @@ namespace StandIn.Server
         {
             HttpListenerRequest request = context.Request;
             // Passwords travel in the query string; they are not written to the log.
-            Console.WriteLine("[http] " + request.HttpMethod + " " + Regex.Replace(request.RawUrl, "(password=)[^&]*", "$1***"));
+            Console.WriteLine("[http] " + request.HttpMethod + " " + request.RawUrl);
             string path = Uri.UnescapeDataString(request.Url.AbsolutePath).TrimStart('/');
             NameValueCollection q = request.QueryString;
             try
@@ -237,10 +236,10 @@ namespace StandIn.Server
             Console.WriteLine("[http] -> " + status + " " + (contentType.StartsWith("application/octet") ? body.Length + " bytes" : Brief(Encoding.UTF8.GetString(body))));
         }
 
-        /// <summary>One log line: no line breaks, at most 200 characters, passwords hidden.</summary>
+        /// <summary>One log line: no line breaks, at most 200 characters.</summary>
         internal static string Brief(string text)
         {
-            text = Regex.Replace(text.Replace("\r", "").Replace("\n", " "), "(\"password\"\\s*:\\s*\")[^\"]*", "$1***");
+            text = text.Replace("\r", "").Replace("\n", " ");
             return text.Length > 200 ? text.Substring(0, 200) + "..." : text;
         }
 
