@@ -52,7 +52,7 @@ namespace Game.Tests
         }
 
         /// <summary>Runs frames until cond holds or maxSeconds of game time pass; pauses a little each
-        /// frame so that replies over loopback arrive in a few frames, as they would at 30 frames a second.</summary>
+        /// frame so that replies over loopback arrive within a few frames even on a busy machine.</summary>
         public static bool RunUntil(Func<bool> cond, float maxSeconds = 20)
         {
             for (float t = 0; t < maxSeconds; t += UnityHost.FrameTime)
@@ -60,7 +60,7 @@ namespace Game.Tests
                 if (cond())
                     return true;
                 UnityHost.RunFrame();
-                Thread.Sleep(1);
+                Thread.Sleep(4);
             }
             return cond();
         }
