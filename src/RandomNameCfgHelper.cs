@@ -11,11 +11,11 @@ public class RandomNameCfgHelper : BaseCfgHelper<RandomNameCfgHelper, RandomName
     }
 
     /// <summary>
-    /// 当前语言的所有行
+    /// 当前语言的所有行；还没选语言时用英文，同 LanguageCfg.GetText
     /// </summary>
     public List<RandomNameCfg> GetByLanguage()
     {
-        SettingInfo.Langulage langulage = SettingData.setting.langulage;
+        SettingInfo.Langulage langulage = SettingData.setting.langulage == SettingInfo.Langulage.chinese ? SettingInfo.Langulage.chinese : SettingInfo.Langulage.english;
         return cfgList.FindAll(a => a.language == langulage);
     }
 }

@@ -70,6 +70,26 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void ArenaButton_BelowTheArenaLevel_SendsNothingAndTellsTheLevel()
+        {
+            GameRun.LogIn("login.json");
+            GameRun.Replies("jjc.json");
+            ModuleOpenCfg row = BaseCfgHelper<ModuleOpenCfgHelper, ModuleOpenCfg>.instance.GetCfg(ModuleType.Arena.ToString());
+            int minLevel = row.minLevel;
+            try
+            {
+                row.minLevel = PlayerData.playerVo.level + 1;
+                Assert.DoesNotContain("<- 26/", Sent(() => GameRun.Click("BottomBar/MenuLeft/Guide_Main_JJCBtn")));
+                Assert.Equal(Language.text("ui_main_openLv", row.minLevel), GameRun.Label("LabDialog/Label"));
+                Assert.False(Active("JJCRanking/Panel"));
+            }
+            finally
+            {
+                row.minLevel = minLevel;
+            }
+        }
+
+        [Fact]
         public void Ranking_ListsThePlayersWithTheOwnRowInView_InspectOpensTheirInfo()
         {
             OpenRanking();

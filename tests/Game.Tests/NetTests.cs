@@ -73,10 +73,15 @@ namespace Game.Tests
             {
                 Assert.Equal(i == 2, heads.GetChild(i).Find("Selected").gameObject.activeSelf);
             }
-            SettingData.setting.langulage = SettingInfo.Langulage.english; // random names are kept per language
-            GameRun.Click("CreateRole/Anchor_Center/Down/RandomBtn");
-            string name = GameRun.Find("CreateRole/Anchor_Center/Down/Input").GetComponent<UIInput>().value;
-            Assert.False(string.IsNullOrEmpty(name));
+            // No language is chosen yet: the random names are the English rows, as the language table reads none.
+            List<RandomNameCfg> english = BaseCfgHelper<RandomNameCfgHelper, RandomNameCfg>.instance.GetAllCfg().FindAll(a => a.language == SettingInfo.Langulage.english);
+            for (int i = 0; i < 2; i++)
+            {
+                GameRun.Click("CreateRole/Anchor_Center/Down/RandomBtn");
+                string name = GameRun.Find("CreateRole/Anchor_Center/Down/Input").GetComponent<UIInput>().value;
+                Assert.Contains(english, a => name.StartsWith(a.firstName));
+                Assert.Contains(english, a => name.EndsWith(a.secondName));
+            }
             GameRun.Click("CreateRole/Anchor_Center/Down/ConfirmBtn");
 
             Assert.True(GameRun.RunUntil(() => UIMainCityDataMgr.isGameing && !GameInitRequest.isGettingData, 30), GameRun.Screen());
