@@ -130,6 +130,7 @@ public class PartCardItem : IDispose
 
     private void ShowCfg(CardCfg cfg)
     {
+        go.SetActive(true);
         if (icon != null)
             icon.mainTexture = AssetMgr.LoadIcon(cfg.icon);
         if (frame != null)

@@ -14,6 +14,7 @@ public class UIEquipReception : NetBaseReception<UIEquipReception>, INetReceptio
             case EEquipCmd.EQUIP_SYNC_PACKAGE_INFO:
                 {
                     //登录时的装备列表，计入初始化
+                    PureSingleton<UIEquipDataMgr>.instance.NotEquipList = json.ToObject<UIEquipNetVo.EquipListSVo>().equipList;
                     if (GameInitRequest.isInitRequest)
                     {
                         GameInitRequest.Reception();

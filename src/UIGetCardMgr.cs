@@ -11,6 +11,10 @@ public class UIGetCardMgr : PureSingleton<UIGetCardMgr>
     public List<CardVo> InBattleGetCards = new List<CardVo>();
     internal Queue<CardVo> cardQueue = new Queue<CardVo>();
 
+    public UIGetCardMgr()
+    {
+        MessageCenter.AddMessage(EMessage.Battle_Back_Main_City, OnBackCityShowCard);
+    }
 
     public void OnBackCityShowCard()
     {

@@ -155,6 +155,12 @@ namespace Game.Tests
             OpenSwordsman(EUICardAction.Evolve);
             GameRun.Click("SuperEvolve/BtnEvolve");
             WaitLabel("CardEvolution/CenterPart/StarsAndName/QualityAndName/Name", "Sword Master");
+            // Opened again, the pooled form items show again.
+            GameRun.Click("CardEvolution/CloseBtn");
+            WaitGone("CardEvolution/ConfirmBtn");
+            GameRun.Click("SuperEvolve/BtnEvolve");
+            WaitFor("CardEvolution/SelectCardPanel/Grid");
+            Assert.Equal("Sword Master", GameRun.Label("SelectCardPanel/Grid/PART_Card(Clone)/Name"));
             Assert.Equal("10000", GameRun.Label("CardEvolution/GoldCost/GoldCost"));
             Assert.Equal("3", GameRun.Label("Condition/Grid/PART_Item0/Num"));
             GameRun.Click("CardEvolution/ConfirmBtn");
@@ -188,6 +194,20 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void EquipSlots_MarkAFreeSlotThatAnUnequippedItemFits()
+        {
+            GameRun.LogIn("cards.json");
+            // The Swordsman wears weapon 30001 and helmet 30002; the bag holds one unequipped weapon.
+            Frame(ENetModule.Equipment, (int)EEquipCmd.EQUIP_SYNC_PACKAGE_INFO, "{\"result\":0,\"equipList\":[{\"id\":5,\"equipId\":30001}]}");
+            Cards.GetByCareerList(EUICareerType.All);
+            Open(EPanelID.Card, new UICardPanelData(Cards.GetCard(1), EUICardAction.Equip));
+            Assert.NotNull(GameRun.Find("Equipments/Guide_Card_PART_Equip0/HaveEquip"));
+            Assert.Null(GameRun.Find("Equipments/Guide_Card_PART_Equip1/HaveEquip"));
+            Assert.True(PureSingleton<RedPointManager>.instance.GetCardEquipPoint(1));
+            Assert.False(PureSingleton<RedPointManager>.instance.GetCardEquipPoint(3));
+        }
+
+        [Fact]
         public void Decompose_AsksWithThePiecesThenRemovesTheCard()
         {
             GameRun.LogIn("cards.json");
@@ -204,13 +224,15 @@ namespace Game.Tests
         [Fact]
         public void ChangePiece_ExchangesUniversalPiecesForCardPieces()
         {
-            GameRun.LogIn("cards.json");
-            Open(EPanelID.CardChangePiece, new UICardChangePieceData(ItemCfgHelper.instance.GetCfg(11001), 50));
+            // The star-up's piece slot opens the exchange, its bar filled up to the 20 pieces the star-up needs.
+            OpenSwordsman(EUICardAction.Evolve);
+            GameRun.Click("RobotPiece/Grid/Piece0");
+            WaitFor("CardChangePiece/Change1Btn");
             Assert.Equal("Exchange for Swordsman piece", GameRun.Label("CardChangePiece/Label"));
-            Assert.Equal("[ff0000]30[-]/50", GameRun.Label("suipian/jindu/Label"));
+            Assert.Equal("30/20", GameRun.Label("suipian/jindu/Label"));
             Assert.Equal("Exchange 5", GameRun.Label("Change10Btn/Label"));
             GameRun.Click("CardChangePiece/Change1Btn");
-            WaitLabel("suipian/jindu/Label", "[ff0000]31[-]/50");
+            WaitLabel("suipian/jindu/Label", "31/20");
             Assert.Equal("Exchange 4", GameRun.Label("Change10Btn/Label"));
         }
 
@@ -231,11 +253,11 @@ namespace Game.Tests
             // In battle the popup waits for the way back to town.
             PureSingleton<battle.HBattleDataMgr>.instance.IsBattleScene = true;
             Frame(ENetModule.Card, (int)ECardCmd.PUSH_ADD_CARD, "{\"cardId\":9,\"baseId\":1003,\"level\":1,\"star\":1,\"career\":4,\"name\":\"Mage\"}");
-            PureSingleton<battle.HBattleDataMgr>.instance.IsBattleScene = false;
             GameRun.Run(0.1f);
             Assert.Null(GameRun.Find("GetCard/Name"));
-            PureSingleton<UIGetCardMgr>.instance.OnBackCityShowCard();
-            Assert.Equal("Mage", GameRun.Label("GetCard/Name"));
+            battle.HBattleExitUtil.ExitBattle();
+            WaitFor("MainCity");
+            WaitLabel("GetCard/Name", "Mage");
             GameRun.Click("GetCard/CloseBtn");
         }
 
