@@ -30,7 +30,7 @@ public class CardCfgHelper : BaseCfgHelper<CardCfgHelper, CardCfg>
     /// <returns></returns>
     internal List<CardCfg> GetPokedexCfg(EUICareerType type)
     {
-        // EUICareerType.None means no career filter, returning every catalogue card.
+        // EUICareerType.All means no career filter, returning every catalogue card.
         if (type == EUICareerType.All)
         {
             // FindAll returns a new list on each call, so callers may modify it freely.

@@ -73,8 +73,8 @@ public class UICardEvolutionPanel : UIBasePanel
     protected override void OnShowPanel()
     {
         // StartCoroutine runs UpdateList up to its first yield, and that yield comes only after
-        // one item exists, so cardItems[0] is valid here. OnItemClick ignores items that have no
-        // cardCfg.
+        // the first item is created and filled, so cardItems[0] is valid here. OnItemClick ignores
+        // the unfilled item made when there are no evolutions.
         StartCoroutine(UpdateList());
         OnItemClick(cardItems[0]);
     }

@@ -26,7 +26,7 @@ public class UIJJCRankDataMgr : PureSingleton<UIJJCRankDataMgr>, IDispose
             return a.rank - b.rank;
         });
 
-        // Newest records come first: b.time - a.time is positive when b is later.
+        // Newest records come first: b.time.CompareTo(a.time) is positive when b is later.
         vo.records.Sort((a, b) =>
         {
             return b.time.CompareTo(a.time);

@@ -46,7 +46,6 @@ public class UIMainTopLogic : UIBaseLogic<UiMainTopPanel>
             MessageCenter.AddMessage(EMessage.Setting_ChangeName, panel.RefreshPlayerName);
             MessageCenter.AddMessage(EMessage.Level_Refresh, panel.RefreshLevel);
             MessageCenter.AddMessage(EMessage.VIPLevel_Refresh, panel.RefreshVIPLevel);
-            // This camera-click subscription has no matching removal in RemoveObserver.
             MessageCenter.AddMessage<UnityEngine.GameObject>(EMessage.UICamera_Click, panel.OnCameraClick);
             MessageCenter.AddMessage(EMessage.Language_OnChange, OnLanguageChange);
             // Level_Refresh has two handlers: one updates the level display, the other
