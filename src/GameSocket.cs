@@ -14,18 +14,11 @@ public class GameSocket
     public static GameSocket Instance = new GameSocket();
 
     /// <summary>
-    /// 一帧最长的内容（模块、命令和 JSON）；超过的当作坏包
-    /// </summary>
-    public const int MaxFrameLength = 4 * 1024 * 1024;
-
-    /// <summary>
     /// 请求的 JSON（SendMessage 第 4 个参数为 true 时保存），key = 模块 * 100000 + 命令，回复到来时取出交给接收者
     /// </summary>
     public Dictionary<int, string> _clientDataDic = new Dictionary<int, string>();
 
     public IClientCallback clientCallback = new NetDispatcher();
-
-    private static readonly Encoding utf8 = new UTF8Encoding(false, true);
 
     private readonly object locker = new object();
     private readonly Queue<Msg> receiveQueue = new Queue<Msg>();
@@ -231,13 +224,13 @@ public class GameSocket
     }
 
     /// <summary>
-    /// 读一帧；流结束、长度不对或内容不是 UTF-8 时抛出 IOException
+    /// 读一帧；流结束或长度短于模块和命令时抛出 IOException
     /// </summary>
     public static Msg ReadFrame(Stream s)
     {
         byte[] head = ReadBytes(s, 4);
         int length = ReadInt(head, 0);
-        if (length < 8 || length > MaxFrameLength)
+        if (length < 8)
         {
             throw new IOException("帧长度错误: " + length);
         }
@@ -245,14 +238,7 @@ public class GameSocket
         Msg msg = new Msg();
         msg.module = ReadInt(rest, 0);
         msg.cmd = ReadInt(rest, 4);
-        try
-        {
-            msg.json = utf8.GetString(rest, 8, length - 8);
-        }
-        catch (DecoderFallbackException)
-        {
-            throw new IOException("消息内容不是 UTF-8: " + msg.module + "/" + msg.cmd);
-        }
+        msg.json = Encoding.UTF8.GetString(rest, 8, length - 8);
         return msg;
     }
 

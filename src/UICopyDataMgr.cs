@@ -41,7 +41,7 @@ public class UICopyDataMgr : PureSingleton<UICopyDataMgr>, IDispose
         // Only the first update after a reset chooses a chapter, and only once the main progress
         // step reaches the lowest chapter's evolve value; after that the player's own choice is
         // kept.
-        if (CurrentBranchType == 0 && copyInfo.copyCfg != null && copyInfo.copyCfg.step >= BaseCfgHelper<CopyBranchTypeCfgHelper, CopyBranchTypeCfg>.instance.GetFirst().evolve)
+        if (CurrentBranchType == 0 && copyInfo.copyCfg.step >= BaseCfgHelper<CopyBranchTypeCfgHelper, CopyBranchTypeCfg>.instance.GetFirst().evolve)
         {
             CurrentBranchType = copyInfo.copyCfg.step;
         }

@@ -71,7 +71,7 @@ public class UIJJCRankingPanel : UIBasePanel
         // A top-10 player sees only the first ten entries, and everyone else sees the whole list.
         if (PureSingleton<UIJJCRankDataMgr>.instance.JJCRankInfo.myRank <= 10)
         {
-            for (int i = 0; i < 10 && i < PureSingleton<UIJJCRankDataMgr>.instance.JJCRankInfo.roleList.Count; i++)
+            for (int i = 0; i < 10; i++)
             {
                 datas.Add(PureSingleton<UIJJCRankDataMgr>.instance.JJCRankInfo.roleList[i]);
             }

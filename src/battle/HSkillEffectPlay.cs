@@ -12,11 +12,7 @@ namespace battle
         public void StartPlay(DamageVo attack, List<DamageVo> defends, Handler finish, bool isMergeTeam = false)
         {
             SkillCfg skill = attack.SkillCfg();
-            SkillEffectCfg fx = skill == null ? null : skill.cfgEffect;
-            if (fx == null)
-            {
-                fx = new SkillEffectCfg();
-            }
+            SkillEffectCfg fx = skill.cfgEffect;
             HBattleActor attacker = attack.Actor();
             TimerScaleManager timer = HBattleMap.scaleTimeMgr;
             timer.DoOnce(Ms(fx.preSkillInterval), () =>

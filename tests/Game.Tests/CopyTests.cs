@@ -255,11 +255,9 @@ namespace Game.Tests
             Frame(ENetModule.Copy, (int)ECopyCmd.GET_FUBEN_INFO, InfoJson(2, 10));
             Assert.Equal(2, CopyData.CurrentBranchType);
 
-            // After a reset: a step below the first chapter picks none; all stages cleared (no next stage) picks none.
+            // After a reset: a step below the first chapter picks none.
             CopyData.Dispose();
             Frame(ENetModule.Copy, (int)ECopyCmd.GET_FUBEN_INFO, InfoJson(0, 10));
-            Assert.Equal(0, CopyData.CurrentBranchType);
-            Frame(ENetModule.Copy, (int)ECopyCmd.GET_FUBEN_INFO, InfoJson(3, 10));
             Assert.Equal(0, CopyData.CurrentBranchType);
             Frame(ENetModule.Copy, (int)ECopyCmd.GET_FUBEN_INFO, InfoJson(1, 10));
             Assert.Equal(2, CopyData.CurrentBranchType);

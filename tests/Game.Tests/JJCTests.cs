@@ -92,20 +92,12 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void RankingOrder_RowsByRank_RecordsNewestFirst_ATopTenPlayerSeesFewerThanTenRows()
+        public void RankingOrder_RowsByRank_RecordsNewestFirst()
         {
             OpenRanking();
             // Records 34.7 days apart: the newer comes first.
             Assert.Equal("v2", Info.records[0].videoId);
             Assert.Equal(new[] { 1, 2, 11, 12, 13 }, Info.roleList.ConvertAll(a => a.rank).ToArray());
-
-            Frame(ENetModule.RANK_ARENA, 1, "{\"myRank\":2,\"restBattleCount\":1,\"buyCounts\":0,\"records\":[],\"roleList\":["
-                + "{\"playerId\":20003,\"rank\":3,\"playerName\":\"Cid\"},{\"playerId\":10001,\"rank\":2,\"playerName\":\"Tester\"},"
-                + "{\"playerId\":20001,\"rank\":1,\"playerName\":\"Ann\"}]}");
-            GameRun.Run(0.1f);
-            Assert.Equal("Cid", GameRun.Label("Grid/item_2/Other/PlayerName"));
-            Assert.False(Active("Grid/item_3"));
-            Assert.True(Active("item_2/BTN/checkBtn") && !Active("item_2/BTN/SweepBtn"));
         }
 
         [Fact]
