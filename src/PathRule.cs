@@ -37,7 +37,8 @@ public class PathRule
                     return "http://download-mobile.example";
                 case NetAddressType.Taptap:
                     return "https://download-overseas.example";
-                case NetAddressType.TestServer: return Engine.Instance.masterAddress;
+                case NetAddressType.TestServer:
+                    return Engine.Instance.masterAddress;
                 default:
                     return "https://download-main.example";
             }

@@ -23,7 +23,7 @@ public class UIAccountChangePasswordLogic : UIBaseLogic<UIAccountChangePasswordP
                 UIDialog.Show("ui_password_different");
                 return;
             }
-            if (VerifyInputUtil.VerifyInput(panel.InputPsw.value, panel.InputPsw2.value, true))
+            if (VerifyInputUtil.VerifyInput(panel.InputPsw.value, panel.InputPsw2.value))
             {
                 Engine.Instance.StartCoroutine(Changepassword());
             }

@@ -14,7 +14,7 @@ public class UICreateAccountLogic : UIBaseLogic<UICreateAccountPanel>
     {
         panel.OnBind = go =>
         {
-            if (!VerifyInputUtil.VerifyInput(panel.InputAc.value, panel.InputPsw.value, true))
+            if (!VerifyInputUtil.VerifyInput(panel.InputAc.value, panel.InputPsw.value))
             {
                 return;
             }

@@ -16,7 +16,7 @@ public class UILoginAccountLogic : UIBaseLogic<UiLoginAccountPanel>
         panel.OnForgetPsd = (GameObject a) =>
         {
             string username = panel.accountNameInput.value.Trim();
-            if (!VerifyInputUtil.VerifyInput(username, true))
+            if (!VerifyInputUtil.VerifyInput(username))
             {
                 return;
             }
@@ -40,7 +40,7 @@ public class UILoginAccountLogic : UIBaseLogic<UiLoginAccountPanel>
         {
             string username = panel.accountNameInput.value.Trim();
             string psw = panel.accountPsdInput.value.Trim();
-            if (!VerifyInputUtil.VerifyInput(username, psw, true))
+            if (!VerifyInputUtil.VerifyInput(username, psw))
             {
                 return;
             }

@@ -128,14 +128,14 @@ namespace Game.Tests
         }
 
         [Theory]
-        [InlineData("", "123456", "ui_input_least_six")]
+        [InlineData("", "123456", null)]
         [InlineData("tester", "12#456", "ui_text_notMatch")]
-        public void LoginInput_BadFieldGetsItsTip_AndNoLoginRuns(string name, string password, string tip)
+        public void LoginInput_BadFieldRunsNoLogin_OnlyABadCharacterGetsATip(string name, string password, string tip)
         {
             LoginServerMgr.instance.loginState = LoginServerMgr.ELoginState.ConnectFailed;
             LogInAs(name, password);
-            WaitDialog(Language.text(tip, WorldRule.player_account_minLength, WorldRule.player_account_maxLength));
             Run(0.5f);
+            Assert.Equal(tip == null ? null : Language.text(tip), Showing(EPanelID.OneBtnDialog) ? Label("OneBtnDialog/Label") : null);
             Assert.Equal(LoginServerMgr.ELoginState.ConnectFailed, LoginServerMgr.instance.loginState);
         }
 
