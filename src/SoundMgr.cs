@@ -24,14 +24,6 @@ public class SoundMgr : PureSingleton<SoundMgr>
         effectSource.playOnAwake = false;
     }
 
-    /// <summary>
-    /// 当前背景音乐的名字
-    /// </summary>
-    public string CurMusic
-    {
-        get { return musicSource && musicSource.clip != null ? musicSource.clip.name : null; }
-    }
-
     public void PlayMusic(string name)
     {
         if (string.IsNullOrEmpty(name))

@@ -37,19 +37,5 @@ namespace battle
                 HBattleRequest.CardRoundOver(cur.groupId, cur.cardId);
             }
         }
-
-        /// <summary>
-        /// 托管按钮：切换我方托管，轮到我方卡牌时马上开始
-        /// </summary>
-        public void SwitchAuto()
-        {
-            HBattleDataMgr data = PureSingleton<HBattleDataMgr>.instance;
-            data.autoAI = !data.autoAI;
-            MessageCenter.PostMessage(EMessage.Battle_Auto_AI, data.autoAI);
-            if (data.autoAI && !isPlaying && data.curActorInfo != null && data.curActorInfo.isOur)
-            {
-                StartPlay(data.curActorInfo);
-            }
-        }
     }
 }
