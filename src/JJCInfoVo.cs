@@ -1,12 +1,8 @@
-using System.Collections.Generic;
-
 /// <summary>
-/// 竞技场信息：竞技场队伍（卡牌 id 和卡牌）
+/// 竞技场信息：竞技场队伍（卡牌 id 和卡牌）和段位
 /// </summary>
-public class JJCInfoVo
+public class JJCInfoVo : BattleTeam
 {
-    public List<long> cardIdList = new List<long>();
-    public List<CardVo> cardList = new List<CardVo>();
     /// <summary>
     /// 段位（DanCfg id）
     /// </summary>

@@ -1,30 +1,19 @@
 using System.Collections.Generic;
-using System.Linq;
 
 /// <summary>
 /// 活动副本：服务器给的各类型剩余次数，以及预设队伍里为活动副本挑的卡牌
 /// </summary>
-public class UICopyActivityDataMgr : PureSingleton<UICopyActivityDataMgr>, IDispose
+public class UICopyActivityDataMgr : BattleTeam, IDispose
 {
     public UICopyActivityNetVo.GetFubenInfoSVo fubenInfo { get; private set; }
-
-    /// <summary>
-    /// 上阵卡牌 id
-    /// </summary>
-    public List<long> CardIdList = new List<long>();
 
     public UICopyActivityDataMgr()
     {
         PureSingleton<DisposeDataMgr>.instance.Add(this);
     }
 
-    /// <summary>
-    /// 上阵卡牌，按 CardIdList 的顺序
-    /// </summary>
-    public List<CardVo> CardList
-    {
-        get { return CardIdList.Select(id => PureSingleton<UICardDataMgr>.instance.GetCard(id)).Where(vo => vo != null).ToList(); }
-    }
+    public List<long> CardIdList { get { return cardIdList; } }
+    public List<CardVo> CardList { get { return cardList; } }
 
     public void SetFubenInfo(UICopyActivityNetVo.GetFubenInfoSVo sVo)
     {
@@ -45,27 +34,9 @@ public class UICopyActivityDataMgr : PureSingleton<UICopyActivityDataMgr>, IDisp
         return vo == null ? 0 : vo.canFinishNum;
     }
 
-    public void AddBattleCard(long cardId)
-    {
-        if (!CardIdList.Contains(cardId))
-        {
-            CardIdList.Add(cardId);
-        }
-    }
-
-    public void RemoveBattleCard(long cardId)
-    {
-        CardIdList.Remove(cardId);
-    }
-
-    public bool ContainsBattleList(long cardId)
-    {
-        return CardIdList.Contains(cardId);
-    }
-
     public void Dispose()
     {
         fubenInfo = null;
-        CardIdList.Clear();
+        cardIdList.Clear();
     }
 }

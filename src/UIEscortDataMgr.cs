@@ -1,20 +1,14 @@
 using System.Collections.Generic;
-using System.Linq;
 
 /// <summary>
-/// 护送数据：护送队伍和抢夺队伍（预设队伍里挑的卡牌）
+/// 护送数据：护送队伍（本身）和抢夺队伍（预设队伍里挑的卡牌）
 /// </summary>
-public class UIEscortDataMgr : PureSingleton<UIEscortDataMgr>
+public class UIEscortDataMgr : BattleTeam
 {
     /// <summary>
-    /// 护送队伍的卡牌 id
+    /// 抢夺队伍
     /// </summary>
-    public List<long> tempcarIdList = new List<long>();
-
-    /// <summary>
-    /// 抢夺队伍的卡牌 id
-    /// </summary>
-    public List<long> LootTempCardIdList = new List<long>();
+    private BattleTeam loot = new BattleTeam();
 
     /// <summary>
     /// 保存的抢夺队伍
@@ -26,45 +20,19 @@ public class UIEscortDataMgr : PureSingleton<UIEscortDataMgr>
     /// </summary>
     public EscortCfg CurrentChoose;
 
-    public List<CardVo> TempCardList
-    {
-        get { return tempcarIdList.Select(id => PureSingleton<UICardDataMgr>.instance.GetCard(id)).Where(vo => vo != null).ToList(); }
-    }
-
-    public List<CardVo> LootTempCardList
-    {
-        get { return LootTempCardIdList.Select(id => PureSingleton<UICardDataMgr>.instance.GetCard(id)).Where(vo => vo != null).ToList(); }
-    }
-
-    public void AddBattleCard(long cardId)
-    {
-        if (!tempcarIdList.Contains(cardId))
-        {
-            tempcarIdList.Add(cardId);
-        }
-    }
-
-    public void RemoveBattleCard(long cardId)
-    {
-        tempcarIdList.Remove(cardId);
-    }
-
-    public bool ContainsBattleList(long cardId)
-    {
-        return tempcarIdList.Contains(cardId);
-    }
+    public List<long> tempcarIdList { get { return cardIdList; } }
+    public List<CardVo> TempCardList { get { return cardList; } }
+    public List<long> LootTempCardIdList { get { return loot.cardIdList; } }
+    public List<CardVo> LootTempCardList { get { return loot.cardList; } }
 
     public void AddLootCard(long cardId)
     {
-        if (!LootTempCardIdList.Contains(cardId))
-        {
-            LootTempCardIdList.Add(cardId);
-        }
+        loot.AddBattleCard(cardId);
     }
 
     public void RemoveLootCard(long cardId)
     {
-        LootTempCardIdList.Remove(cardId);
+        loot.RemoveBattleCard(cardId);
     }
 
     /// <summary>
@@ -77,6 +45,6 @@ public class UIEscortDataMgr : PureSingleton<UIEscortDataMgr>
 
     public bool ContainsLootList(long cardId)
     {
-        return LootTempCardIdList.Contains(cardId);
+        return loot.ContainsBattleList(cardId);
     }
 }

@@ -7,24 +7,17 @@ public class UIJJCDataMgr : PureSingleton<UIJJCDataMgr>
 
     public void AddBattleCard(long cardId)
     {
-        CardVo vo = PureSingleton<UICardDataMgr>.instance.GetCard(cardId);
-        if (vo == null || JJCInfoVo.cardIdList.Contains(cardId))
-        {
-            return;
-        }
-        JJCInfoVo.cardIdList.Add(cardId);
-        JJCInfoVo.cardList.Add(vo);
+        JJCInfoVo.AddBattleCard(cardId);
     }
 
     public void RemoveBattleCard(long cardId)
     {
-        JJCInfoVo.cardIdList.Remove(cardId);
-        JJCInfoVo.cardList.RemoveAll(a => a.cardId == cardId);
+        JJCInfoVo.RemoveBattleCard(cardId);
     }
 
     public bool ContainsBattleList(long cardId)
     {
-        return JJCInfoVo.cardIdList.Contains(cardId);
+        return JJCInfoVo.ContainsBattleList(cardId);
     }
 
     /// <summary>
