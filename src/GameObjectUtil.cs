@@ -42,17 +42,7 @@ public static class GameObjectUtil
     /// </summary>
     public static GameObject AddChild(GameObject parent, GameObject prefab)
     {
-        GameObject go = Object.Instantiate(prefab) as GameObject;
-        if (go != null && parent != null)
-        {
-            Transform t = go.transform;
-            t.SetParent(parent.transform, false);
-            t.localPosition = Vector3.zero;
-            t.localRotation = Quaternion.identity;
-            t.localScale = Vector3.one;
-            go.layer = parent.layer;
-        }
-        return go;
+        return NGUITools.AddChild(parent, prefab);
     }
 
     /// <summary>
