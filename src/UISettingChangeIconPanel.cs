@@ -16,57 +16,15 @@ public class UISettingChangeIconPanel : UIBasePanel
     /// </summary>
     public bool isChangeHead = true;
 
-    private UISettingHeadItem iconOnSelect;
-    private UISettingTitleItem titleOnSelect;
-
-    private List<UISettingHeadItem> headItems = new List<UISettingHeadItem>();
-    private List<UISettingTitleItem> titleItems = new List<UISettingTitleItem>();
+    private List<UISettingIconItem<HeadIconCfg>> headItems = new List<UISettingIconItem<HeadIconCfg>>();
+    private List<UISettingIconItem<TitleIconCfg>> titleItems = new List<UISettingIconItem<TitleIconCfg>>();
 
     private UIGrid HeadGrid;
     private UIGrid TitleGrid;
     private UIGroup tabGroup;
 
-    public UISettingHeadItem IconOnSelect
-    {
-        get
-        {
-            return iconOnSelect;
-        }
-        set
-        {
-            if (iconOnSelect == value)
-            {
-                return;
-            }
-            UISettingHeadItem old = iconOnSelect;
-            iconOnSelect = value;
-            if (old != null)
-            {
-                old.IsSelect = false;
-            }
-        }
-    }
-
-    public UISettingTitleItem TitleOnSelect
-    {
-        get
-        {
-            return titleOnSelect;
-        }
-        set
-        {
-            if (titleOnSelect == value)
-            {
-                return;
-            }
-            UISettingTitleItem old = titleOnSelect;
-            titleOnSelect = value;
-            if (old != null && old.IsSelect)
-            {
-                old.IsSelect = false;
-            }
-        }
-    }
+    public UISettingIconItem<HeadIconCfg> IconOnSelect { get; private set; }
+    public UISettingIconItem<TitleIconCfg> TitleOnSelect { get; private set; }
 
     protected override void InitPanelProperty()
     {
@@ -96,40 +54,53 @@ public class UISettingChangeIconPanel : UIBasePanel
         GameObject prefab = AssetMgr.LoadUIPrefab("UI_Setting/PART_SettingHead");
         for (int i = headItems.Count; i < heads.Count; i++)
         {
-            headItems.Add(new UISettingHeadItem(GameObjectUtil.AddChild(HeadGrid.gameObject, prefab), this));
+            GameObject go = GameObjectUtil.AddChild(HeadGrid.gameObject, prefab);
+            UISettingIconItem<HeadIconCfg> item = new UISettingIconItem<HeadIconCfg>(go);
+            MyEventListener.Get(go).onClick = delegate
+            {
+                IconOnSelect = UISettingIconItem<HeadIconCfg>.Select(IconOnSelect, item);
+            };
+            headItems.Add(item);
         }
-        UISettingHeadItem current = null;
+        UISettingIconItem<HeadIconCfg> current = null;
         for (int i = 0; i < heads.Count; i++)
         {
-            headItems[i].UpdateItem(heads[i]);
+            headItems[i].UpdateItem(heads[i], AssetMgr.LoadIcon(heads[i].icon));
             headItems[i].IsSelect = false;
             if (heads[i].icon == PlayerData.playerVo.icon)
             {
                 current = headItems[i];
             }
         }
-        iconOnSelect = null;
         if (current == null && headItems.Count > 0)
         {
             current = headItems[0];
         }
-        if (current != null)
-        {
-            current.IsSelect = true;
-        }
+        IconOnSelect = UISettingIconItem<HeadIconCfg>.Select(null, current);
         HeadGrid.repositionNow = true;
 
         List<TitleIconCfg> titles = BaseCfgHelper<TitleIconCfgHelper, TitleIconCfg>.instance.GetAllCfg();
         prefab = AssetMgr.LoadUIPrefab("UI_Setting/PART_SettingTitle");
         for (int i = titleItems.Count; i < titles.Count; i++)
         {
-            titleItems.Add(new UISettingTitleItem(GameObjectUtil.AddChild(TitleGrid.gameObject, prefab), this));
+            GameObject go = GameObjectUtil.AddChild(TitleGrid.gameObject, prefab);
+            UISettingIconItem<TitleIconCfg> item = new UISettingIconItem<TitleIconCfg>(go);
+            // 再点一次选中的称号取消选择
+            MyEventListener.Get(go).onClick = delegate
+            {
+                TitleOnSelect = UISettingIconItem<TitleIconCfg>.Select(TitleOnSelect, TitleOnSelect == item ? null : item);
+            };
+            titleItems.Add(item);
         }
-        titleOnSelect = null;
+        TitleOnSelect = null;
         for (int i = 0; i < titles.Count; i++)
         {
-            titleItems[i].UpdateItem(titles[i]);
+            titleItems[i].UpdateItem(titles[i], AssetMgr.LoadTexture(titles[i].icon));
             titleItems[i].IsSelect = titles[i].icon == PlayerData.playerVo.title;
+            if (titleItems[i].IsSelect)
+            {
+                TitleOnSelect = titleItems[i];
+            }
         }
         TitleGrid.repositionNow = true;
 
