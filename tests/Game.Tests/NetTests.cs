@@ -281,8 +281,19 @@ namespace Game.Tests
             Assert.True(GameRun.RunUntil(() => PlayerData.playerVo.icon == "head_3", 5));
             Assert.Empty(GameSocket.Instance._clientDataDic);
 
-            // a module with no reception is ignored
-            GameSocket.Instance.clientCallback.ProcessNetMessage(new Msg { module = 99, cmd = 1, json = "{}" }, null);
+            // a module with no reception is only logged
+            TextWriter old = System.Console.Out;
+            StringWriter log = new StringWriter();
+            System.Console.SetOut(log);
+            try
+            {
+                GameSocket.Instance.clientCallback.ProcessNetMessage(new Msg { module = 99, cmd = 1, json = "{}" }, null);
+            }
+            finally
+            {
+                System.Console.SetOut(old);
+            }
+            Assert.Contains("ERROR: NetDispatcher: no reception for module 99, cmd 1", log.ToString());
         }
     }
 }
