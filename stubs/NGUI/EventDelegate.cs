@@ -11,21 +11,7 @@ public class EventDelegate
 
     Callback mCallback;
 
-    public EventDelegate()
-    {
-    }
-
     public EventDelegate(Callback call)
-    {
-        mCallback = call;
-    }
-
-    public bool isValid
-    {
-        get { return mCallback != null; }
-    }
-
-    public void Set(Callback call)
     {
         mCallback = call;
     }
@@ -51,23 +37,6 @@ public class EventDelegate
         }
     }
 
-    // Replaces the whole list with this one callback.
-    public static EventDelegate Set(List<EventDelegate> list, Callback callback)
-    {
-        if (list == null) return null;
-        list.Clear();
-        EventDelegate del = new EventDelegate(callback);
-        list.Add(del);
-        return del;
-    }
-
-    public static void Set(List<EventDelegate> list, EventDelegate del)
-    {
-        if (list == null) return;
-        list.Clear();
-        list.Add(del);
-    }
-
     public static EventDelegate Add(List<EventDelegate> list, Callback callback)
     {
         return Add(list, callback, false);
@@ -86,31 +55,5 @@ public class EventDelegate
         del.oneShot = oneShot;
         list.Add(del);
         return del;
-    }
-
-    public static void Add(List<EventDelegate> list, EventDelegate del)
-    {
-        if (list == null || del == null) return;
-        if (!list.Contains(del)) list.Add(del);
-    }
-
-    public static bool Remove(List<EventDelegate> list, Callback callback)
-    {
-        if (list == null) return false;
-        for (int i = 0; i < list.Count; ++i)
-        {
-            EventDelegate del = list[i];
-            if (del != null && del.mCallback == callback)
-            {
-                list.RemoveAt(i);
-                return true;
-            }
-        }
-        return false;
-    }
-
-    public static bool Remove(List<EventDelegate> list, EventDelegate del)
-    {
-        return list != null && list.Remove(del);
     }
 }

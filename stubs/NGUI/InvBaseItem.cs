@@ -1,8 +1,5 @@
 // Stand-in for NGUI's inventory example InvBaseItem: the template of an item kept in an InvDatabase
-// (its id within the database, the equipment slot it goes to, its level range, base stats and icon).
-using System.Collections.Generic;
-using UnityEngine;
-
+// (its id within the database, the equipment slot it goes to, its level range and icon).
 [System.Serializable]
 public class InvBaseItem
 {
@@ -11,11 +8,6 @@ public class InvBaseItem
         None,
         Weapon,
         Shield,
-        Body,
-        Shoulder,
-        Bracers,
-        Boots,
-        Trinket,
     }
 
     // Id of the item within its database (16 bits).
@@ -24,8 +16,6 @@ public class InvBaseItem
     public Slot slot = Slot.None;
     public int minItemLevel = 1;
     public int maxItemLevel = 50;
-    public List<InvStat> stats = new List<InvStat>();
-    public Color color = Color.white;
     // Sprite shown by an item slot.
     public string iconName = "";
 }

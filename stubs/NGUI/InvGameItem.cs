@@ -1,6 +1,5 @@
 // Stand-in for NGUI's inventory example InvGameItem: an item instance made from an InvBaseItem, with
-// its own quality and level; its stats are the base stats scaled by both.
-using System.Collections.Generic;
+// its own quality (which gives its color) and level.
 using UnityEngine;
 
 [System.Serializable]
@@ -20,7 +19,6 @@ public class InvGameItem
         Superior,
         Enchanted,
         Epic,
-        Legendary,
     }
 
     public Quality quality = Quality.Sturdy;
@@ -33,11 +31,6 @@ public class InvGameItem
     {
         mBaseItemID = id;
         mBaseItem = bi;
-    }
-
-    public int baseItemID
-    {
-        get { return mBaseItemID; }
     }
 
     // The template, looked up by id (database << 16 | item) when not given.
@@ -56,17 +49,6 @@ public class InvGameItem
         {
             if (baseItem == null) return null;
             return quality.ToString() + " " + baseItem.name;
-        }
-    }
-
-    // Sturdy items at level 1 give the base stats; each quality step adds an eighth, each level a tenth.
-    public float statMultiplier
-    {
-        get
-        {
-            float q = 0.5f + 0.125f * (int)quality;
-            float l = 1f + 0.1f * (itemLevel - 1);
-            return q * l;
         }
     }
 
@@ -97,32 +79,5 @@ public class InvGameItem
                     return new Color(1f, 0.6f, 0.1f);
             }
         }
-    }
-
-    // The base stats scaled by statMultiplier, stats of the same kind summed.
-    public List<InvStat> CalculateStats()
-    {
-        List<InvStat> result = new List<InvStat>();
-        if (baseItem == null) return result;
-        float mult = statMultiplier;
-        foreach (InvStat bs in baseItem.stats)
-        {
-            int amount = Mathf.RoundToInt(bs.amount * mult);
-            if (amount == 0) continue;
-            InvStat same = result.Find(s => s.id == bs.id && s.modifier == bs.modifier);
-            if (same != null)
-            {
-                same.amount += amount;
-            }
-            else
-            {
-                InvStat stat = new InvStat();
-                stat.id = bs.id;
-                stat.modifier = bs.modifier;
-                stat.amount = amount;
-                result.Add(stat);
-            }
-        }
-        return result;
     }
 }

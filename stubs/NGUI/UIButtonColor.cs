@@ -1,4 +1,4 @@
-// Stand-in for NGUI's UIButtonColor: a control with a visual state (normal, hover, pressed, disabled).
+// Stand-in for NGUI's UIButtonColor: a control with a visual state (normal, disabled).
 using UnityEngine;
 
 public class UIButtonColor : MonoBehaviour
@@ -6,8 +6,6 @@ public class UIButtonColor : MonoBehaviour
     public enum State
     {
         Normal,
-        Hover,
-        Pressed,
         Disabled,
     }
 

@@ -1,5 +1,5 @@
 // Stand-in for NGUI's UICamera: the event source of the UI. There is no screen or raycast here:
-// the Player and the tests name the object that is clicked, pressed or dragged.
+// the Player and the tests name the object that is clicked.
 using UnityEngine;
 
 public class UICamera : MonoBehaviour
@@ -35,27 +35,6 @@ public class UICamera : MonoBehaviour
             go.SendMessage("OnClick", null, SendMessageOptions.DontRequireReceiver);
         }
         if (onClick != null) onClick(go);
-    }
-
-    // Pressing (true) or releasing (false) the pointer on go: its UIEventListener.onPress, then an
-    // OnPress(bool) message to its scripts.
-    public static void Press(GameObject go, bool pressed)
-    {
-        if (!CanHit(go)) return;
-        hoveredObject = go;
-        UIEventListener listener = go.GetComponent<UIEventListener>();
-        if (listener != null && listener.onPress != null) listener.onPress(go, pressed);
-        go.SendMessage("OnPress", pressed, SendMessageOptions.DontRequireReceiver);
-    }
-
-    // Dragging the pointer by delta on go: its UIEventListener.onDrag, then an OnDrag(Vector2) message.
-    public static void Drag(GameObject go, Vector2 delta)
-    {
-        if (!CanHit(go)) return;
-        hoveredObject = go;
-        UIEventListener listener = go.GetComponent<UIEventListener>();
-        if (listener != null && listener.onDrag != null) listener.onDrag(go, delta);
-        go.SendMessage("OnDrag", delta, SendMessageOptions.DontRequireReceiver);
     }
 
     static bool CanHit(GameObject go)

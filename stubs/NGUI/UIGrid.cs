@@ -11,12 +11,10 @@ public class UIGrid : MonoBehaviour
     public enum Arrangement
     {
         Horizontal,
-        Vertical,
     }
 
     public enum Sorting
     {
-        None,
         Alphabetic,
     }
 

@@ -1,19 +1,11 @@
-// Stand-in for NGUI's UIPanel: groups the widgets under it; keeps its depth, alpha and clip region
-// (baseClipRegion: x, y = center, z, w = size; clipOffset moves the region as a scroll view scrolls).
+// Stand-in for NGUI's UIPanel: groups the widgets under it; keeps its depth and clip offset
+// (clipOffset moves the clip region as a scroll view scrolls).
 using UnityEngine;
 
 public class UIPanel : UIRect
 {
-    float mAlpha = 1f;
     int mDepth;
     Vector2 mClipOffset = Vector2.zero;
-    Vector4 mClipRange = Vector4.zero;
-
-    public override float alpha
-    {
-        get { return mAlpha; }
-        set { mAlpha = Mathf.Clamp01(value); }
-    }
 
     public int depth
     {
@@ -25,11 +17,5 @@ public class UIPanel : UIRect
     {
         get { return mClipOffset; }
         set { mClipOffset = value; }
-    }
-
-    public Vector4 baseClipRegion
-    {
-        get { return mClipRange; }
-        set { mClipRange = value; }
     }
 }

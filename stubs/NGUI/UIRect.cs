@@ -1,7 +1,6 @@
-// Stand-in for NGUI's UIRect: the common base of widgets and panels, anything with an alpha.
+// Stand-in for NGUI's UIRect: the common base of widgets and panels.
 using UnityEngine;
 
 public abstract class UIRect : MonoBehaviour
 {
-    public abstract float alpha { get; set; }
 }

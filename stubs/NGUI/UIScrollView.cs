@@ -5,15 +5,6 @@ using UnityEngine;
 
 public class UIScrollView : MonoBehaviour
 {
-    public enum Movement
-    {
-        Horizontal,
-        Vertical,
-        Unrestricted,
-    }
-
-    public Movement movement = Movement.Horizontal;
-
     UIPanel mPanel;
     bool mStartSet;
     Vector3 mStartPos;
@@ -64,76 +55,10 @@ public class UIScrollView : MonoBehaviour
         }
     }
 
-    public void MoveAbsolute(Vector3 absolute)
-    {
-        MoveRelative(absolute - transform.localPosition);
-    }
-
     // Back to the start: the first item at the top left.
     public void ResetPosition()
     {
         RememberStart();
         MoveRelative(mStartPos - transform.localPosition);
-    }
-
-    // Scrolls to a fraction of the scrollable range: x 0 = left .. 1 = right, y 0 = top .. 1 = bottom.
-    public void SetDragAmount(float x, float y, bool updateScrollbars)
-    {
-        RememberStart();
-        Bounds b = bounds;
-        Vector2 view = viewSize;
-        float rangeX = Mathf.Max(0f, b.size.x - view.x);
-        float rangeY = Mathf.Max(0f, b.size.y - view.y);
-        float offX = (movement == Movement.Vertical) ? 0f : Mathf.Clamp01(x) * rangeX;
-        float offY = (movement == Movement.Horizontal) ? 0f : Mathf.Clamp01(y) * rangeY;
-        Vector3 target = mStartPos + new Vector3(-offX, offY, 0f);
-        MoveRelative(target - transform.localPosition);
-    }
-
-    // The size of the panel's clip region (the content's size when the panel does not clip).
-    Vector2 viewSize
-    {
-        get
-        {
-            if (panel != null)
-            {
-                Vector4 cr = panel.baseClipRegion;
-                if (cr.z > 0f && cr.w > 0f) return new Vector2(cr.z, cr.w);
-            }
-            Bounds b = bounds;
-            return new Vector2(b.size.x, b.size.y);
-        }
-    }
-
-    // The rectangle the active widgets under the view cover, in the view's own space.
-    public Bounds bounds
-    {
-        get
-        {
-            UIWidget[] widgets = GetComponentsInChildren<UIWidget>();
-            bool any = false;
-            Vector3 min = Vector3.zero;
-            Vector3 max = Vector3.zero;
-            foreach (UIWidget w in widgets)
-            {
-                Vector4 d = w.drawingDimensions;
-                Vector3 a = transform.InverseTransformPoint(w.transform.TransformPoint(new Vector3(d.x, d.y, 0f)));
-                Vector3 c = transform.InverseTransformPoint(w.transform.TransformPoint(new Vector3(d.z, d.w, 0f)));
-                Vector3 lo = Vector3.Min(a, c);
-                Vector3 hi = Vector3.Max(a, c);
-                if (!any)
-                {
-                    min = lo;
-                    max = hi;
-                    any = true;
-                }
-                else
-                {
-                    min = Vector3.Min(min, lo);
-                    max = Vector3.Max(max, hi);
-                }
-            }
-            return new Bounds((min + max) * 0.5f, max - min);
-        }
     }
 }

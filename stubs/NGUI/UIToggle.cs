@@ -60,13 +60,4 @@ public class UIToggle : MonoBehaviour
         if (mIsActive && group != 0 && !optionCanBeNone) return;
         value = !mIsActive;
     }
-
-    public static UIToggle GetActiveToggle(int group)
-    {
-        foreach (UIToggle t in list)
-        {
-            if (t.group == group && t.mIsActive) return t;
-        }
-        return null;
-    }
 }

@@ -18,13 +18,6 @@ public abstract class UITweener : MonoBehaviour
     bool mStarted;
     float mDelayLeft;
 
-    // How far the tween is, 0 (from) .. 1 (to).
-    public float tweenFactor
-    {
-        get { return mFactor; }
-        set { mFactor = Mathf.Clamp01(value); }
-    }
-
     protected virtual void Update()
     {
         float delta = RealTime.deltaTime;
@@ -74,11 +67,6 @@ public abstract class UITweener : MonoBehaviour
         Play(true);
     }
 
-    public void PlayReverse()
-    {
-        Play(false);
-    }
-
     public void Play(bool forward)
     {
         mForward = forward;
@@ -93,29 +81,9 @@ public abstract class UITweener : MonoBehaviour
         Sample(mFactor, false);
     }
 
-    public void SetOnFinished(EventDelegate.Callback del)
-    {
-        EventDelegate.Set(onFinished, del);
-    }
-
-    public void SetOnFinished(EventDelegate del)
-    {
-        EventDelegate.Set(onFinished, del);
-    }
-
     public void AddOnFinished(EventDelegate.Callback del)
     {
         EventDelegate.Add(onFinished, del);
-    }
-
-    public void AddOnFinished(EventDelegate del)
-    {
-        EventDelegate.Add(onFinished, del);
-    }
-
-    public void RemoveOnFinished(EventDelegate del)
-    {
-        if (onFinished != null) onFinished.Remove(del);
     }
 
     // Gets or adds a tween of type T on go and starts it over duration seconds from its start.

@@ -29,18 +29,6 @@ public class UIWidget : UIRect
         set { mColor = value; }
     }
 
-    public override float alpha
-    {
-        get { return mColor.a; }
-        set { mColor.a = value; }
-    }
-
-    public Pivot pivot
-    {
-        get { return mPivot; }
-        set { mPivot = value; }
-    }
-
     public int width
     {
         get { return mWidth; }
@@ -57,11 +45,6 @@ public class UIWidget : UIRect
     {
         get { return mDepth; }
         set { mDepth = value; }
-    }
-
-    public Vector2 localSize
-    {
-        get { return new Vector2(mWidth, mHeight); }
     }
 
     // Where the pivot sits in the rectangle: (0,0) bottom-left, (1,1) top-right.

@@ -3,11 +3,4 @@
 // succeeds, so the game stays unpaid.
 public class StoreKitProduct
 {
-    public string productIdentifier;
-    public string title;
-    public string description;
-    public string price;
-    public string currencySymbol;
-    public string currencyCode;
-    public string formattedPrice;
 }

@@ -1,4 +1,4 @@
-// Stand-in for TalkingData's TDGAMission: mission begin/complete/fail events, recorded in TalkingDataLog.
+// Stand-in for TalkingData's TDGAMission: mission begin/complete events, recorded in TalkingDataLog.
 public static class TDGAMission
 {
     public static void OnBegin(string missionId)
@@ -9,10 +9,5 @@ public static class TDGAMission
     public static void OnCompleted(string missionId)
     {
         TalkingDataLog.Record("TDGAMission.OnCompleted(" + missionId + ")");
-    }
-
-    public static void OnFailed(string missionId, string cause)
-    {
-        TalkingDataLog.Record("TDGAMission.OnFailed(" + missionId + ", " + cause + ")");
     }
 }

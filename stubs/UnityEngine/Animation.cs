@@ -11,8 +11,6 @@ namespace UnityEngine
         private AnimationState m_Playing;
 
         public AnimationClip clip;
-        public bool playAutomatically = true;
-        public WrapMode wrapMode = WrapMode.Default;
 
         public bool isPlaying
         {
@@ -30,13 +28,7 @@ namespace UnityEngine
 
         public void AddClip(AnimationClip clip, string newName)
         {
-            m_States[newName] = new AnimationState(clip, newName);
-        }
-
-        public AnimationClip GetClip(string name)
-        {
-            AnimationState s = this[name];
-            return s != null ? s.clip : null;
+            m_States[newName] = new AnimationState(clip);
         }
 
         public bool Play()
@@ -66,42 +58,6 @@ namespace UnityEngine
             return true;
         }
 
-        public bool Play(PlayMode mode)
-        {
-            return Play();
-        }
-
-        public void CrossFade(string animation)
-        {
-            Play(animation);
-        }
-
-        public void Stop()
-        {
-            if (m_Playing != null)
-            {
-                m_Playing.enabled = false;
-            }
-            m_Playing = null;
-        }
-
-        public void Stop(string name)
-        {
-            if (m_Playing != null && m_Playing.name == name)
-            {
-                Stop();
-            }
-        }
-
-        public bool IsPlaying(string name)
-        {
-            return isPlaying && m_Playing.name == name;
-        }
-
-        public void Sample()
-        {
-        }
-
         public IEnumerator GetEnumerator()
         {
             return new List<AnimationState>(m_States.Values).GetEnumerator();
@@ -111,23 +67,15 @@ namespace UnityEngine
     public class AnimationState
     {
         internal double m_Start;
-        private readonly string m_Name;
 
         public AnimationClip clip;
         public bool enabled;
         public float speed = 1f;
-        public float weight = 1f;
         public WrapMode wrapMode = WrapMode.Default;
 
-        internal AnimationState(AnimationClip clip, string name)
+        internal AnimationState(AnimationClip clip)
         {
             this.clip = clip;
-            m_Name = name;
-        }
-
-        public string name
-        {
-            get { return m_Name; }
         }
 
         public float length
@@ -139,12 +87,6 @@ namespace UnityEngine
         {
             get { return (float)(Time.s_Time - m_Start) * speed; }
             set { m_Start = Time.s_Time - value / (speed == 0f ? 1f : speed); }
-        }
-
-        public float normalizedTime
-        {
-            get { return length > 0f ? time / length : 1f; }
-            set { time = value * length; }
         }
 
         internal bool IsRunning
@@ -161,15 +103,8 @@ namespace UnityEngine
     {
         Default = 0,
         Once = 1,
-        Clamp = 1,
         Loop = 2,
         PingPong = 4,
         ClampForever = 8,
-    }
-
-    public enum PlayMode
-    {
-        StopSameLayer = 0,
-        StopAll = 4,
     }
 }

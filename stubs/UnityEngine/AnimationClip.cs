@@ -4,9 +4,7 @@ namespace UnityEngine
     public class AnimationClip : Object
     {
         public float length = 1f;
-        public float frameRate = 30f;
         public WrapMode wrapMode = WrapMode.Once;
-        public bool legacy = true;
 
         public AnimationClip()
         {

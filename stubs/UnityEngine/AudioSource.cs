@@ -1,4 +1,4 @@
-// Stand-in for Unity's AudioSource: keeps clip, volume and flags; playing lasts the clip's length of game time.
+// Stand-in for Unity's AudioSource: keeps clip and flags; playing lasts the clip's length of game time.
 namespace UnityEngine
 {
     public class AudioSource : Behaviour
@@ -6,12 +6,8 @@ namespace UnityEngine
         private double m_PlayEnd = -1;
 
         public AudioClip clip;
-        public float volume = 1f;
-        public float pitch = 1f;
         public bool loop;
-        public bool mute;
         public bool playOnAwake = true;
-        public float spatialBlend;
 
         // The clip last given to PlayOneShot (what a listener would have heard last).
         public AudioClip lastOneShot;
@@ -26,22 +22,7 @@ namespace UnityEngine
             m_PlayEnd = clip != null ? Time.s_Time + clip.length : -1;
         }
 
-        public void Stop()
-        {
-            m_PlayEnd = -1;
-        }
-
-        public void Pause()
-        {
-            m_PlayEnd = -1;
-        }
-
         public void PlayOneShot(AudioClip clip)
-        {
-            lastOneShot = clip;
-        }
-
-        public void PlayOneShot(AudioClip clip, float volumeScale)
         {
             lastOneShot = clip;
         }

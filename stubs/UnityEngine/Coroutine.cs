@@ -9,7 +9,6 @@ namespace UnityEngine
     {
         internal readonly MonoBehaviour m_Owner;
         internal readonly IEnumerator m_Routine;
-        internal string m_MethodName;
         private readonly Stack<IEnumerator> m_Stack = new Stack<IEnumerator>();
         private object m_Wait;
         private int m_WaitFrame;
@@ -39,10 +38,9 @@ namespace UnityEngine
                     return false;
                 }
                 object w = m_Wait;
-                if (w is WaitForSeconds || w is WaitForSecondsRealtime)
+                if (w is WaitForSeconds)
                 {
-                    double now = w is WaitForSeconds ? Time.s_Time : Time.s_Realtime;
-                    return now + 1e-5 >= m_WaitUntil;
+                    return Time.s_Time + 1e-5 >= m_WaitUntil;
                 }
                 if (w is WWW)
                 {
@@ -55,10 +53,6 @@ namespace UnityEngine
                 if (w is AsyncOperation)
                 {
                     return ((AsyncOperation)w).isDone;
-                }
-                if (w is CustomYieldInstruction)
-                {
-                    return !((CustomYieldInstruction)w).keepWaiting;
                 }
                 return true;
             }
@@ -106,10 +100,6 @@ namespace UnityEngine
                 if (y is WaitForSeconds)
                 {
                     m_WaitUntil = Time.s_Time + ((WaitForSeconds)y).m_Seconds;
-                }
-                else if (y is WaitForSecondsRealtime)
-                {
-                    m_WaitUntil = Time.s_Realtime + ((WaitForSecondsRealtime)y).waitTime;
                 }
                 return;
             }

@@ -10,29 +10,9 @@ namespace UnityEngine
             Console.WriteLine(message);
         }
 
-        public static void Log(object message, Object context)
-        {
-            Console.WriteLine(message);
-        }
-
-        public static void LogFormat(string format, params object[] args)
-        {
-            Console.WriteLine(format, args);
-        }
-
         public static void LogWarning(object message)
         {
             Console.WriteLine("WARNING: " + message);
-        }
-
-        public static void LogWarning(object message, Object context)
-        {
-            LogWarning(message);
-        }
-
-        public static void LogWarningFormat(string format, params object[] args)
-        {
-            LogWarning(string.Format(format, args));
         }
 
         public static void LogError(object message)
@@ -40,47 +20,9 @@ namespace UnityEngine
             Console.WriteLine("ERROR: " + message);
         }
 
-        public static void LogError(object message, Object context)
-        {
-            LogError(message);
-        }
-
-        public static void LogErrorFormat(string format, params object[] args)
-        {
-            LogError(string.Format(format, args));
-        }
-
         public static void LogException(Exception exception)
         {
             Console.WriteLine("EXCEPTION: " + exception);
-        }
-
-        public static void Assert(bool condition)
-        {
-            if (!condition)
-            {
-                LogError("Assertion failed");
-            }
-        }
-
-        public static void Assert(bool condition, object message)
-        {
-            if (!condition)
-            {
-                LogError("Assertion failed: " + message);
-            }
-        }
-
-        public static void DrawLine(Vector3 start, Vector3 end)
-        {
-        }
-
-        public static void DrawLine(Vector3 start, Vector3 end, Color color)
-        {
-        }
-
-        public static void DrawLine(Vector3 start, Vector3 end, Color color, float duration)
-        {
         }
     }
 }

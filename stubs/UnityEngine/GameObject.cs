@@ -1,7 +1,6 @@
 // Stand-in for Unity's GameObject: a node holding components (Transform first), active state, layer, tag.
 using System;
 using System.Collections.Generic;
-using UnityEngine.SceneManagement;
 
 namespace UnityEngine
 {
@@ -17,20 +16,8 @@ namespace UnityEngine
         public int layer;
         public string tag = "Untagged";
 
-        public GameObject() : this("New Game Object")
-        {
-        }
-
         public GameObject(string name) : this(name, false)
         {
-        }
-
-        public GameObject(string name, params Type[] components) : this(name, false)
-        {
-            foreach (Type t in components)
-            {
-                AddComponent(t);
-            }
         }
 
         internal GameObject(string name, bool inactive)
@@ -90,17 +77,6 @@ namespace UnityEngine
             }
         }
 
-        public bool active
-        {
-            get { return activeInHierarchy; }
-            set { SetActive(value); }
-        }
-
-        public Scene scene
-        {
-            get { return SceneManager.GetActiveScene(); }
-        }
-
         public void SetActive(bool value)
         {
             if (m_ActiveSelf == value)
@@ -124,17 +100,6 @@ namespace UnityEngine
             }
             Component c = (Component)Activator.CreateInstance(componentType, true);
             AttachComponent(c);
-            foreach (object a in componentType.GetCustomAttributes(typeof(RequireComponent), true))
-            {
-                RequireComponent r = (RequireComponent)a;
-                foreach (Type req in new[] { r.m_Type0, r.m_Type1, r.m_Type2 })
-                {
-                    if (req != null && GetComponent(req) == null)
-                    {
-                        AddComponent(req);
-                    }
-                }
-            }
             if (c is MonoBehaviour)
             {
                 ((MonoBehaviour)c).Refresh();
@@ -169,63 +134,9 @@ namespace UnityEngine
             return null;
         }
 
-        public Component GetComponent(string type)
-        {
-            foreach (Component c in m_Components)
-            {
-                if (!c.m_Destroyed && (c.GetType().Name == type || c.GetType().FullName == type))
-                {
-                    return c;
-                }
-            }
-            return null;
-        }
-
-        public T[] GetComponents<T>()
-        {
-            List<T> list = new List<T>();
-            GetComponents(list);
-            return list.ToArray();
-        }
-
-        public void GetComponents<T>(List<T> results)
-        {
-            results.Clear();
-            foreach (Component c in m_Components)
-            {
-                if (!c.m_Destroyed && c is T)
-                {
-                    results.Add((T)(object)c);
-                }
-            }
-        }
-
-        public Component[] GetComponents(Type type)
-        {
-            List<Component> list = new List<Component>();
-            foreach (Component c in m_Components)
-            {
-                if (!c.m_Destroyed && type.IsInstanceOfType(c))
-                {
-                    list.Add(c);
-                }
-            }
-            return list.ToArray();
-        }
-
-        public T GetComponentInChildren<T>()
-        {
-            return GetComponentInChildren<T>(false);
-        }
-
         public T GetComponentInChildren<T>(bool includeInactive)
         {
             return (T)(object)GetComponentInChildren(typeof(T), includeInactive);
-        }
-
-        public Component GetComponentInChildren(Type type)
-        {
-            return GetComponentInChildren(type, false);
         }
 
         public Component GetComponentInChildren(Type type, bool includeInactive)
@@ -242,22 +153,6 @@ namespace UnityEngine
         public T[] GetComponentsInChildren<T>(bool includeInactive)
         {
             return Array.ConvertAll(GetComponentsInChildren(typeof(T), includeInactive), c => (T)(object)c);
-        }
-
-        public void GetComponentsInChildren<T>(bool includeInactive, List<T> results)
-        {
-            results.Clear();
-            results.AddRange(GetComponentsInChildren<T>(includeInactive));
-        }
-
-        public void GetComponentsInChildren<T>(List<T> results)
-        {
-            GetComponentsInChildren(false, results);
-        }
-
-        public Component[] GetComponentsInChildren(Type type)
-        {
-            return GetComponentsInChildren(type, false);
         }
 
         // Depth first, this object first; inactive objects only when includeInactive.
@@ -290,71 +185,6 @@ namespace UnityEngine
             }
         }
 
-        public T GetComponentInParent<T>()
-        {
-            return GetComponentInParent<T>(false);
-        }
-
-        public T GetComponentInParent<T>(bool includeInactive)
-        {
-            return (T)(object)GetComponentInParent(typeof(T), includeInactive);
-        }
-
-        public Component GetComponentInParent(Type type)
-        {
-            return GetComponentInParent(type, false);
-        }
-
-        public Component GetComponentInParent(Type type, bool includeInactive)
-        {
-            Component[] all = GetComponentsInParent(type, includeInactive);
-            return all.Length > 0 ? all[0] : null;
-        }
-
-        public T[] GetComponentsInParent<T>()
-        {
-            return GetComponentsInParent<T>(false);
-        }
-
-        public T[] GetComponentsInParent<T>(bool includeInactive)
-        {
-            return Array.ConvertAll(GetComponentsInParent(typeof(T), includeInactive), c => (T)(object)c);
-        }
-
-        public Component[] GetComponentsInParent(Type type, bool includeInactive)
-        {
-            List<Component> list = new List<Component>();
-            for (Transform t = m_Transform; t != null; t = t.m_Parent)
-            {
-                if (includeInactive || t.m_GameObject.ActiveIgnoringAsset)
-                {
-                    foreach (Component c in t.m_GameObject.m_Components)
-                    {
-                        if (!c.m_Destroyed && type.IsInstanceOfType(c))
-                        {
-                            list.Add(c);
-                        }
-                    }
-                }
-            }
-            return list.ToArray();
-        }
-
-        public bool CompareTag(string tag)
-        {
-            return this.tag == tag;
-        }
-
-        public void SendMessage(string methodName)
-        {
-            SendMessage(methodName, null, SendMessageOptions.RequireReceiver);
-        }
-
-        public void SendMessage(string methodName, object value)
-        {
-            SendMessage(methodName, value, SendMessageOptions.RequireReceiver);
-        }
-
         public void SendMessage(string methodName, object value, SendMessageOptions options)
         {
             foreach (Component c in m_Components.ToArray())
@@ -363,14 +193,6 @@ namespace UnityEngine
                 {
                     ((MonoBehaviour)c).CallMessage(methodName, value);
                 }
-            }
-        }
-
-        public void BroadcastMessage(string methodName, object value, SendMessageOptions options)
-        {
-            foreach (Component c in GetComponentsInChildren<MonoBehaviour>(false))
-            {
-                ((MonoBehaviour)c).CallMessage(methodName, value);
             }
         }
 
@@ -433,33 +255,10 @@ namespace UnityEngine
             }
             return null;
         }
-
-        public static GameObject FindWithTag(string tag)
-        {
-            GameObject[] all = FindGameObjectsWithTag(tag);
-            return all.Length > 0 ? all[0] : null;
-        }
-
-        public static GameObject[] FindGameObjectsWithTag(string tag)
-        {
-            List<GameObject> list = new List<GameObject>();
-            foreach (GameObject root in UnityHost.Roots())
-            {
-                foreach (Transform t in root.GetComponentsInChildren<Transform>(false))
-                {
-                    if (t.m_GameObject.tag == tag)
-                    {
-                        list.Add(t.m_GameObject);
-                    }
-                }
-            }
-            return list.ToArray();
-        }
     }
 
     public enum SendMessageOptions
     {
-        RequireReceiver = 0,
         DontRequireReceiver = 1,
     }
 }

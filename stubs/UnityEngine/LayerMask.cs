@@ -19,34 +19,9 @@ namespace UnityEngine
             s_Names[10] = "Battle";
         }
 
-        private int m_Mask;
-
-        public int value
-        {
-            get { return m_Mask; }
-            set { m_Mask = value; }
-        }
-
-        public static implicit operator int(LayerMask mask)
-        {
-            return mask.m_Mask;
-        }
-
-        public static implicit operator LayerMask(int intVal)
-        {
-            LayerMask m = new LayerMask();
-            m.m_Mask = intVal;
-            return m;
-        }
-
         public static int NameToLayer(string layerName)
         {
             return Array.IndexOf(s_Names, layerName);
-        }
-
-        public static string LayerToName(int layer)
-        {
-            return layer >= 0 && layer < 32 ? s_Names[layer] ?? "" : "";
         }
 
         public static int GetMask(params string[] layerNames)

@@ -1,4 +1,4 @@
-// Stand-in for Unity's MonoBehaviour: lifecycle messages found by reflection, coroutines and Invoke timers.
+// Stand-in for Unity's MonoBehaviour: lifecycle messages found by reflection and coroutines.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -12,8 +12,6 @@ namespace UnityEngine
         internal bool m_Started;
         internal bool m_OnEnableCalled;
         internal readonly List<Coroutine> m_Coroutines = new List<Coroutine>();
-
-        public bool useGUILayout { get; set; }
 
         // Awake when the object is first active in the scene, then OnEnable/OnDisable as its state changes.
         internal void Refresh()
@@ -119,47 +117,11 @@ namespace UnityEngine
             return co;
         }
 
-        public Coroutine StartCoroutine(string methodName)
-        {
-            return StartCoroutine(methodName, null);
-        }
-
-        public Coroutine StartCoroutine(string methodName, object value)
-        {
-            MethodInfo m = FindMessage(GetType(), methodName, value != null);
-            IEnumerator e = (IEnumerator)m.Invoke(this, value == null ? null : new[] { value });
-            Coroutine co = StartCoroutine(e);
-            if (co != null)
-            {
-                co.m_MethodName = methodName;
-            }
-            return co;
-        }
-
         public void StopCoroutine(IEnumerator routine)
         {
             foreach (Coroutine co in m_Coroutines.ToArray())
             {
                 if (ReferenceEquals(co.m_Routine, routine))
-                {
-                    co.Stop();
-                }
-            }
-        }
-
-        public void StopCoroutine(Coroutine routine)
-        {
-            if (routine != null)
-            {
-                routine.Stop();
-            }
-        }
-
-        public void StopCoroutine(string methodName)
-        {
-            foreach (Coroutine co in m_Coroutines.ToArray())
-            {
-                if (co.m_MethodName == methodName)
                 {
                     co.Stop();
                 }
@@ -172,36 +134,6 @@ namespace UnityEngine
             {
                 co.Stop();
             }
-        }
-
-        public void Invoke(string methodName, float time)
-        {
-            UnityHost.AddInvoke(this, methodName, time, -1f);
-        }
-
-        public void InvokeRepeating(string methodName, float time, float repeatRate)
-        {
-            UnityHost.AddInvoke(this, methodName, time, repeatRate);
-        }
-
-        public void CancelInvoke()
-        {
-            UnityHost.CancelInvoke(this, null);
-        }
-
-        public void CancelInvoke(string methodName)
-        {
-            UnityHost.CancelInvoke(this, methodName);
-        }
-
-        public bool IsInvoking(string methodName)
-        {
-            return UnityHost.IsInvoking(this, methodName);
-        }
-
-        public static void print(object message)
-        {
-            Debug.Log(message);
         }
     }
 }

@@ -16,13 +16,6 @@ namespace UnityEngine
             set { m_Name = value; }
         }
 
-        public HideFlags hideFlags { get; set; }
-
-        public int GetInstanceID()
-        {
-            return m_InstanceId;
-        }
-
         public override string ToString()
         {
             return m_Name + " (" + GetType().FullName + ")";
@@ -119,42 +112,9 @@ namespace UnityEngine
             }
         }
 
-        // Instantiate: deep copy of the object's tree (see ObjectCloner).
-        public static Object Instantiate(Object original)
-        {
-            return ObjectCloner.Clone(original, null, false);
-        }
-
-        public static Object Instantiate(Object original, Transform parent)
-        {
-            return ObjectCloner.Clone(original, parent, false);
-        }
-
-        public static Object Instantiate(Object original, Transform parent, bool instantiateInWorldSpace)
-        {
-            return ObjectCloner.Clone(original, parent, instantiateInWorldSpace);
-        }
-
-        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
-        {
-            Object o = ObjectCloner.Clone(original, null, false);
-            Transform t = ObjectCloner.TransformOf(o);
-            if (t != null)
-            {
-                t.position = position;
-                t.rotation = rotation;
-            }
-            return o;
-        }
-
         public static T Instantiate<T>(T original) where T : Object
         {
             return (T)ObjectCloner.Clone(original, null, false);
-        }
-
-        public static T Instantiate<T>(T original, Transform parent) where T : Object
-        {
-            return (T)ObjectCloner.Clone(original, parent, false);
         }
 
         public static T Instantiate<T>(T original, Transform parent, bool worldPositionStays) where T : Object
@@ -171,11 +131,6 @@ namespace UnityEngine
         {
             Object[] all = FindObjectsOfType(type);
             return all.Length > 0 ? all[0] : null;
-        }
-
-        public static T[] FindObjectsOfType<T>() where T : Object
-        {
-            return Array.ConvertAll(FindObjectsOfType(typeof(T)), o => (T)o);
         }
 
         public static Object[] FindObjectsOfType(Type type)
@@ -197,18 +152,5 @@ namespace UnityEngine
             }
             return list.ToArray();
         }
-    }
-
-    public enum HideFlags
-    {
-        None = 0,
-        HideInHierarchy = 1,
-        HideInInspector = 2,
-        DontSaveInEditor = 4,
-        NotEditable = 8,
-        DontSaveInBuild = 16,
-        DontUnloadUnusedAsset = 32,
-        DontSave = 52,
-        HideAndDontSave = 61,
     }
 }

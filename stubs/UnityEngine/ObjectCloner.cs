@@ -9,15 +9,6 @@ namespace UnityEngine
 {
     internal static class ObjectCloner
     {
-        internal static Transform TransformOf(Object o)
-        {
-            if (o is GameObject)
-            {
-                return ((GameObject)o).transform;
-            }
-            return o is Component ? ((Component)o).transform : null;
-        }
-
         internal static Object Clone(Object original, Transform parent, bool worldPositionStays)
         {
             if (original == null)

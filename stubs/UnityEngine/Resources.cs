@@ -16,11 +16,6 @@ namespace UnityEngine
             get { return Path.Combine(AppContext.BaseDirectory, "Resources"); }
         }
 
-        public static Object Load(string path)
-        {
-            return Load(path, typeof(Object));
-        }
-
         public static T Load<T>(string path) where T : Object
         {
             return (T)Load(path, typeof(T));
@@ -42,39 +37,9 @@ namespace UnityEngine
             return Pick(asset, systemTypeInstance);
         }
 
-        public static ResourceRequest LoadAsync(string path)
-        {
-            return LoadAsync(path, typeof(Object));
-        }
-
-        public static ResourceRequest LoadAsync<T>(string path) where T : Object
-        {
-            return LoadAsync(path, typeof(T));
-        }
-
-        public static ResourceRequest LoadAsync(string path, Type type)
-        {
-            return new ResourceRequest(Load(path, type));
-        }
-
-        public static T[] LoadAll<T>(string path) where T : Object
-        {
-            T one = Load<T>(path);
-            return one != null ? new[] { one } : new T[0];
-        }
-
-        public static void UnloadAsset(Object assetToUnload)
-        {
-        }
-
         public static AsyncOperation UnloadUnusedAssets()
         {
             return new AsyncOperation();
-        }
-
-        internal static void ClearCache()
-        {
-            s_Cache.Clear();
         }
 
         // What kind of asset a request stands for: a component request means a GameObject.
@@ -147,21 +112,6 @@ namespace UnityEngine
             Object o = (Object)Activator.CreateInstance(kind);
             o.name = last;
             return o;
-        }
-    }
-
-    public class ResourceRequest : AsyncOperation
-    {
-        private readonly Object m_Asset;
-
-        internal ResourceRequest(Object asset)
-        {
-            m_Asset = asset;
-        }
-
-        public Object asset
-        {
-            get { return m_Asset; }
         }
     }
 }

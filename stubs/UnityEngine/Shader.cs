@@ -1,18 +1,7 @@
-// Stand-in for Unity's Shader: a named shader; Find returns one for any name.
+// Stand-in for Unity's Shader: a named shader.
 namespace UnityEngine
 {
     public class Shader : Object
     {
-        public static Shader Find(string name)
-        {
-            Shader s = new Shader();
-            s.name = name;
-            return s;
-        }
-
-        public static int PropertyToID(string name)
-        {
-            return name.GetHashCode();
-        }
     }
 }

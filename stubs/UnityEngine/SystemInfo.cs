@@ -22,34 +22,9 @@ namespace UnityEngine
             }
         }
 
-        public static string deviceModel
-        {
-            get { return "PC"; }
-        }
-
-        public static string deviceName
-        {
-            get { return Environment.MachineName; }
-        }
-
         public static string operatingSystem
         {
             get { return Environment.OSVersion.ToString(); }
-        }
-
-        public static int systemMemorySize
-        {
-            get { return 4096; }
-        }
-
-        public static int processorCount
-        {
-            get { return Environment.ProcessorCount; }
-        }
-
-        public static string graphicsDeviceName
-        {
-            get { return "Null Device"; }
         }
     }
 }

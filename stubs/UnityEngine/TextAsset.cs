@@ -7,14 +7,6 @@ namespace UnityEngine
     {
         private readonly byte[] m_Bytes;
 
-        public TextAsset() : this(new byte[0])
-        {
-        }
-
-        public TextAsset(string text) : this(Encoding.UTF8.GetBytes(text))
-        {
-        }
-
         internal TextAsset(byte[] bytes)
         {
             m_Bytes = bytes;
@@ -27,11 +19,6 @@ namespace UnityEngine
                 string s = Encoding.UTF8.GetString(m_Bytes);
                 return s.Length > 0 && s[0] == '\uFEFF' ? s.Substring(1) : s;
             }
-        }
-
-        public byte[] bytes
-        {
-            get { return m_Bytes; }
         }
 
         public override string ToString()

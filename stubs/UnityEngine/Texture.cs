@@ -7,8 +7,6 @@ namespace UnityEngine
         internal int m_Height;
 
         public TextureWrapMode wrapMode = TextureWrapMode.Repeat;
-        public FilterMode filterMode = FilterMode.Bilinear;
-        public int anisoLevel = 1;
 
         public virtual int width
         {
@@ -21,40 +19,10 @@ namespace UnityEngine
             get { return m_Height; }
             set { m_Height = value; }
         }
-
-        public Vector2 texelSize
-        {
-            get { return new Vector2(m_Width > 0 ? 1f / m_Width : 0f, m_Height > 0 ? 1f / m_Height : 0f); }
-        }
     }
 
     public enum TextureWrapMode
     {
         Repeat = 0,
-        Clamp = 1,
-        Mirror = 2,
-        MirrorOnce = 3,
-    }
-
-    public enum FilterMode
-    {
-        Point = 0,
-        Bilinear = 1,
-        Trilinear = 2,
-    }
-
-    public enum TextureFormat
-    {
-        Alpha8 = 1,
-        ARGB4444 = 2,
-        RGB24 = 3,
-        RGBA32 = 4,
-        ARGB32 = 5,
-        RGB565 = 7,
-        DXT1 = 10,
-        DXT5 = 12,
-        RGBA4444 = 13,
-        BGRA32 = 14,
-        ETC_RGB4 = 34,
     }
 }

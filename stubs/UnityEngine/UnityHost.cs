@@ -14,22 +14,12 @@ namespace UnityEngine
         private static readonly List<GameObject> s_Objects = new List<GameObject>();
         private static readonly List<MonoBehaviour> s_Behaviours = new List<MonoBehaviour>();
         private static readonly List<KeyValuePair<Object, double>> s_DestroyQueue = new List<KeyValuePair<Object, double>>();
-        private static readonly List<InvokeEntry> s_Invokes = new List<InvokeEntry>();
         private static long s_NextOrder;
         private static string s_ActiveScene = "";
         private static string s_PendingScene;
         private static bool s_InFrame;
         private static bool s_MousePending;
         internal static bool s_Quit;
-        internal static double s_LevelLoadTime;
-
-        private class InvokeEntry
-        {
-            public MonoBehaviour Owner;
-            public string Method;
-            public double Due;
-            public float Repeat;
-        }
 
         public static void RegisterScene(string name, Action build)
         {
@@ -133,7 +123,6 @@ namespace UnityEngine
                     }
                 }
 
-                RunInvokes();
                 ProcessDestroyQueue();
 
                 if (s_PendingScene != null)
@@ -150,30 +139,6 @@ namespace UnityEngine
             }
         }
 
-        public static void Reset()
-        {
-            foreach (GameObject go in s_Objects.ToArray())
-            {
-                if (!go.m_Destroyed && ReferenceEquals(go.transform.m_Parent, null))
-                {
-                    DestroyNow(go);
-                }
-            }
-            s_Objects.Clear();
-            s_Behaviours.Clear();
-            s_DestroyQueue.Clear();
-            s_Invokes.Clear();
-            s_Scenes.Clear();
-            Resources.ClearCache();
-            s_ActiveScene = "";
-            s_PendingScene = null;
-            s_MousePending = false;
-            Input.s_MouseDown = false;
-            s_Quit = false;
-            s_LevelLoadTime = 0;
-            Time.Reset();
-        }
-
         private static void DoLoadScene(string name)
         {
             foreach (GameObject root in Roots())
@@ -184,7 +149,6 @@ namespace UnityEngine
                 }
             }
             s_ActiveScene = name;
-            s_LevelLoadTime = Time.s_Time;
             Action build;
             if (s_Scenes.TryGetValue(name, out build) && build != null)
             {
@@ -328,7 +292,6 @@ namespace UnityEngine
             {
                 mb.StopAllCoroutines();
                 s_Behaviours.Remove(mb);
-                s_Invokes.RemoveAll(e => ReferenceEquals(e.Owner, mb));
             }
         }
 
@@ -338,44 +301,6 @@ namespace UnityEngine
             foreach (Transform c in t.m_Children)
             {
                 CollectTree(c, list);
-            }
-        }
-
-        internal static void AddInvoke(MonoBehaviour mb, string method, float time, float repeat)
-        {
-            s_Invokes.Add(new InvokeEntry { Owner = mb, Method = method, Due = Time.s_Time + time, Repeat = repeat });
-        }
-
-        internal static void CancelInvoke(MonoBehaviour mb, string method)
-        {
-            s_Invokes.RemoveAll(e => ReferenceEquals(e.Owner, mb) && (method == null || e.Method == method));
-        }
-
-        internal static bool IsInvoking(MonoBehaviour mb, string method)
-        {
-            return s_Invokes.Exists(e => ReferenceEquals(e.Owner, mb) && (method == null || e.Method == method));
-        }
-
-        private static void RunInvokes()
-        {
-            foreach (InvokeEntry e in s_Invokes.ToArray())
-            {
-                if (e.Due > Time.s_Time + 1e-5 || !s_Invokes.Contains(e))
-                {
-                    continue;
-                }
-                if (e.Repeat < 0f)
-                {
-                    s_Invokes.Remove(e);
-                }
-                else
-                {
-                    e.Due += Math.Max(e.Repeat, FrameTime);
-                }
-                if (!e.Owner.m_Destroyed)
-                {
-                    e.Owner.CallMessage(e.Method, null);
-                }
             }
         }
     }

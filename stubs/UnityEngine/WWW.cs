@@ -19,17 +19,8 @@ namespace UnityEngine
         private volatile bool m_Done;
         private byte[] m_Bytes;
         private string m_Error;
-        private Dictionary<string, string> m_Headers = new Dictionary<string, string>();
 
         public WWW(string url) : this(url, null, null)
-        {
-        }
-
-        public WWW(string url, byte[] postData) : this(url, postData, null)
-        {
-        }
-
-        public WWW(string url, WWWForm form) : this(url, form.data, form.headers)
         {
         }
 
@@ -83,16 +74,6 @@ namespace UnityEngine
                 using (HttpResponseMessage resp = await s_Client.SendAsync(req, m_Cancel.Token))
                 {
                     m_Bytes = await resp.Content.ReadAsByteArrayAsync();
-                    Dictionary<string, string> hs = new Dictionary<string, string>();
-                    foreach (KeyValuePair<string, IEnumerable<string>> h in resp.Headers)
-                    {
-                        hs[h.Key.ToUpperInvariant()] = string.Join(",", h.Value);
-                    }
-                    foreach (KeyValuePair<string, IEnumerable<string>> h in resp.Content.Headers)
-                    {
-                        hs[h.Key.ToUpperInvariant()] = string.Join(",", h.Value);
-                    }
-                    m_Headers = hs;
                     if (!resp.IsSuccessStatusCode)
                     {
                         m_Error = (int)resp.StatusCode + " " + resp.ReasonPhrase;
@@ -121,16 +102,6 @@ namespace UnityEngine
             get { return m_Done ? 1f : 0f; }
         }
 
-        public float uploadProgress
-        {
-            get { return m_Done ? 1f : 0f; }
-        }
-
-        public int bytesDownloaded
-        {
-            get { return m_Done && m_Bytes != null ? m_Bytes.Length : 0; }
-        }
-
         public string error
         {
             get { return m_Done ? m_Error : null; }
@@ -154,26 +125,6 @@ namespace UnityEngine
             }
         }
 
-        public Dictionary<string, string> responseHeaders
-        {
-            get { return m_Headers; }
-        }
-
-        public Texture2D texture
-        {
-            get
-            {
-                Texture2D t = new Texture2D(2, 2);
-                t.LoadImage(bytes);
-                return t;
-            }
-        }
-
-        public AssetBundle assetBundle
-        {
-            get { return AssetBundle.LoadFromMemory(bytes); }
-        }
-
         public void Dispose()
         {
             if (!m_Done)
@@ -185,11 +136,6 @@ namespace UnityEngine
         public static string EscapeURL(string s)
         {
             return System.Web.HttpUtility.UrlEncode(s, Encoding.UTF8);
-        }
-
-        public static string UnEscapeURL(string s)
-        {
-            return System.Web.HttpUtility.UrlDecode(s, Encoding.UTF8);
         }
     }
 }

@@ -14,10 +14,5 @@ namespace UnityEngine.SceneManagement
         {
             get { return m_Name; }
         }
-
-        public bool isLoaded
-        {
-            get { return m_Name == UnityHost.ActiveScene; }
-        }
     }
 }

@@ -8,20 +8,9 @@ namespace UnityEngine.SceneManagement
             UnityHost.LoadScene(sceneName);
         }
 
-        public static void LoadScene(string sceneName, LoadSceneMode mode)
-        {
-            UnityHost.LoadScene(sceneName);
-        }
-
         public static Scene GetActiveScene()
         {
             return new Scene(UnityHost.ActiveScene);
         }
-    }
-
-    public enum LoadSceneMode
-    {
-        Single = 0,
-        Additive = 1,
     }
 }
