@@ -86,6 +86,7 @@ public class UIMiningReception : NetBaseReception<UIMiningReception>, INetRecept
             case MiningCmd.ATTACK_BOSS:
             case MiningCmd.EXPLODE_BOSS:
             case MiningCmd.PUSH_KILLED_BOSS:
+            case MiningCmd.GET_MINING_REWARD:
                 {
                     UIMiningNetVo.MiningRewardSVo data = Util.ToObject<UIMiningNetVo.MiningRewardSVo>(json);
                     if (data.result != EResultCode.Success)
@@ -95,7 +96,7 @@ public class UIMiningReception : NetBaseReception<UIMiningReception>, INetRecept
                     }
                     dataMgr.SetGet(data.index);
                     dataMgr.AddElements(data.addItems);
-                    MessageCenter.PostMessage(EMessage.Mining_AttackBoss, data.index, data.addItems);
+                    MessageCenter.PostMessage((MiningCmd)mCmd == MiningCmd.GET_MINING_REWARD ? EMessage.Mining_GetReward : EMessage.Mining_AttackBoss, data.index, data.addItems);
                 }
                 break;
             case MiningCmd.SWEEP_MINING:
@@ -121,19 +122,6 @@ public class UIMiningReception : NetBaseReception<UIMiningReception>, INetRecept
                         return;
                     }
                     MessageCenter.PostMessage(EMessage.Mining_GetSweepReward);
-                }
-                break;
-            case MiningCmd.GET_MINING_REWARD:
-                {
-                    UIMiningNetVo.MiningRewardSVo data = Util.ToObject<UIMiningNetVo.MiningRewardSVo>(json);
-                    if (data.result != EResultCode.Success)
-                    {
-                        NetResultCode.TipResult(data.result);
-                        return;
-                    }
-                    dataMgr.SetGet(data.index);
-                    dataMgr.AddElements(data.addItems);
-                    MessageCenter.PostMessage(EMessage.Mining_GetReward, data.index, data.addItems);
                 }
                 break;
         }

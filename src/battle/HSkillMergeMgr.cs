@@ -170,7 +170,7 @@ namespace battle
             return targetActors;
         }
         /**
-         * 递归判断合法的大招目标
+         * 判断合法的大招目标（不在攻击范围内的移除）
          * 
          */
         void JudeValidActor(HBattleActor mAttackActor, List<HBattleActor> targetActors)
