@@ -19,6 +19,7 @@ public class InvGameItem
         Superior,
         Enchanted,
         Epic,
+        Legendary,
     }
 
     public Quality quality = Quality.Sturdy;

@@ -1,5 +1,5 @@
 // Stand-in for NGUI's UICamera: the event source of the UI. There is no screen or raycast here:
-// the Player and the tests name the object that is clicked.
+// the Player and the tests name the object that is clicked, pressed, released or dragged.
 using UnityEngine;
 
 public class UICamera : MonoBehaviour
@@ -35,6 +35,22 @@ public class UICamera : MonoBehaviour
             go.SendMessage("OnClick", null, SendMessageOptions.DontRequireReceiver);
         }
         if (onClick != null) onClick(go);
+    }
+
+    // A press (pressed true) or a release (false) on go: its UIEventListener.onPress runs, if go can be hit.
+    public static void Press(GameObject go, bool pressed)
+    {
+        if (!CanHit(go)) return;
+        UIEventListener listener = go.GetComponent<UIEventListener>();
+        if (listener != null && listener.onPress != null) listener.onPress(go, pressed);
+    }
+
+    // A drag by delta over go: its UIEventListener.onDrag runs, if go can be hit.
+    public static void Drag(GameObject go, Vector2 delta)
+    {
+        if (!CanHit(go)) return;
+        UIEventListener listener = go.GetComponent<UIEventListener>();
+        if (listener != null && listener.onDrag != null) listener.onDrag(go, delta);
     }
 
     static bool CanHit(GameObject go)

@@ -1,5 +1,5 @@
 // Stand-in for NGUI's UIEventListener: a component whose public delegate fields receive the events
-// UICamera sends to its object (a click reaches onClick).
+// UICamera sends to its object (a click reaches onClick, a press or release onPress, a drag onDrag).
 using UnityEngine;
 
 public class UIEventListener : MonoBehaviour

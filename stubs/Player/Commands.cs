@@ -1,5 +1,5 @@
 // Stand-in for the player's screen and input: prints the active UI tree and turns typed commands into
-// clicks, typed text, waits, opened views and server pushes.
+// clicks, presses, releases, drags, typed text, waits, opened views and server pushes.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -34,6 +34,9 @@ namespace StandIn.Player
                 {
                     case "show": Console.Write(Screen()); break;
                     case "click": Click(rest); break;
+                    case "press": Press(rest, true); break;
+                    case "release": Press(rest, false); break;
+                    case "drag": Drag(rest); break;
                     case "type": Type(rest); break;
                     case "wait": return double.Parse(rest, CultureInfo.InvariantCulture);
                     case "open": Open(rest); break;
@@ -58,6 +61,25 @@ namespace StandIn.Player
                 return;
             }
             UICamera.Click(go);
+        }
+
+        static void Press(string path, bool pressed)
+        {
+            GameObject go = Find(path);
+            if (go == null)
+                Console.WriteLine("no active object ends with " + path);
+            else
+                UICamera.Press(go, pressed);
+        }
+
+        static void Drag(string rest)
+        {
+            string[] parts = rest.Split(' ');
+            GameObject go = Find(parts[0]);
+            if (go == null)
+                Console.WriteLine("no active object ends with " + parts[0]);
+            else
+                UICamera.Drag(go, new Vector2(float.Parse(parts[1], CultureInfo.InvariantCulture), float.Parse(parts[2], CultureInfo.InvariantCulture)));
         }
 
         static void Type(string rest)
@@ -135,6 +157,7 @@ namespace StandIn.Player
             if (slider != null) parts.Add("slider=" + slider.value.ToString("0.##", CultureInfo.InvariantCulture));
             UIButton button = go.GetComponent<UIButton>();
             if (button != null && !button.isEnabled) parts.Add("disabled");
+            if (!go.transform.localRotation.Equals(Quaternion.identity)) parts.Add("rotation=" + go.transform.localRotation);
             return parts.Count == 0 ? "" : "  [" + string.Join(", ", parts) + "]";
         }
     }

@@ -131,6 +131,28 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void ShopItem_HeldShowsItsDetails_ReleaseHidesThem_AShortPressShowsNothing()
+        {
+            GameRun.LogIn("bagshop.json");
+            Open(EPanelID.Shop);
+            GameRun.Click("Shop_SellGoods/CloseBtn");
+            WaitFor("Shop/Animation/Panel/Grid/Item0");
+            GameObject item = GameRun.Find("Shop/Animation/Panel/Grid/Item0");
+            UICamera.Press(item, true);
+            GameRun.Run(0.1f);
+            UICamera.Press(item, false);
+            GameRun.Run(0.5f);
+            Assert.Null(GameRun.Find("ItemDetails/Content/Name"));
+
+            UICamera.Press(item, true);
+            GameRun.Run(0.5f);
+            Assert.Equal("Stamina potion", GameRun.Label("ItemDetails/Content/Name"));
+            Assert.Equal("4", GameRun.Label("ItemDetails/Content/Num"));
+            UICamera.Press(item, false);
+            WaitGone("ItemDetails/Content/Name");
+        }
+
+        [Fact]
         public void Shop_ShowsOpenTabs_BuysMarksSold_LockedTabRefuses_RefreshShowsNewGoods()
         {
             GameRun.LogIn("bagshop.json");

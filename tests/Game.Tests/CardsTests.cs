@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using UIFramework;
+using UnityEngine;
 using Xunit;
 
 namespace Game.Tests
@@ -80,6 +81,31 @@ namespace Game.Tests
             Assert.Null(GameRun.Find("CardLibrary/Scroll View/Grid/Card0"));
             GameRun.Click("Guide_Card_PieceItem0/Guide_Card_PieceItemBtn0");
             Assert.NotNull(GameRun.Find("CardDecompose/ConfirmBtn"));
+        }
+
+        [Fact]
+        public void PieceList_HeldPieceShowsItsCard_ReleaseHidesIt()
+        {
+            GameRun.LogIn("cards.json");
+            Open(EPanelID.CardLibrary);
+            GameRun.Click("TapSelect/Guide_Card_TapBtn2");
+            GameObject piece = GameRun.Find("CardLibrary/Scroll View/Grid/Guide_Card_PieceItem0");
+            UICamera.Press(piece, true);
+            GameRun.Run(0.5f);
+            Assert.Equal("Swordsman", GameRun.Label("ItemDetails/Content/Name"));
+            UICamera.Press(piece, false);
+            WaitGone("ItemDetails/Content/Name");
+        }
+
+        [Fact]
+        public void Detail_DragOnTheBackgroundTurnsTheModel()
+        {
+            OpenSwordsman(EUICardAction.Upgrade);
+            Transform model = GameRun.Find("Model_card_1001/ModelObject/CardModel").transform;
+            Quaternion turned = model.localRotation * Quaternion.AngleAxis(30f, Vector3.down);
+            UICamera.Drag(GameRun.Find("Card/PanelBg"), new Vector2(30f, 0f));
+            Assert.Equal(turned.y, model.localRotation.y, 4);
+            Assert.Equal(turned.w, model.localRotation.w, 4);
         }
 
         [Fact]

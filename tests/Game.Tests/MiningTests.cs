@@ -71,6 +71,17 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void Drag_OverATileMovesTheSelectMarkToIt()
+        {
+            OpenMine();
+            UICamera.Drag(GameRun.Find("Mining/Animation/Field/Grid/Item3"), new Vector2(0f, 20f));
+            Assert.NotNull(GameRun.Find("Mining/Animation/Field/Grid/Item3/Select"));
+            UICamera.Drag(GameRun.Find("Mining/Animation/Field/Grid/Item5"), new Vector2(10f, 0f));
+            Assert.NotNull(GameRun.Find("Mining/Animation/Field/Grid/Item5/Select"));
+            Assert.Null(GameRun.Find("Mining/Animation/Field/Grid/Item3/Select"));
+        }
+
+        [Fact]
         public void Dig_TapDigsTheTile_ThenItsRewardMarksItAndAddsNewTiles()
         {
             OpenMine();
