@@ -55,30 +55,23 @@ namespace StandIn.Player
         static void Click(string path)
         {
             GameObject go = null;
-            if (path.Length > 0 && (go = Find(path)) == null)
-            {
-                Console.WriteLine("no active object ends with " + path);
+            if (path.Length > 0 && (go = Found(path)) == null)
                 return;
-            }
             UICamera.Click(go);
         }
 
         static void Press(string path, bool pressed)
         {
-            GameObject go = Find(path);
-            if (go == null)
-                Console.WriteLine("no active object ends with " + path);
-            else
+            GameObject go = Found(path);
+            if (go != null)
                 UICamera.Press(go, pressed);
         }
 
         static void Drag(string rest)
         {
             string[] parts = rest.Split(' ');
-            GameObject go = Find(parts[0]);
-            if (go == null)
-                Console.WriteLine("no active object ends with " + parts[0]);
-            else
+            GameObject go = Found(parts[0]);
+            if (go != null)
                 UICamera.Drag(go, new Vector2(float.Parse(parts[1], CultureInfo.InvariantCulture), float.Parse(parts[2], CultureInfo.InvariantCulture)));
         }
 
@@ -103,6 +96,15 @@ namespace StandIn.Player
         {
             string[] parts = rest.Split(' ', 3);
             servers.Push(int.Parse(parts[0]), int.Parse(parts[1]), parts.Length > 2 ? parts[2] : "{}");
+        }
+
+        /// <summary>Find(path), saying so when there is none.</summary>
+        static GameObject Found(string path)
+        {
+            GameObject go = Find(path);
+            if (go == null)
+                Console.WriteLine("no active object ends with " + path);
+            return go;
         }
 
         /// <summary>The active object whose full path ends with path; the last drawn one when several do.</summary>
