@@ -40,17 +40,21 @@ public class UICamera : MonoBehaviour
     // A press (pressed true) or a release (false) on go: its UIEventListener.onPress runs, if go can be hit.
     public static void Press(GameObject go, bool pressed)
     {
-        if (!CanHit(go)) return;
-        UIEventListener listener = go.GetComponent<UIEventListener>();
+        UIEventListener listener = HitListener(go);
         if (listener != null && listener.onPress != null) listener.onPress(go, pressed);
     }
 
     // A drag by delta over go: its UIEventListener.onDrag runs, if go can be hit.
     public static void Drag(GameObject go, Vector2 delta)
     {
-        if (!CanHit(go)) return;
-        UIEventListener listener = go.GetComponent<UIEventListener>();
+        UIEventListener listener = HitListener(go);
         if (listener != null && listener.onDrag != null) listener.onDrag(go, delta);
+    }
+
+    // go's UIEventListener, or null when go has none or cannot be hit.
+    static UIEventListener HitListener(GameObject go)
+    {
+        return CanHit(go) ? go.GetComponent<UIEventListener>() : null;
     }
 
     static bool CanHit(GameObject go)
