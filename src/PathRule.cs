@@ -34,7 +34,7 @@ public class PathRule
                     return "https://download-main.example";
                 case NetAddressType.iOS_internet:
                 case NetAddressType.Android_internet:
-                    return "http://download-mobile.example";
+                    return "https://download-mobile.example";
                 case NetAddressType.Taptap:
                     return "https://download-overseas.example";
                 case NetAddressType.TestServer:
@@ -125,9 +125,9 @@ public class PathRule
     /// </summary>
     public static string ManifestMap = "ManifestMap.ab";
 
-    private static string _StreamingAssetPath = ResPath;
-
     public static readonly string AppPersistentDataPath = Application.persistentDataPath + "/";
+
+    private static string _StreamingAssetPath = ResPath;
 
     public static readonly string buildTargetPath = "Android/";
 
