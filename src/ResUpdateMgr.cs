@@ -327,6 +327,11 @@ public class ResUpdateMgr
             }
         }, (Maybe<System.Exception> result) =>
         {
+            if (!result.isNothing())
+            {
+                unzipDownloadFinish = true;
+                return;
+            }
             File.Delete(path);
             unzipDownloadFinish = true;
             SettingData.setting.isUnzipFinish = true;

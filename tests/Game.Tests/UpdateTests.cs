@@ -68,5 +68,27 @@ namespace Game.Tests
             Engine.Instance.masterAddress = master;
             Assert.Equal(new[] { "update/config.ab", PathRule.ManifestMap }, ResUpdateMgr.NeedUpdateFileList.Select(d => d.fileName));
         }
+
+        [Fact]
+        public void Update_ACorruptZipIsNotMarkedUnzipped()
+        {
+            GameRun.Boot();
+            string master = Engine.Instance.masterAddress, data = UpdateData(3, 3, "config v3");
+            File.WriteAllText(Path.Combine(data, "Android", "Android.zip"), "not a zip");
+            using (var server = new StandInServers(data, null))
+            {
+                server.Start();
+                Engine.Instance.masterAddress = server.HttpAddress;
+                ResUpdateMgr.NeedUpdateFileList.Clear();
+                ResUpdateMgr.downloadFinish = false;
+                Engine.Instance.StartCoroutine(ResInitMgr.ProcessUpate());
+                Assert.True(GameRun.RunUntil(() => GameRun.Find("Dialog/OkBtn") != null));
+                GameRun.Click("Dialog/OkBtn");
+                Assert.True(GameRun.RunUntil(() => SettingData.setting.updateVersion.resVer == 3 && !Directory.Exists(PathRule.DownloadZipFilePath)));
+            }
+            Engine.Instance.masterAddress = master;
+            ResUpdateMgr.NeedUpdateFileList.Clear();
+            Assert.False(SettingData.setting.isUnzipFinish);
+        }
     }
 }
