@@ -291,10 +291,12 @@ public class ResUpdateMgr
                 OutLog.Log("保存下载的文件 : " + path);
                 FileOperate.CreateDirectory(path);
 
-                FileStream fs = new FileStream(path, FileMode.Create);
-                fs.Write(bytes, 0, bytes.Length);
-                fs.Flush();
-                fs.Close();
+                using (FileStream fs = new FileStream(path, FileMode.Create))
+                {
+                    fs.Write(bytes, 0, bytes.Length);
+                    fs.Flush();
+                    fs.Close();
+                }
 
                 if (Path.GetExtension(path) == ResRule.ZIP)
                 {

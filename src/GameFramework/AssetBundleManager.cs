@@ -124,10 +124,10 @@ namespace GameFramework
                 var jsonStr = File.ReadAllText(UpdateABMap);
                 if (string.IsNullOrEmpty(jsonStr))
                 {
-                    return;
+                    jsonStr = "[]";
                 }
                 var tmpUpdateAssetBundleDatas = Util.ToObject<List<AssetBundleData>>(jsonStr);
-                assetBundleDatas.AddRange(tmpUpdateAssetBundleDatas);
+                assetBundleDatas.AddRange(tmpUpdateAssetBundleDatas.Where(d => !assetBundleDatas.Exists(a => a.abName == d.abName)).ToList());
             }
 
             FileInfo info = new FileInfo(path + PathRule.UpdateABMap);
