@@ -104,14 +104,14 @@ public class UIBagReception : NetBaseReception<UIBagReception>, INetReception
             case GoodsCmd.USE_GOOD:
                 {
                     GoodsNetVo.UseGoodsSVo respVo = json.ToObject<GoodsNetVo.UseGoodsSVo>();
-                    // The use-success message is posted even when the result is a failure, before
-                    // the error tip is shown.
-                    MessageCenter.PostMessage(EMessage.Bag_Item_Use_Success);
+                    // A failure shows the error tip and returns, so the use-success message is posted
+                    // only for a successful result.
                     if (respVo.result != ResultCode.CodeStatus.SUCCESS)
                     {
                         NetResultCode.TipResult(respVo.result);
                         return;
                     }
+                    MessageCenter.PostMessage(EMessage.Bag_Item_Use_Success);
                 }
                 break;
             case GoodsCmd.DELETE_GOOD:

@@ -110,6 +110,10 @@ namespace Game.Tests
             GameRun.Click("Bag/Animation/ItemList/Grid/Item1");
             Assert.Equal("Exp potion", GameRun.Label("Bag/Animation/Details/Name"));
             GameRun.Click("Bag/Animation/Details/UseBtn");
+            // A failed use shows its error and keeps the count popup open.
+            Frame(ENetModule.Bag, (int)GoodsCmd.USE_GOOD, "{\"result\":3}");
+            Assert.Equal(Language.text("error_item_not_enough"), GameRun.Label("OneBtnDialog/Label"));
+            GameRun.Click("OneBtnDialog/OkBtn");
             GameRun.Click("SaleNum/ConfirmBtn");
             WaitGone("SaleNum/ConfirmBtn");
             Assert.Equal(1, Bag.GetItemNum(21002));
