@@ -68,10 +68,11 @@ public class UIJJCRankingPanel : UIBasePanel
         int myIndex = PureSingleton<UIJJCRankDataMgr>.instance.JJCRankInfo.roleList.FindIndex(a => a.playerId == PlayerData.playerVo.guid);
         FightTimesAdd.SetActive(PureSingleton<UIJJCRankDataMgr>.instance.JJCRankInfo.restBattleCount <= 0);
         List<object> datas = new List<object>();
-        // A top-10 player sees only the first ten entries, and everyone else sees the whole list.
+        // A top-10 player sees only the first ten entries (fewer if the list is shorter), and
+        // everyone else sees the whole list.
         if (PureSingleton<UIJJCRankDataMgr>.instance.JJCRankInfo.myRank <= 10)
         {
-            for (int i = 0; i < 10; i++)
+            for (int i = 0; i < 10 && i < PureSingleton<UIJJCRankDataMgr>.instance.JJCRankInfo.roleList.Count; i++)
             {
                 datas.Add(PureSingleton<UIJJCRankDataMgr>.instance.JJCRankInfo.roleList[i]);
             }

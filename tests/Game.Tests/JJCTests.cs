@@ -112,6 +112,17 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void Ranking_TopTenWithFewerThanTenRows_ListsThemAll()
+        {
+            OpenRanking();
+            Frame(ENetModule.RANK_ARENA, (int)EJJCRankCmd.GET_RANKARENAINFO, "{\"myRank\":2,\"restBattleCount\":1,\"records\":[],\"roleList\":["
+                + "{\"playerId\":20009,\"rank\":1,\"playerName\":\"Zed\",\"icon\":\"head_1\"},{\"playerId\":10001,\"rank\":2,\"playerName\":\"Tester\",\"icon\":\"head_1\"}]}");
+            GameRun.Run(0.1f);
+            Assert.Equal("Zed", GameRun.Label("Grid/item_0/Other/PlayerName"));
+            Assert.True(Active("item_1/Myself") && !Active("JJCRanking/Panel/Grid/item_2"));
+        }
+
+        [Fact]
         public void RankingOrder_RowsByRank_RecordsNewestFirst()
         {
             OpenRanking();
