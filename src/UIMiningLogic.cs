@@ -110,6 +110,11 @@ public class UIMiningLogic : UIBaseLogic<UIMiningPanel>
     private void OnMiningSuccess(int index, long finished)
     {
         UIMiningFieldItem item = panel.diggingsView.GetItem(index);
+        // An index with no tile on the field has nothing to show as digging.
+        if (item == null)
+        {
+            return;
+        }
         bool isBoom = false;
         if (item != null && panel.OnDiggingIndex == -1)
         {

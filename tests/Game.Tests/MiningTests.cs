@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using UIFramework;
 using UnityEngine;
 using Xunit;
@@ -95,6 +97,26 @@ namespace Game.Tests
             Assert.Equal("Copper", Sprite("Mining/Animation/Field/Grid/Item20"));
             Assert.NotNull(GameRun.Find("Mining/Animation/Field/Grid/Item23"));
             Assert.True(Mine.GetElement(3).isGet);
+        }
+
+        [Fact]
+        public void DigAnswer_ForAnIndexNotOnTheField_IsIgnored_TapsStillDig()
+        {
+            OpenMine();
+            TextWriter old = Console.Out;
+            StringWriter log = new StringWriter();
+            Console.SetOut(log);
+            try
+            {
+                Frame(MiningCmd.MINING, "{\"result\":0,\"index\":99,\"finishTime\":1765706405000}");
+            }
+            finally
+            {
+                Console.SetOut(old);
+            }
+            Assert.DoesNotContain("ERROR", log.ToString());
+            DigTile3();
+            Assert.Equal(3, Panel.OnDiggingIndex);
         }
 
         [Fact]
