@@ -78,11 +78,11 @@ public class UIFriendDataMgr : PureSingleton<UIFriendDataMgr>,IDispose
         //好友列表按照登入时间排序
         if (data.friendList != null)
         data.friendList.Sort((FriendInfo a, FriendInfo b) => {
-            if (b.playerInfoVo.isOnline)
+            if (b.playerInfoVo.isOnline && !a.playerInfoVo.isOnline)
             {
                 return 1;
             }
-            else  if (a.playerInfoVo.isOnline)
+            else  if (a.playerInfoVo.isOnline && !b.playerInfoVo.isOnline)
             {
                 return -1;
             }

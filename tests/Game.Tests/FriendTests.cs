@@ -63,6 +63,13 @@ namespace Game.Tests
 
             var order = PureSingleton<UIFriendDataMgr>.instance.friendAllList.ConvertAll(f => f.playerInfoVo.leaveGameTime);
             Assert.Equal(new long[] { 0, 0, 300, 200, 100 }, order);
+
+            // Two online friends: the later leave time stays first.
+            list = new List<FriendInfo>();
+            foreach (long t in new long[] { 500, 400 })
+                list.Add(new FriendInfo { playerInfoVo = new OtherInfoVo { isOnline = true, leaveGameTime = t } });
+            PureSingleton<UIFriendDataMgr>.instance.SetFriend(new UIFriendNetVo.FriendListSVo { friendList = list });
+            Assert.Equal(new long[] { 500, 400 }, PureSingleton<UIFriendDataMgr>.instance.friendAllList.ConvertAll(f => f.playerInfoVo.leaveGameTime));
         }
 
         [Fact]
