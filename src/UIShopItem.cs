@@ -69,8 +69,9 @@ public class UIShopItem : GridPartItem ,IDispose
         MyEventListener.Get(go).AddDelayPress(
             (g, b) =>
             {
-                // After the 300 ms press, true opens the detail view and release hides it.
-                if (b)
+                // After the 300 ms press, true opens the detail view and release hides it; a cell
+                // with no config has no details to show.
+                if (b && curCfg != null)
                 {
                     UIFramework.PanelData detailData;
                     //物品
