@@ -53,6 +53,8 @@ public class HBattleReception : NetBaseReception<HBattleReception>, INetReceptio
                 SurrenderSVo SurrenderSVo = Util.ToObject<SurrenderSVo>(json);
                 if (SurrenderSVo.result != EResultCode.Success)
                 {
+                    // The battle goes on: Surrender cleared the flag when it sent the request.
+                    PureSingleton<HBattleDataMgr>.instance.IsBattleing = true;
                     NetResultCode.TipResult(SurrenderSVo.result);
                     return;
                 }

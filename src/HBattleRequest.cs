@@ -199,7 +199,7 @@ public class HBattleRequest
         UIWaiting.Show();
 
         // Cleared before the request goes out. Move, skill and round-end calls made after
-        // surrendering are dropped even before the server answers.
+        // surrendering are dropped even before the server answers; a refusal sets it back.
         battle.HBattleDataMgr.instance.IsBattleing = false;
 
         battle.SurrenderCVo m_CVO = new battle.SurrenderCVo()

@@ -211,6 +211,9 @@ namespace Game.Tests
             sent = Sent(() => HBattleRequest.Surrender(1), 0);
             Assert.Equal("SurrenderCVo:{\"groupId\":1}", sent.Single());
             Assert.False(Data.IsBattleing);
+            // the server refuses: the battle goes on and the round end is sent
+            Frame(EBattleCmd.SURRENDER, "{'result':1}");
+            Assert.Equal("CardRoundEndCVo:{\"groupId\":1,\"cardId\":1}", Sent(() => HBattleRequest.CardRoundOver(1, 1), 0).Single());
 
             List<EPanelID> opened = new List<EPanelID>();
             Handler<EPanelID, PanelData> onOpen = (id, d) => opened.Add(id);
