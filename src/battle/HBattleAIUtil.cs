@@ -8,6 +8,8 @@ namespace battle
 	public class HBattleAIUtil
 	{
 	    private static List<List<Vector2>> _appendNode;
+	    // The map size _appendNode was cut to; a battle on a map of another size rebuilds it.
+	    private static Vector2 _appendNodeSize;
 	    
 	    #region ai前置检查
 	    /// <summary>
@@ -475,9 +477,10 @@ namespace battle
             public static List<Vector2> AppendNode(int index)
             {
                 index = index<0?0:index;
-                if (_appendNode == null)
+                if (_appendNode == null || _appendNodeSize != new Vector2(mapInfo.width, mapInfo.height))
                 {
 	                OutLog.BattleTimeLog("---Start  初始化AppendNode", Time.time);
+                    _appendNodeSize = new Vector2(mapInfo.width, mapInfo.height);
                     _appendNode = new List<List<Vector2>>();
                     for (int i = 0; i <= HBattleRule.NODE_MAX; i++)
                     {

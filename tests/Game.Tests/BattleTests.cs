@@ -320,5 +320,20 @@ namespace Game.Tests
             Card(101).vo.isBoss = true;
             Assert.Equal("4,4", P(HBattleAIUtil.GetEnemyMinFighting()));
         }
+
+        [Fact]
+        public void AiNearestEnemy_ALaterBattleOnALargerMapReachesItsFarCells()
+        {
+            Enter();
+            Assert.Equal("7,2", P(HBattleAIUtil.GetRecentlyEnemy(ETargetType.EnemySingle)));
+            HBattleExitUtil.ExitBattle();
+            GameRun.Run(0.2f);
+            // map 2 is 10x10: ours at (1,1), the enemy at (10,10)
+            Frame(EBattleCmd.PUSH_INIT_BATTLE, "{'battleType':1,'battleSceneId':2,'ourarmy':{'groupId':1,'cardSVos':[{'cardSVos':[{'groupId':1,'cardId':1,"
+                + "'baseCardId':1001,'configSource':1,'hp':100,'x':1,'y':1}]}]},'enemy':{'groupId':2,'cardSVos':[{'cardSVos':[{'groupId':2,'cardId':101,"
+                + "'baseCardId':101,'configSource':2,'hp':100,'x':10,'y':10}]}]}}");
+            Assert.True(GameRun.RunUntil(() => Data.IsBattleing, 10), "the second battle did not start");
+            Assert.Equal("10,10", P(HBattleAIUtil.GetRecentlyEnemy(ETargetType.EnemySingle)));
+        }
     }
 }
