@@ -84,7 +84,7 @@ namespace battle
             DefenseActor = Create(skillDefense);
 
             // Fetters units exist only when the attacker's flags are set; otherwise their actor
-            // and config fields stay null.
+            // and config fields stay null, and a flag switched on later is skipped in the loop.
             if (skillAttack.含羁绊1)
             {
                 var skillFetters1 = GameObject.Find("Fetters1").GetComponent<TestSkillConfig>();
@@ -157,14 +157,14 @@ namespace battle
             // round.
             DefenseActor.eva = UnityEngine.Random.Range(0, 10000) > AttackConfig.命中值;
             new TestSkillPlay().StartPlay(AttackActor, DefenseActor, CreateConfigEffect(AttackConfig), new Handler(PlayFinish));
-            if (AttackConfig.含羁绊1)
+            if (AttackConfig.含羁绊1 && Fetters1Actor != null)
             {
                 callbackNum++;
                 // Fetters plays pass true, so only the main attacker's play animates and turns the
                 // defender.
                 new TestSkillPlay().StartPlay(Fetters1Actor, DefenseActor, CreateConfigEffect(Fetters1Config), new Handler(PlayFinish), true);
             }
-            if (AttackConfig.含羁绊2)
+            if (AttackConfig.含羁绊2 && Fetters2Actor != null)
             {
                 callbackNum++;
                 new TestSkillPlay().StartPlay(Fetters2Actor, DefenseActor, CreateConfigEffect(Fetters2Config), new Handler(PlayFinish), true);
@@ -187,11 +187,11 @@ namespace battle
             // Checking stops at the first failed config, but each config that is checked logs all
             // of its own errors.
             bool result = CheckConfig(AttackConfig);
-            if (AttackConfig.含羁绊1 && result)
+            if (AttackConfig.含羁绊1 && Fetters1Config != null && result)
             {
                 result = CheckConfig(Fetters1Config);
             }
-            if (AttackConfig.含羁绊2 && result)
+            if (AttackConfig.含羁绊2 && Fetters2Config != null && result)
             {
                 result = CheckConfig(Fetters2Config);
             }
