@@ -211,6 +211,9 @@ namespace Game.Tests
             sent = Sent(() => HBattleRequest.Surrender(1), 0);
             Assert.Equal("SurrenderCVo:{\"groupId\":1}", sent.Single());
             Assert.False(Data.IsBattleing);
+            // the server refuses: the battle goes on and the round end is sent
+            Frame(EBattleCmd.SURRENDER, "{'result':1}");
+            Assert.Equal("CardRoundEndCVo:{\"groupId\":1,\"cardId\":1}", Sent(() => HBattleRequest.CardRoundOver(1, 1), 0).Single());
 
             List<EPanelID> opened = new List<EPanelID>();
             Handler<EPanelID, PanelData> onOpen = (id, d) => opened.Add(id);
@@ -316,6 +319,21 @@ namespace Game.Tests
             Assert.Equal("7,2", P(HBattleAIUtil.GetRecentlyEnemy(ETargetType.EnemySingle)));
             Card(101).vo.isBoss = true;
             Assert.Equal("4,4", P(HBattleAIUtil.GetEnemyMinFighting()));
+        }
+
+        [Fact]
+        public void AiNearestEnemy_ALaterBattleOnALargerMapReachesItsFarCells()
+        {
+            Enter();
+            Assert.Equal("7,2", P(HBattleAIUtil.GetRecentlyEnemy(ETargetType.EnemySingle)));
+            HBattleExitUtil.ExitBattle();
+            GameRun.Run(0.2f);
+            // map 2 is 10x10: ours at (1,1), the enemy at (10,10)
+            Frame(EBattleCmd.PUSH_INIT_BATTLE, "{'battleType':1,'battleSceneId':2,'ourarmy':{'groupId':1,'cardSVos':[{'cardSVos':[{'groupId':1,'cardId':1,"
+                + "'baseCardId':1001,'configSource':1,'hp':100,'x':1,'y':1}]}]},'enemy':{'groupId':2,'cardSVos':[{'cardSVos':[{'groupId':2,'cardId':101,"
+                + "'baseCardId':101,'configSource':2,'hp':100,'x':10,'y':10}]}]}}");
+            Assert.True(GameRun.RunUntil(() => Data.IsBattleing, 10), "the second battle did not start");
+            Assert.Equal("10,10", P(HBattleAIUtil.GetRecentlyEnemy(ETargetType.EnemySingle)));
         }
     }
 }
