@@ -38,9 +38,8 @@ public class UIModel
         cameraGo = new GameObject("Model_" + cardId);
         Camera cameraNode = cameraGo.AddComponent<Camera>();
         cameraNode.clearFlags = CameraClearFlags.Color;
-        // The same mask expression is used for the layer of the model root and the base, so all
-        // three must stay in step.
-        cameraNode.cullingMask = 1 << LayerMask.GetMask("UII");
+        // The camera renders the UII layer alone; the model root and the base are put on that layer.
+        cameraNode.cullingMask = LayerMask.GetMask("UII");
         cameraNode.fieldOfView = 30;
         cameraNode.targetTexture = modelTexture;
         // Offsets each camera diagonally by 20 units per instance so models do not overlap. For
@@ -48,7 +47,7 @@ public class UIModel
         cameraNode.transform.localPosition = new Vector3(index * 20, index * 20);
         cameraNode.transform.localRotation = Quaternion.Euler(20, 0, 0);
         modelObject = new GameObject("ModelObject");
-        modelObject.layer = 1 << LayerMask.GetMask("UII");
+        modelObject.layer = LayerMask.NameToLayer("UII");
         modelObject.transform.parent = cameraNode.transform;
         // Puts the model in front of the camera and rotates it 180 degrees to face the lens.
         modelObject.transform.localPosition = new Vector3(0, -0.75f, 4.625f);
@@ -58,7 +57,7 @@ public class UIModel
         {
             GameObject baseObj = AssetMgr.LoadFx("dizuo");
             baseObj = GameObjectUtil.AddChild(modelObject, baseObj);
-            baseObj.layer = 1 << LayerMask.GetMask("UII");
+            baseObj.layer = LayerMask.NameToLayer("UII");
             baseObj.transform.localScale = Vector3.one * 0.9f;
             baseObj.transform.localPosition = new Vector3(0, -0.6f, -0.2f);
         }
@@ -102,8 +101,8 @@ public class UIModel
 		}
 
         // Only CardCfg instances are tinted: cards the player owns are white and unowned ones are
-        // black. This relies on ModelObj having been loaded.
-        if (checkGray)
+        // black. A model that failed to load is not tinted.
+        if (checkGray && ModelObj)
         {
             var cardCfg = card as CardCfg;
             if (cardCfg != null)
