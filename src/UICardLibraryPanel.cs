@@ -77,7 +77,7 @@ public class UICardLibraryPanel : UIBasePanel
     {
         EUICardType cType = panelData == null ? EUICardType.Card : (EUICardType)panelData.data;
         GotoCareerTable(EUICareerType.All);
-        GotoCardTable(EUICardType.Card);
+        GotoCardTable(cType);
     }
 
     protected override void OnShowPanel()
