@@ -42,17 +42,18 @@ public class UICardChangePiecePanel : UIFramework.UIBasePanel
 
     public override void InitData(UIFramework.PanelData panelData)
     {
-        this.data = panelData.data as UICardChangePieceData;
+        this.data = panelData == null ? null : panelData.data as UICardChangePieceData;
     }
 
     protected override void OnShowPanel()
     {
-        // data is dereferenced here before the null check below, so that check never saves a null
-        // data.
-        ChangeLabel.text = Language.text("UI_Change_to", data.item.name);
-        ItemFrom.UpdateItem(data.item.needItem[0]);
+        // With no exchange data the target item shows empty and the counts are left as they are.
         if (data != null)
+        {
+            ChangeLabel.text = Language.text("UI_Change_to", data.item.name);
+            ItemFrom.UpdateItem(data.item.needItem[0]);
             ItemTo.UpdateItem(data.item.id, 1);
+        }
         else
             ItemTo.UpdateItem();
 
@@ -61,6 +62,8 @@ public class UICardChangePiecePanel : UIFramework.UIBasePanel
 
     public void RefreshNum()
     {
+        if (data == null)
+            return;
         // num counts the source pieces owned. The many-exchange button shows min(num, 10), or 1
         // when none are owned so the label never reads 0.
         int num = PureSingleton<UIBagDataMgr>.instance.GetItemNum(data.item.needItem[0].item);

@@ -67,7 +67,7 @@ public class UICardEvolutionPanel : UIBasePanel
 
     public override void InitData(PanelData panelData)
     {
-        currentCard = panelData.data as CardVo;
+        currentCard = panelData == null ? null : panelData.data as CardVo;
     }
 
     protected override void OnShowPanel()
