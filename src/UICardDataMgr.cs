@@ -270,7 +270,10 @@ public class UICardDataMgr : PureSingleton<UICardDataMgr>, IDispose
 
     public void Dispose()
     {
-        cardAllList.Clear();
-        cardLibliryList.Clear();
+        // Both lists are still null when the reset comes before SetCardData.
+        if (cardAllList != null)
+            cardAllList.Clear();
+        if (cardLibliryList != null)
+            cardLibliryList.Clear();
     }
 }

@@ -103,7 +103,8 @@ public class UICardRuneInfoItem
             StringBuilder sb = new StringBuilder();
             var cfg = BaseCfgHelper<AttrPlusCfgHelper, AttrPlusCfg>.instance.GetCfg(item.id);
 
-            for (int i = 0; i < cfg.AllAttribute.Count; i++)
+            // A crystal with no attribute config shows its icon and no attribute text.
+            for (int i = 0; cfg != null && i < cfg.AllAttribute.Count; i++)
             {
                 // One line per attribute, as name+value.
                 sb.AppendFormat("{0}+{1}\r\n", EquipUtil.GetAttributeName(cfg.AllAttribute[i].AttributeID), cfg.AllAttribute[i].value);
