@@ -84,6 +84,15 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void Collection_OpensOnTheTabItIsAskedFor()
+        {
+            GameRun.LogIn("cards.json");
+            Open(EPanelID.CardLibrary, EUICardType.Debris);
+            Assert.NotNull(GameRun.Find("CardLibrary/Scroll View/Grid/Guide_Card_PieceItem0"));
+            Assert.Null(GameRun.Find("CardLibrary/Scroll View/Grid/Card0"));
+        }
+
+        [Fact]
         public void PieceList_HeldPieceShowsItsCard_ReleaseHidesIt()
         {
             GameRun.LogIn("cards.json");
@@ -98,9 +107,13 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void Detail_DragOnTheBackgroundTurnsTheModel()
+        public void Detail_ModelIsOnTheUIILayer_DragOnTheBackgroundTurnsIt()
         {
             OpenSwordsman(EUICardAction.Upgrade);
+            // The model camera renders layer UII (8) alone, where the model root and its base are.
+            Assert.Equal(1 << 8, GameRun.Find("Model_card_1001").GetComponent<Camera>().cullingMask);
+            Assert.Equal(8, GameRun.Find("Model_card_1001/ModelObject").layer);
+            Assert.Equal(8, GameRun.Find("Model_card_1001/ModelObject/dizuo(Clone)").layer);
             Transform model = GameRun.Find("Model_card_1001/ModelObject/CardModel").transform;
             Quaternion turned = model.localRotation * Quaternion.AngleAxis(30f, Vector3.down);
             UICamera.Drag(GameRun.Find("Card/PanelBg"), new Vector2(30f, 0f));
@@ -260,6 +273,15 @@ namespace Game.Tests
             GameRun.Click("CardChangePiece/Change1Btn");
             WaitLabel("suipian/jindu/Label", "31/20");
             Assert.Equal("Exchange 4", GameRun.Label("Change10Btn/Label"));
+
+            // Opened again with other data or with none, it no longer shows the Swordsman piece.
+            foreach (object other in new object[] { "piece", null })
+            {
+                GameRun.Click("RobotPiece/Grid/Piece0");
+                Assert.NotNull(GameRun.Find("bianh/PART_Item_10/Icon").GetComponent<UITexture>().mainTexture);
+                Open(EPanelID.CardChangePiece, other);
+                Assert.Null(GameRun.Find("bianh/PART_Item_10/Icon").GetComponent<UITexture>().mainTexture);
+            }
         }
 
         [Fact]
