@@ -9,10 +9,13 @@ public class UICardChangePieceLogic : UIBaseLogic<UICardChangePiecePanel>
     {
         panel.OnChangeOne = g =>
         {
+            // 没有兑换数据时（面板数据缺失）两个兑换按钮都不发请求
+            if (panel.data == null) return;
             UIBagRequest.SynthesisItem(panel.data.item.id, 1);
         };
         panel.OnChangeMany = g =>
         {
+            if (panel.data == null) return;
             // 与按钮上显示的数量一致：拥有的万能碎片数，最多 10 个
             int num = PureSingleton<UIBagDataMgr>.instance.GetItemNum(panel.data.item.needItem[0].item);
             UIBagRequest.SynthesisItem(panel.data.item.id, num >= 10 ? 10 : num == 0 ? 1 : num);

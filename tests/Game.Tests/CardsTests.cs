@@ -274,13 +274,16 @@ namespace Game.Tests
             WaitLabel("suipian/jindu/Label", "31/20");
             Assert.Equal("Exchange 4", GameRun.Label("Change10Btn/Label"));
 
-            // Opened again with other data or with none, it no longer shows the Swordsman piece.
+            // Opened again with other data or with none, it no longer shows the Swordsman piece nor exchanges it.
             foreach (object other in new object[] { "piece", null })
             {
                 GameRun.Click("RobotPiece/Grid/Piece0");
                 Assert.NotNull(GameRun.Find("bianh/PART_Item_10/Icon").GetComponent<UITexture>().mainTexture);
                 Open(EPanelID.CardChangePiece, other);
                 Assert.Null(GameRun.Find("bianh/PART_Item_10/Icon").GetComponent<UITexture>().mainTexture);
+                GameRun.Click("CardChangePiece/Change1Btn");
+                GameRun.Run(0.5f);
+                Assert.Equal(31, PureSingleton<UIBagDataMgr>.instance.GetItemNum(11001));
             }
         }
 
