@@ -98,9 +98,9 @@ public class LoginServerMgr : PureSingleton<LoginServerMgr>
     public IEnumerator UseLogin()
     {
         UIWaiting.Show();
-        //<ServerAddr>/UseLogin?platformId={平台ID}&user={用户名}&password={用户密码}
+        //<ServerAddr>/UseLogin, POST platformId={平台ID}&user={用户名}&password={用户密码}
 
-        WWW www = new WWW(PathRule.ServerRootPath + "UseLogin?" + GetHttpParam());
+        WWW www = new WWW(PathRule.ServerRootPath + "UseLogin", Util.stringToBytes(GetHttpParam()));
 
         OutLog.Log("开始登陆,URL=" + PathRule.ServerRootPath + "UseLogin");
         yield return www;
@@ -172,8 +172,8 @@ public class LoginServerMgr : PureSingleton<LoginServerMgr>
     {
         bool isVisitor = !string.IsNullOrEmpty(SettingData.setting.visitorName);
         return string.Format("platformId={0}&user={1}&password={2}&device={3}&visitor_name={4}", SDK.platformId,
-             isVisitor ? string.Empty : SettingData.setting.accountName,
-             isVisitor ? string.Empty : SettingData.setting.accountPw,
+             isVisitor ? string.Empty : WWW.EscapeURL(SettingData.setting.accountName),
+             isVisitor ? string.Empty : WWW.EscapeURL(SettingData.setting.accountPw),
              UnityEngine.SystemInfo.deviceUniqueIdentifier, SettingData.setting.visitorName);
     }
 }

@@ -5,7 +5,7 @@ public class UIAccountRequest
     public static void LoginToServer()
     {
         var cVo = GetAccountVo();
-        Debug.Log("--------" + Util.ToJson(cVo));
+        Debug.Log("--------" + cVo.user);
         UIWaiting.Show();
         GameSocket.SendMessage(ENetModule.Account, (int)EAccountCmd.Login, cVo);
     }

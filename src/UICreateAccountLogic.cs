@@ -62,7 +62,7 @@ public class UICreateAccountLogic : UIBaseLogic<UICreateAccountPanel>
     public IEnumerator UseRegist()
     {
         UIWaiting.Show();
-        WWW www = new WWW(PathRule.ServerRootPath + "UseRegist?" + string.Format("user={0}&password={1}&platformId={2}", WWW.EscapeURL(SettingData.setting.accountName), WWW.EscapeURL(SettingData.setting.accountPw), SDK.platformId));
+        WWW www = new WWW(PathRule.ServerRootPath + "UseRegist", Util.stringToBytes(string.Format("user={0}&password={1}&platformId={2}", WWW.EscapeURL(SettingData.setting.accountName), WWW.EscapeURL(SettingData.setting.accountPw), SDK.platformId)));
 
         OutLog.Log("开始注册,URL=" + PathRule.ServerRootPath + "UseRegist");
 

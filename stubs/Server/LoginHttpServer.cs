@@ -1,6 +1,6 @@
 // Stand-in for the game's HTTP login server: accounts (UseLogin, UseRegist, GetBindQuestion, ChangePassword),
 // the server list (GetServerList), the login notice (GetNotice) and the hot-update files under Android/,
-// all GET on http://127.0.0.1:<free port>/ (the Engine's masterAddress).
+// on http://127.0.0.1:<free port>/ (the Engine's masterAddress): GET, or POST with the fields in a form body.
 using System;
 using System.Collections.Specialized;
 using System.IO;
@@ -11,6 +11,7 @@ using System.Text.Encodings.Web;
 using System.Text.Json;
 using System.Text.Json.Nodes;
 using System.Threading;
+using System.Web;
 
 namespace StandIn.Server
 {
@@ -69,10 +70,12 @@ namespace StandIn.Server
         private void Handle(HttpListenerContext context)
         {
             HttpListenerRequest request = context.Request;
-            // Passwords travel in the query string; they are not written to the log.
+            // The game POSTs passwords in the body, which is not written to the log.
             Console.WriteLine("[http] " + request.HttpMethod + " " + request.RawUrl);
             string path = Uri.UnescapeDataString(request.Url.AbsolutePath).TrimStart('/');
-            NameValueCollection q = request.QueryString;
+            NameValueCollection q = request.HttpMethod == "POST"
+                ? HttpUtility.ParseQueryString(new StreamReader(request.InputStream, Encoding.UTF8).ReadToEnd())
+                : request.QueryString;
             try
             {
                 switch (path)

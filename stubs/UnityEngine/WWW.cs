@@ -24,6 +24,11 @@ namespace UnityEngine
         {
         }
 
+        /// <summary>POSTs postData as a form (application/x-www-form-urlencoded).</summary>
+        public WWW(string url, byte[] postData) : this(url, postData, null)
+        {
+        }
+
         public WWW(string url, byte[] postData, Dictionary<string, string> headers)
         {
             m_Url = url;

@@ -33,7 +33,7 @@ namespace Game.Tests
         }
 
         /// <summary>What the stand-in game server received (its log lines) while act ran.</summary>
-        static string Sent(Action act)
+        internal static string Sent(Action act)
         {
             TextWriter old = Console.Out;
             StringWriter log = new StringWriter();

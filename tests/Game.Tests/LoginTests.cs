@@ -90,9 +90,12 @@ namespace Game.Tests
             Type("CreateAccount/Center/Center/InputPsw", "abc123");
             Type("CreateAccount/Center/Center/InputPsw2", "abc123");
             loginsBefore = logins;
-            Click("CreateAccount/BindBtn");
-
-            WaitLoggedIn();
+            string log = JJCTests.Sent(() =>
+            {
+                Click("CreateAccount/BindBtn");
+                WaitLoggedIn();
+            });
+            Assert.DoesNotContain("abc123", log); // register and login POST it: no URL the server logs holds it
             Assert.False(Showing(EPanelID.CreateAccount));
             Assert.Equal(name, SettingData.setting.accountName);
             Assert.Equal("", SettingData.setting.visitorName);
@@ -111,11 +114,13 @@ namespace Game.Tests
             Type("AccountChangePwd/Center/Center/InputAc", "xiaobai");
             Type("AccountChangePwd/Center/Center/InputPsw", "654321");
             Type("AccountChangePwd/Center/Center/InputPsw2", "654321");
-            Click("AccountChangePwd/OKBtn");
             try
             {
+                string log = JJCTests.Sent(() => Click("AccountChangePwd/OKBtn"));
                 WaitDialog(Language.text("ui_change_success"));
                 Assert.False(Showing(EPanelID.AccountChangePwd));
+                Assert.DoesNotContain("654321", log);
+                Assert.DoesNotContain("xiaobai", log);
 
                 LogInAs("tester", "654321");
                 WaitLoggedIn();
@@ -123,6 +128,26 @@ namespace Game.Tests
             finally
             {
                 new HttpClient().Send(new HttpRequestMessage(HttpMethod.Get, Servers.HttpAddress + "/ChangePassword?name=tester&answer=xiaobai&password=123456"));
+                SettingData.setting.accountPw = "123456";
+            }
+        }
+
+        [Fact]
+        public void SavedAccount_PasswordWithUrlCharacters_LogsIn()
+        {
+            new HttpClient().Send(new HttpRequestMessage(HttpMethod.Get, Servers.HttpAddress + "/UseRegist?user=plus01&password=" + Uri.EscapeDataString("a+b&c#1")));
+            SettingData.setting.visitorName = "";
+            SettingData.setting.accountName = "plus01";
+            SettingData.setting.accountPw = "a+b&c#1";
+            try
+            {
+                loginsBefore = logins;
+                LoginServerMgr.instance.AccountLogin(); // as the server panel does for a saved account
+                WaitLoggedIn();
+            }
+            finally
+            {
+                SettingData.setting.accountName = "tester";
                 SettingData.setting.accountPw = "123456";
             }
         }

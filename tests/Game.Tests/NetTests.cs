@@ -20,8 +20,10 @@ namespace Game.Tests
         [Fact]
         public void Login_AccountWithRole_ReachesTheMainCity()
         {
-            GameRun.LogIn("login.json");
+            string log = JJCTests.Sent(() => GameRun.LogIn("login.json"));
 
+            // only the login frame the game server receives holds the password
+            Assert.DoesNotContain(log.Split('\n'), line => line.Contains("123456") && !line.StartsWith("[tcp] <- 1/1 "));
             Assert.Equal("Tester", PlayerData.playerVo.name);
             Assert.Equal(12, PlayerData.playerVo.level);
             Assert.False(PlayerData.accountVo.visitor);
