@@ -134,7 +134,7 @@ public class LoginServerMgr : PureSingleton<LoginServerMgr>
 
     public IEnumerator UpdateServerList()
     {
-        UIWaiting.Hide();
+        UIWaiting.Show();
         WWW www = new WWW(PathRule.ServerRootPath + "GetServerList?version=" + Engine.Instance.ClientVersion + "&platform=" + SDK.platformId);
         yield return www;
         UIWaiting.Hide();

@@ -17,7 +17,7 @@ public class SettingInfo
     public string visitorName = string.Empty;
     public string serverName = string.Empty;   //上次选择的服务器
     public Langulage langulage = Langulage.none;
-    public int lastShowDay;                    //公告“不再提示”的日期（几号），0 为每次都显示
+    public int lastShowDay;                    //公告“不再提示”的日期（yyyyMMdd），0 为每次都显示
     public bool isUnzipFinish = true;          //false：下次启动要解压 download/Android.zip
     public UpdateVersions updateVersion = new UpdateVersions();
 }

@@ -72,12 +72,13 @@ public class UICreateAccountLogic : UIBaseLogic<UICreateAccountPanel>
 
         if (!string.IsNullOrEmpty(www.error))
         {
-
+            www.Dispose();
             UIDialog.Show("ui_not_connect_server");
             yield break;
         }
 
         RegistResult result = DataSynHelper.ToObject<RegistResult>(www.text);
+        www.Dispose();
 
         if (result.error == "usename_exist")
         {

@@ -6,12 +6,12 @@ public class UILoginNoticeLogic : UIBaseLogic<UiLoginNoticePanel>
 {
 
     /// <summary>
-    /// Skipped when the player opted out earlier this same day of the month, or when there is no
+    /// Skipped when the player opted out earlier this same date, or when there is no
     /// notice text to show.
     /// </summary>
     public override void Show(EPanelID mPanelId, PanelData mData = null)
     {
-        if(DateTime.Now.Day == SettingData.setting.lastShowDay 
+        if(int.Parse(DateTime.Now.ToString("yyyyMMdd")) == SettingData.setting.lastShowDay 
         || StringUtil.isEmpty(PureSingleton<LoginNoticeMgr>.instance.noticeData))
             return;
         base.Show(mPanelId, mData);
@@ -20,9 +20,9 @@ public class UILoginNoticeLogic : UIBaseLogic<UiLoginNoticePanel>
     {
         panel.OnConfirmClick = (GameObject go) =>
         {
-            // Stores the day of the month; clearing to 0 lets the popup show again next login.
+            // Stores the date as yyyyMMdd; clearing to 0 lets the popup show again next login.
             if (panel.noPromptToggle.value)
-                SettingData.setting.lastShowDay = DateTime.Now.Day;
+                SettingData.setting.lastShowDay = int.Parse(DateTime.Now.ToString("yyyyMMdd"));
             else
                 SettingData.setting.lastShowDay = 0;
             Hide();

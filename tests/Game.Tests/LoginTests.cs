@@ -34,7 +34,7 @@ namespace Game.Tests
                 Click("LoginUpdateLog/Toggle");
             Click("LoginUpdateLog/ConfirmBtn");
             Assert.False(Showing(EPanelID.LoginUpdateLog));
-            Assert.Equal(DateTime.Now.Day, SettingData.setting.lastShowDay);
+            Assert.Equal(int.Parse(DateTime.Now.ToString("yyyyMMdd")), SettingData.setting.lastShowDay);
 
             MessageCenter.PostMessage(EMessage.Open_View, EPanelID.LoginUpdateLog);
             Run(0.1f);
