@@ -62,7 +62,7 @@ public class UICreateAccountLogic : UIBaseLogic<UICreateAccountPanel>
     public IEnumerator UseRegist()
     {
         UIWaiting.Show();
-        WWW www = new WWW(PathRule.ServerRootPath + "UseRegist?" + string.Format("user={0}&password={1}&platformId={2}", WWW.EscapeURL(SettingData.setting.accountName), WWW.EscapeURL(SettingData.setting.accountPw), SDK.platformId));
+        WWW www = new WWW(PathRule.ServerRootPath + "UseRegist", Util.stringToBytes(string.Format("user={0}&password={1}&platformId={2}", WWW.EscapeURL(SettingData.setting.accountName), WWW.EscapeURL(SettingData.setting.accountPw), SDK.platformId)));
 
         OutLog.Log("开始注册,URL=" + PathRule.ServerRootPath + "UseRegist");
 
@@ -72,12 +72,13 @@ public class UICreateAccountLogic : UIBaseLogic<UICreateAccountPanel>
 
         if (!string.IsNullOrEmpty(www.error))
         {
-
+            www.Dispose();
             UIDialog.Show("ui_not_connect_server");
             yield break;
         }
 
         RegistResult result = DataSynHelper.ToObject<RegistResult>(www.text);
+        www.Dispose();
 
         if (result.error == "usename_exist")
         {
