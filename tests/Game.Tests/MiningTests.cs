@@ -1,5 +1,3 @@
-using System;
-using System.IO;
 using UIFramework;
 using UnityEngine;
 using Xunit;
@@ -103,18 +101,8 @@ namespace Game.Tests
         public void DigAnswer_ForAnIndexNotOnTheField_IsIgnored_TapsStillDig()
         {
             OpenMine();
-            TextWriter old = Console.Out;
-            StringWriter log = new StringWriter();
-            Console.SetOut(log);
-            try
-            {
-                Frame(MiningCmd.MINING, "{\"result\":0,\"index\":99,\"finishTime\":1765706405000}");
-            }
-            finally
-            {
-                Console.SetOut(old);
-            }
-            Assert.DoesNotContain("ERROR", log.ToString());
+            string log = JJCTests.Sent(() => Frame(MiningCmd.MINING, "{\"result\":0,\"index\":99,\"finishTime\":1765706405000}"));
+            Assert.DoesNotContain("ERROR", log);
             DigTile3();
             Assert.Equal(3, Panel.OnDiggingIndex);
         }
