@@ -115,6 +115,24 @@ namespace Game.Tests
             }
         }
 
+        /// <summary>The console log while act ran and 0.3 s after: the game's lines and what the stand-in servers received.</summary>
+        public static string Sent(Action act)
+        {
+            TextWriter old = Console.Out;
+            StringWriter log = new StringWriter();
+            Console.SetOut(TextWriter.Synchronized(log));
+            try
+            {
+                act();
+                Run(0.3f);
+            }
+            finally
+            {
+                Console.SetOut(old);
+            }
+            return log.ToString();
+        }
+
         public static void Run(float seconds)
         {
             RunUntil(() => false, seconds);

@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using UIFramework;
 using UnityEngine;
 using Xunit;
@@ -32,24 +31,6 @@ namespace Game.Tests
             return GameRun.Find(path) != null;
         }
 
-        /// <summary>What the stand-in game server received (its log lines) while act ran.</summary>
-        internal static string Sent(Action act)
-        {
-            TextWriter old = Console.Out;
-            StringWriter log = new StringWriter();
-            Console.SetOut(TextWriter.Synchronized(log));
-            try
-            {
-                act();
-                GameRun.Run(0.3f);
-            }
-            finally
-            {
-                Console.SetOut(old);
-            }
-            return log.ToString();
-        }
-
         /// <summary>Logs in and opens the arena from the main city's arena button.</summary>
         static void OpenRanking()
         {
@@ -79,7 +60,7 @@ namespace Game.Tests
             try
             {
                 row.minLevel = PlayerData.playerVo.level + 1;
-                Assert.DoesNotContain("<- 26/", Sent(() => GameRun.Click("BottomBar/MenuLeft/Guide_Main_JJCBtn")));
+                Assert.DoesNotContain("<- 26/", GameRun.Sent(() => GameRun.Click("BottomBar/MenuLeft/Guide_Main_JJCBtn")));
                 Assert.Equal(Language.text("ui_main_openLv", row.minLevel), GameRun.Label("LabDialog/Label"));
                 Assert.False(Active("JJCRanking/Panel"));
             }
@@ -142,13 +123,13 @@ namespace Game.Tests
             GameRun.Click("PresetTeam/PART_Buttom/BattleBtn");
             WaitFor("JJCRanking/Panel/Grid/item_0");
 
-            string sent = Sent(() => GameRun.Click("item_0/BTN/ChallengeBtn"));
+            string sent = GameRun.Sent(() => GameRun.Click("item_0/BTN/ChallengeBtn"));
             Assert.Contains("<- 26/3 {\"rank\":1,\"playerId\":20001}", sent);
             Assert.Contains("<- 6/1 {\"battleType\":11,\"group\":[1,2]}", sent);
             Assert.Equal(0, Info.restBattleCount);
             UIWaiting.Hide();
 
-            Assert.DoesNotContain("<- 26/3", Sent(() => GameRun.Click("item_2/BTN/ChallengeBtn")));
+            Assert.DoesNotContain("<- 26/3", GameRun.Sent(() => GameRun.Click("item_2/BTN/ChallengeBtn")));
             Assert.Equal(Language.text("ui_jjc_count_zero"), GameRun.Label("LabDialog/Label"));
 
             // Back from the team screen the panel shows the count and the buy button.
@@ -204,7 +185,7 @@ namespace Game.Tests
             WaitFor("item_4/BTN/SweepBtn");
             GameRun.Click("item_4/BTN/SweepBtn");
             Assert.True(GameRun.RunUntil(() => Active("JJCRankRecode/Paizi/Paizi1/Befor"), 3));
-            Assert.Contains("<- 26/5", Sent(() => GameRun.Run(11f)));
+            Assert.Contains("<- 26/5", GameRun.Sent(() => GameRun.Run(11f)));
             Assert.True(Active("Paizi1/After") && Active("Paizi2/After") && Active("Paizi3/After"));
         }
 
@@ -241,7 +222,7 @@ namespace Game.Tests
             Assert.True(Active("RanksPanel/Grid/Card1"));
             GameRun.Click("RanksPanel/Grid/Card0");
             Assert.False(Active("RanksPanel/Grid/Card1"));
-            Assert.Contains("<- 6/1 {\"battleType\":2,\"group\":[3]}", Sent(() => GameRun.Click("PART_Buttom/BattleBtn")));
+            Assert.Contains("<- 6/1 {\"battleType\":2,\"group\":[3]}", GameRun.Sent(() => GameRun.Click("PART_Buttom/BattleBtn")));
             UIWaiting.Hide();
         }
 

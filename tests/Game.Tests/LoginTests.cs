@@ -90,7 +90,7 @@ namespace Game.Tests
             Type("CreateAccount/Center/Center/InputPsw", "abc123");
             Type("CreateAccount/Center/Center/InputPsw2", "abc123");
             loginsBefore = logins;
-            string log = JJCTests.Sent(() =>
+            string log = GameRun.Sent(() =>
             {
                 Click("CreateAccount/BindBtn");
                 WaitLoggedIn();
@@ -116,7 +116,7 @@ namespace Game.Tests
             Type("AccountChangePwd/Center/Center/InputPsw2", "654321");
             try
             {
-                string log = JJCTests.Sent(() => Click("AccountChangePwd/OKBtn"));
+                string log = GameRun.Sent(() => Click("AccountChangePwd/OKBtn"));
                 WaitDialog(Language.text("ui_change_success"));
                 Assert.False(Showing(EPanelID.AccountChangePwd));
                 Assert.DoesNotContain("654321", log);

@@ -101,7 +101,7 @@ namespace Game.Tests
         public void DigAnswer_ForAnIndexNotOnTheField_IsIgnored_TapsStillDig()
         {
             OpenMine();
-            string log = JJCTests.Sent(() => Frame(MiningCmd.MINING, "{\"result\":0,\"index\":99,\"finishTime\":1765706405000}"));
+            string log = GameRun.Sent(() => Frame(MiningCmd.MINING, "{\"result\":0,\"index\":99,\"finishTime\":1765706405000}"));
             Assert.DoesNotContain("ERROR", log);
             DigTile3();
             Assert.Equal(3, Panel.OnDiggingIndex);

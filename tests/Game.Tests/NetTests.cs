@@ -20,7 +20,7 @@ namespace Game.Tests
         [Fact]
         public void Login_AccountWithRole_ReachesTheMainCity()
         {
-            string log = JJCTests.Sent(() => GameRun.LogIn("login.json"));
+            string log = GameRun.Sent(() => GameRun.LogIn("login.json"));
 
             // only the login frame the game server receives holds the password
             Assert.DoesNotContain(log.Split('\n'), line => line.Contains("123456") && !line.StartsWith("[tcp] <- 1/1 "));
