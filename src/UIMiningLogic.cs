@@ -116,7 +116,7 @@ public class UIMiningLogic : UIBaseLogic<UIMiningPanel>
             return;
         }
         bool isBoom = false;
-        if (item != null && panel.OnDiggingIndex == -1)
+        if (panel.OnDiggingIndex == -1)
         {
             if (item.data.status != 0)
             {
