@@ -49,8 +49,7 @@ public class PathRule
     {
         get
         {
-            string tmpStringABPath = string.Empty;
-            return tmpStringABPath;
+            return string.Empty;
         }
     }
 
@@ -67,9 +66,7 @@ public class PathRule
     {
         get
         {
-            string path = "jar:file://" + Application.dataPath + "!/assets/";
-
-            return path;
+            return "jar:file://" + Application.dataPath + "!/assets/";
         }
     }
 
@@ -80,8 +77,7 @@ public class PathRule
     {
         get
         {
-            string path = (Engine.Instance != null ? Engine.Instance.masterAddress : "http://192.168.99.202:8080") + "/";
-            return path;
+            return (Engine.Instance != null ? Engine.Instance.masterAddress : "http://192.168.99.202:8080") + "/";
         }
     }
 
@@ -92,8 +88,7 @@ public class PathRule
     {
         get
         {
-            string path = ServerRootPath + "/" + buildTargetPath;
-            return path;
+            return ServerRootPath + "/" + buildTargetPath;
         }
     }
 
@@ -101,8 +96,7 @@ public class PathRule
     {
         get
         {
-            string path = DataUrl + "/" + buildTargetPath;
-            return path;
+            return DataUrl + "/" + buildTargetPath;
         }
     }
 

@@ -375,8 +375,7 @@ public class ResUpdateMgr
 
     private static double GetFileSizeByMB(long size)
     {
-        double sizeV = size / 1048576.0;
-        return sizeV;
+        return size / 1048576.0;
     }
 
     public static void SetCurrentSize(long size)
