@@ -176,11 +176,11 @@ public class ResUpdateMgr
         OutLog.Log("检查需要更新的文件");
         if (hasDownloadZip)
         {
-            DownloadInfo de = new DownloadInfo();
-            de.fileName = PathRule.buildTarget + ".zip";
-            de.size = 1048576 * 30;
-            NeedUpdateFileList.Add(de);
-            NeedUpdateFileSize += de.size;
+            DownloadInfo zipInfo = new DownloadInfo();
+            zipInfo.fileName = PathRule.buildTarget + ".zip";
+            zipInfo.size = 1048576 * 30;
+            NeedUpdateFileList.Add(zipInfo);
+            NeedUpdateFileSize += zipInfo.size;
         }
 
         serverFileInfos.ForEach((updateData) =>
@@ -188,9 +188,9 @@ public class ResUpdateMgr
             AssetBundleData localData = null;
             if (localFileInfos != null)
             {
-                localData = localFileInfos.Find((da) =>
+                localData = localFileInfos.Find((localInfo) =>
                 {
-                    return da.abName == updateData.abName;
+                    return localInfo.abName == updateData.abName;
                 });
             }
             if ((localData == null || updateData.abHash != localData.abHash))
@@ -378,28 +378,28 @@ public class ResUpdateMgr
         return size / 1048576.0;
     }
 
-    public static void SetCurrentSize(long size)
+    public static void SetCurrentSize(long unzippedCount)
     {
         if (downloadFinish)
         {
-            float sizeV = size / (float)ZipFileCount;
-            UILoadingLogic.UpdateProgressBarValue(sizeV, InitLanguageUtil.GetUnZipDownload(sizeV * 100));
+            float ratio = unzippedCount / (float)ZipFileCount;
+            UILoadingLogic.UpdateProgressBarValue(ratio, InitLanguageUtil.GetUnZipDownload(ratio * 100));
         }
     }
 
     private static void UpProgress(float value, int index)
     {
-        float rvalue = 1;
+        float ratio = 1;
         try
         {
-            long havevalue = haveDownloaded + (long)(NeedUpdateFileList[index].size * value);
-            rvalue = havevalue / (float)NeedUpdateFileSize;
-            rvalue = Mathf.Min(rvalue, 1);
+            long downloaded = haveDownloaded + (long)(NeedUpdateFileList[index].size * value);
+            ratio = downloaded / (float)NeedUpdateFileSize;
+            ratio = Mathf.Min(ratio, 1);
         }
         catch (Exception)
         {
         }
-        MessageCenter.PostMessage(EMessage.Loading_Set_Value, rvalue, InitLanguageUtil.GetDownload(rvalue * 100));
+        MessageCenter.PostMessage(EMessage.Loading_Set_Value, ratio, InitLanguageUtil.GetDownload(ratio * 100));
     }
 
     #endregion
