@@ -117,11 +117,11 @@ namespace GameFramework
             }
 
             #region 保存ABMap
-            string UpdateABMap = path + PathRule.UpdateABMap;
+            string abMapPath = path + PathRule.UpdateABMap;
 
-            if (File.Exists(UpdateABMap))
+            if (File.Exists(abMapPath))
             {
-                var jsonStr = File.ReadAllText(UpdateABMap);
+                var jsonStr = File.ReadAllText(abMapPath);
                 if (string.IsNullOrEmpty(jsonStr))
                 {
                     jsonStr = "[]";
@@ -132,9 +132,9 @@ namespace GameFramework
 
             FileInfo info = new FileInfo(path + PathRule.UpdateABMap);
             StreamWriter sw = info.CreateText();
-            string jsonStr1 = JsonMapper.ToJson(assetBundleDatas);
+            string mergedJson = JsonMapper.ToJson(assetBundleDatas);
 
-            sw.WriteLine(jsonStr1);
+            sw.WriteLine(mergedJson);
             sw.Close();
             sw.Dispose();
             #endregion
@@ -144,12 +144,12 @@ namespace GameFramework
 
         private void SaveUpdateVersions(string path, bool isZip)
         {
-            string UpdateVersionsName = path + PathRule.UpdateVersionsName;
+            string versionsPath = path + PathRule.UpdateVersionsName;
 
             UpdateVersions updateVersions = new UpdateVersions();
-            if (File.Exists(UpdateVersionsName))
+            if (File.Exists(versionsPath))
             {
-                var jsonStr = File.ReadAllText(UpdateVersionsName);
+                var jsonStr = File.ReadAllText(versionsPath);
                 if (!string.IsNullOrEmpty(jsonStr))
                 {
                     updateVersions = Util.ToObject<UpdateVersions>(jsonStr);
@@ -161,11 +161,11 @@ namespace GameFramework
                 updateVersions.zipVer++;
             }
 
-            FileInfo info1 = new FileInfo(path + PathRule.UpdateVersionsName);
-            StreamWriter sw1 = info1.CreateText();
-            sw1.WriteLine(Util.ToJson(updateVersions));
-            sw1.Close();
-            sw1.Dispose();
+            FileInfo info = new FileInfo(path + PathRule.UpdateVersionsName);
+            StreamWriter sw = info.CreateText();
+            sw.WriteLine(Util.ToJson(updateVersions));
+            sw.Close();
+            sw.Dispose();
         }
 
         /// <summary>
@@ -241,8 +241,8 @@ namespace GameFramework
             {
                 return;
             }
-            List<ManifestData> tmp = Util.ToObject<List<ManifestData>>(text);
-            tmp.ForEach((ManifestData abData) =>
+            List<ManifestData> savedDatas = Util.ToObject<List<ManifestData>>(text);
+            savedDatas.ForEach((ManifestData abData) =>
             {
                 manifestDatas[abData.abName] = abData;
             });
@@ -264,8 +264,8 @@ namespace GameFramework
             {
                 return;
             }
-            List<ManifestData> tmp = Util.ToObject<List<ManifestData>>(text);
-            tmp.ForEach((ManifestData abData) =>
+            List<ManifestData> savedDatas = Util.ToObject<List<ManifestData>>(text);
+            savedDatas.ForEach((ManifestData abData) =>
             {
                 manifestDatas[abData.abName] = abData;
             });
