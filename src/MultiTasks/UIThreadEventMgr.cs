@@ -28,11 +28,11 @@ namespace MultiTasks
         /// <summary>
         /// 排入一个在 UI 线程执行的动作。
         /// </summary>
-        public static void SignalUIThread(Action a)
+        public static void SignalUIThread(Action action)
         {
             lock (actions)
             {
-                actions.Enqueue(a);
+                actions.Enqueue(action);
             }
         }
 
