@@ -148,24 +148,23 @@ public class LoginServerMgr : PureSingleton<LoginServerMgr>
         ServerListVo serverListVo = Util.ToObject<ServerListVo>(www.text);
 
         ServerListDataMgr.instance.serverListVo = serverListVo;
-        ServerListVo sl = serverListVo;
         ServerListDataMgr.instance.serverList = new List<ServerVo>();
-        for (int i = 0; i < sl.recommend.Count; i++)
+        for (int i = 0; i < serverListVo.recommend.Count; i++)
         {
-            if (sl.recommend[i].test == 0)
+            if (serverListVo.recommend[i].test == 0)
             {
-                ServerListDataMgr.instance.serverList.Add(sl.recommend[i]);
+                ServerListDataMgr.instance.serverList.Add(serverListVo.recommend[i]);
             }
         }
-        for (int i = 0; i < sl.common.Count; i++)
+        for (int i = 0; i < serverListVo.common.Count; i++)
         {
-            if (sl.common[i].test == 0)
+            if (serverListVo.common[i].test == 0)
             {
-                ServerListDataMgr.instance.serverList.Add(sl.common[i]);
+                ServerListDataMgr.instance.serverList.Add(serverListVo.common[i]);
             }
         }
-        minVersion = sl.minVersion;
-        maxVersion = sl.maxVersion;
+        minVersion = serverListVo.minVersion;
+        maxVersion = serverListVo.maxVersion;
     }
 
     private string GetHttpParam()
