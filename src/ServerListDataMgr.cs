@@ -23,11 +23,11 @@ public class ServerListDataMgr : PureSingleton<ServerListDataMgr>
             }
             if (_curServerVo == null)
             {
-                string lastServerId = SettingData.setting.serverName;
-                serverList.ForEach(temp=>{
-                    if(temp.name == lastServerId)
+                string lastServerName = SettingData.setting.serverName;
+                serverList.ForEach(server=>{
+                    if(server.name == lastServerName)
                     {
-                        _curServerVo = temp;
+                        _curServerVo = server;
                     }
                 }); 
             }
@@ -52,14 +52,14 @@ public class ServerListDataMgr : PureSingleton<ServerListDataMgr>
     {
         if (serverVo != null)
         {
-            string L_Word = serverVo.state == 0 ? Language.text("ui_login_whz") : Language.text("ui_login_zc");
-            float num = 0;
+            string stateText = serverVo.state == 0 ? Language.text("ui_login_whz") : Language.text("ui_login_zc");
+            float load = 0;
             if (serverVo.maxconnections != 0)
             {
-                num = (float)serverVo.connections / serverVo.maxconnections;
+                load = (float)serverVo.connections / serverVo.maxconnections;
             }
-            string zhuangtai = serverVo.state == 0 ? string.Empty : num < 0.8f ? Language.text("ui_login_lc") : Language.text("ui_login_bm");
-            return L_Word + serverVo.name + zhuangtai;
+            string loadText = serverVo.state == 0 ? string.Empty : load < 0.8f ? Language.text("ui_login_lc") : Language.text("ui_login_bm");
+            return stateText + serverVo.name + loadText;
         }
         return Language.text("ui_login_whz");
     }
