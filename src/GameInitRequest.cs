@@ -20,7 +20,7 @@ public class GameInitRequest
         Resources.UnloadUnusedAssets();
         GC.Collect();
         MessageCenter.PostMessage(EMessage.Open_View, EPanelID.LoadingScene);
-        Application.LoadLevel("Main");
+        Application.LoadLevel(SceneRule.Main);
         InitRequest();
     }
 

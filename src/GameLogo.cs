@@ -14,7 +14,7 @@ public class GameLogo : MonoBehaviour
     IEnumerator LoadStartScene()
     {
         yield return new WaitForSeconds(DelayTime);
-        SceneManager.LoadScene("Start");
+        SceneManager.LoadScene(SceneRule.Start);
     }
 
 }
