@@ -130,7 +130,7 @@ public class GameInitRequest
 
     static void ChangeLoading(int value)
     {
-        float progress = (float)value / (float)requestNum;
+        float progress = (float)value / requestNum;
         MessageCenter.PostMessage(EMessage.Loading_Map_Set_Value, progress, string.Format("loading {0:F}%", progress * 100));
     }
 }
