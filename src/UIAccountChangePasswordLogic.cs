@@ -9,7 +9,7 @@ public class UIAccountChangePasswordLogic : UIBaseLogic<UIAccountChangePasswordP
     {
         panel.OnClose = go =>
         {
-            panel.InputAc.value = string.Empty;
+            panel.InputAnswer.value = string.Empty;
             panel.InputPsw.value = string.Empty;
             panel.InputPsw2.value = string.Empty;
             MessageCenter.PostMessage(EMessage.Hide_View, EPanelID.AccountChangePwd);
@@ -33,7 +33,7 @@ public class UIAccountChangePasswordLogic : UIBaseLogic<UIAccountChangePasswordP
     IEnumerator Changepassword()
     {
         UIWaiting.Show();
-        WWW www = new WWW(PathRule.ServerRootPath + "ChangePassword", Util.stringToBytes(string.Format("name={0}&answer={1}&password={2}", WWW.EscapeURL(SettingData.setting.accountName), WWW.EscapeURL(panel.InputAc.value), WWW.EscapeURL(panel.InputPsw.value))));
+        WWW www = new WWW(PathRule.ServerRootPath + "ChangePassword", Util.stringToBytes(string.Format("name={0}&answer={1}&password={2}", WWW.EscapeURL(SettingData.setting.accountName), WWW.EscapeURL(panel.InputAnswer.value), WWW.EscapeURL(panel.InputPsw.value))));
         OutLog.Log("忘记密码，向服务器查询密码问题,URL=" + PathRule.ServerRootPath + "ChangePassword");
         yield return www;
         UIWaiting.Hide();

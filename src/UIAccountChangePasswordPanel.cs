@@ -6,7 +6,7 @@ public class UIAccountChangePasswordPanel : UIBasePanel
     public UIEventListener.VoidDelegate OnClose;
     public UIEventListener.VoidDelegate OnConfirm;
     UILabel Question;
-    internal UIInput InputAc;
+    internal UIInput InputAnswer;
     internal UIInput InputPsw;
     internal UIInput InputPsw2;
     string question;
@@ -20,7 +20,7 @@ public class UIAccountChangePasswordPanel : UIBasePanel
     protected override void OnBindPanelElements()
     {
         Question = GameObjectUtil.FindChildComponent<UILabel>(transform, "Center/Questions/Label");
-        InputAc = GameObjectUtil.FindChildComponent<UIInput>(transform, "Center/Center/InputAc");
+        InputAnswer = GameObjectUtil.FindChildComponent<UIInput>(transform, "Center/Center/InputAc");
         InputPsw = GameObjectUtil.FindChildComponent<UIInput>(transform, "Center/Center/InputPsw");
         InputPsw2 = GameObjectUtil.FindChildComponent<UIInput>(transform, "Center/Center/InputPsw2");
     }
