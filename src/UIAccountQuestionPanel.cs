@@ -23,11 +23,11 @@ public class UIAccountQuestionPanel : UIBasePanel
         QuickQues = GameObjectUtil.FindChildGO(transform, "QuickQues");
         InputYouQu = GameObjectUtil.FindChildComponent<UIInput>(transform, "Center/Center/InputYouQu");
         InputYouAn = GameObjectUtil.FindChildComponent<UIInput>(transform, "Center/Center/InputYouAn");
-        Transform QuestionTs = transform.Find("QuickQues/Grid");
-        int n = QuestionTs.childCount;
+        Transform questionGrid = transform.Find("QuickQues/Grid");
+        int n = questionGrid.childCount;
         for (int i = 0; i < n; i++)
         {
-            QuestionList.Add(new UIAccountQuestionItem(GameObjectUtil.FindChildGO(QuestionTs, "Ques" + i), this));
+            QuestionList.Add(new UIAccountQuestionItem(GameObjectUtil.FindChildGO(questionGrid, "Ques" + i), this));
         }
     }
 
