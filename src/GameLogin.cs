@@ -3,7 +3,7 @@ using UnityEngine;
 public class GameLogin : MonoBehaviour
 {
 
-    GameObject kaichang;
+    GameObject opening;
     private bool isInit = false;
     
     // Use this for initialization
@@ -12,7 +12,7 @@ public class GameLogin : MonoBehaviour
         Engine.Instance.StartCoroutine(LoginNoticeMgr.UpdateNotice());
 
         GameObject go = AssetMgr.LoadUIPrefab("UI_Login/kaichang");
-        kaichang = Instantiate<GameObject>(go);
+        opening = Instantiate<GameObject>(go);
         TimerManager.instance.DoOnce(11070, DestroyThis, true);
         isInit = true;
     }
@@ -20,7 +20,7 @@ public class GameLogin : MonoBehaviour
     void DestroyThis()
     {
         TimerManager.instance.RemoveHandler(DestroyThis);
-        GameObjectUtil.Destroy(kaichang);
+        GameObjectUtil.Destroy(opening);
         Object.Destroy(gameObject);//删除这个脚本对象
         MessageCenter.PostMessage(EMessage.Open_View, UIFramework.EPanelID.LoginServer);
     }
