@@ -14,12 +14,12 @@ public class PlayerData : PureSingleton<PlayerData>
         // Analytics are updated only for a non-null player. A null still clears playerVo.
         if (playerVo != null)
         {
-            TDGAAccount ta = TDGAAccount.SetAccount(SDK.GetUserUnicodeID());
-            ta.SetLevel(playerVo.level);
-            ta.SetAccountName(playerVo.name);
+            TDGAAccount account = TDGAAccount.SetAccount(SDK.GetUserUnicodeID());
+            account.SetLevel(playerVo.level);
+            account.SetAccountName(playerVo.name);
             ServerVo serverVo = PureSingleton<ServerListDataMgr>.instance.curServerVo;
             // The literal "null" is sent when no server is selected.
-            ta.SetGameServer(serverVo == null ? "null" : serverVo.name);
+            account.SetGameServer(serverVo == null ? "null" : serverVo.name);
         }
     }
 
