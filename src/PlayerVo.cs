@@ -44,15 +44,15 @@ public class PlayerVo
     /// </summary>
     public List<long> GetBattleGroup()
     {
-        List<long> _cardList = new List<long>();
+        List<long> foundIds = new List<long>();
         battleGroup.ForEach(cardId =>
         {
             if (PureSingleton<UICardDataMgr>.instance.GetCard(cardId) != null)
             {
-                _cardList.Add(cardId);
+                foundIds.Add(cardId);
             }
         });
-        return battleGroup = _cardList;
+        return battleGroup = foundIds;
     }
 
     /// <summary>
@@ -61,7 +61,7 @@ public class PlayerVo
     /// </summary>
     public List<CardVo> cardVoList
     {
-        get { return battleGroup.Select(vo => PureSingleton<UICardDataMgr>.instance.GetCard(vo)).Where(a => a != null).ToList(); }
+        get { return battleGroup.Select(cardId => PureSingleton<UICardDataMgr>.instance.GetCard(cardId)).Where(card => card != null).ToList(); }
     }
 
     public VIPCfg CurVipCfg
