@@ -27,9 +27,9 @@ public class VerifyInputUtil
 
         return VerifyInputLength(value, WorldRule.player_account_minLength, WorldRule.player_account_maxLength, isTips);
     }
-    public static bool VerifyInputLength(string a, string b, int min, int max, bool isTips = false)
+    public static bool VerifyInputLength(string first, string second, int min, int max, bool isTips = false)
     {
-        return VerifyInputLength(a, min, max, isTips) && VerifyInputLength(b, min, max, isTips);
+        return VerifyInputLength(first, min, max, isTips) && VerifyInputLength(second, min, max, isTips);
     }
     public static bool VerifyInputLength(string value, int min, int max, bool isTips = false)
     {
