@@ -52,12 +52,12 @@ public class UICreateRolePanel : UIBasePanel
     protected override void OnShowPanel()
     {
         List<HeadIconCfg> list = BaseCfgHelper<HeadIconCfgHelper, HeadIconCfg>.instance.GetAllCfg();
-        int num = list.Count;
-        for (int i = itemList.Count; i < num; i++)
+        int count = list.Count;
+        for (int i = itemList.Count; i < count; i++)
         {
             CreateHeadItem();
         }
-        for (int i = 0; i < num; i++)
+        for (int i = 0; i < count; i++)
         {
             itemList[i].UpdateItem(list[i]);
         }
