@@ -36,14 +36,14 @@ public class UiLoginNoticePanel : UIBasePanel {
         noPromptToggle.onChange.Add(OnNoPromptToggle);
     }
 
-     int i;
-     string[] arrs;
+     int logIndex;
+     string[] sections;
     protected override void OnShowPanel()
     {
         // Restarts the frame-by-frame fill from the first label each time the panel opens.
-        i=0;
+        logIndex=0;
         //公告
-        arrs= System.Text.RegularExpressions.Regex.Split(PureSingleton<LoginNoticeMgr>.instance.noticeData, "{-}",System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+        sections= System.Text.RegularExpressions.Regex.Split(PureSingleton<LoginNoticeMgr>.instance.noticeData, "{-}",System.Text.RegularExpressions.RegexOptions.IgnoreCase);
 
         // Resets to the tween's start position so the slide-in replays on every show.
         transform.localPosition=GetComponent<TweenPosition>().from;
@@ -53,16 +53,16 @@ public class UiLoginNoticePanel : UIBasePanel {
     {
         // Fills one label per frame across three frames; sections past the split count get an
         // empty string so old text is cleared.
-        if(i<3)
+        if(logIndex<3)
         {
-            string str=string.Empty;
-            if(i<arrs.Length)
-                str=arrs[i];
+            string section=string.Empty;
+            if(logIndex<sections.Length)
+                section=sections[logIndex];
             // A missing Log node only logs the error; the next frame is still scheduled so the
             // remaining labels fill.
             try
             {
-                transform.Find("Scroll View/Log"+(i+1)).GetComponent<UILabel>().text =str;
+                transform.Find("Scroll View/Log"+(logIndex+1)).GetComponent<UILabel>().text =section;
             }catch(Exception e)
             {
                 OutLog.LogError(e.Message,e.StackTrace);
@@ -70,7 +70,7 @@ public class UiLoginNoticePanel : UIBasePanel {
             TimerBaseManager<TimerManager>.instance.DoFrameOnce(1, new Handler(NextFrame));
             // Incremented after scheduling, which is fine because the callback runs on a later
             // frame.
-            i++;
+            logIndex++;
         }
     }
 }
