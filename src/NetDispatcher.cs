@@ -10,8 +10,6 @@ public class NetDispatcher : IClientCallback
     /// </summary>
     public static readonly Dictionary<ENetModule, INetReception> receptions = new Dictionary<ENetModule, INetReception>
     {
-        // login
-        // net
         { ENetModule.Account, UIAccountReception.instance },
         { ENetModule.Role, UIRoleReception.instance },
         { ENetModule.Equipment, UIEquipReception.instance },
@@ -25,23 +23,15 @@ public class NetDispatcher : IClientCallback
         { ENetModule.TASK, UITaskReception.instance },
         { ENetModule.ACTIVITY, UIActivityReception.instance },
         { ENetModule.WELFARE, UIWelfareReception.instance },
-        // main
         { ENetModule.Chat, UIChatReception.instance },
-        // cards
         { ENetModule.Card, UICardReception.instance },
-        // bagshop
         { ENetModule.Bag, UIBagReception.instance },
         { ENetModule.SHOP, UIShopReception.instance },
-        // friend
         { ENetModule.FRIEND, UIFriendReception.instance },
-        // mining
         { ENetModule.MINING, UIMiningReception.instance },
-        // copy
         { ENetModule.Copy, UICopyReception.instance },
         { ENetModule.ACTIVITY_FUBEN, UICopyActivityReception.instance },
-        // jjc
         { ENetModule.RANK_ARENA, UIJJCRankReception.instance },
-        // battle
         { ENetModule.Battle, HBattleReception.instance },
     };
 
