@@ -18,7 +18,7 @@ public class UIAccountRequest
 
     public static UILoginAccountCVo GetAccountVo()
     {
-        UILoginAccountCVo cVo = new UILoginAccountCVo()
+        return new UILoginAccountCVo()
         {
             platformId = SDK.platformId,
             user = SettingData.setting.accountName,
@@ -26,7 +26,6 @@ public class UIAccountRequest
             device = Engine.Instance.ClientVersion + "|" + SystemInfo.operatingSystem + "|" + SystemInfo.deviceUniqueIdentifier,
             visitor_name = SettingData.setting.visitorName
         };
-        return cVo;
     }
 
     public static void BindAccountQuestion(string question, string answer)
