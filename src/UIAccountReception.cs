@@ -6,8 +6,7 @@ public class UIAccountReception : NetBaseReception<UIAccountReception>, INetRece
     public void ProcessNetMessage(int mCmd, string json, string clientJson)
     {
         UIWaiting.Hide();
-        EAccountCmd accountCmd = (EAccountCmd)mCmd;
-        switch (accountCmd)
+        switch ((EAccountCmd)mCmd)
         {
             case EAccountCmd.Login:
                 {
