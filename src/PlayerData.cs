@@ -14,7 +14,7 @@ public class PlayerData : PureSingleton<PlayerData>
         // Analytics are updated only for a non-null player. A null still clears playerVo.
         if (playerVo != null)
         {
-            TDGAAccount account = TDGAAccount.SetAccount(SDK.GetUserUnicodeID());
+            TDGAAccount account = TDGAAccount.SetAccount(SDK.GetUserUniqueID());
             account.SetLevel(playerVo.level);
             account.SetAccountName(playerVo.name);
             ServerVo serverVo = PureSingleton<ServerListDataMgr>.instance.curServerVo;

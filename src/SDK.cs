@@ -21,7 +21,7 @@ public static class SDK
     /// <summary>
     /// 用户唯一 ID（统计用）：当前玩家的账号 ID
     /// </summary>
-    public static string GetUserUnicodeID()
+    public static string GetUserUniqueID()
     {
         return PlayerData.playerVo.accountId;
     }
