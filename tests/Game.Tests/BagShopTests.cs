@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    // Issue 9: the bag in step with the server, the bag screen, the shop, the sell-goods popup, the treasure
+    // The bag in step with the server, the bag screen, the shop, the sell-goods popup, the treasure
     // box, buying gold and the VIP gift record. bagshop.json is login.json (player Tester, level 12) with a bag
     // of 52000 gold, 860 diamonds, 300 medals, 120 training coins, pieces, 4 stamina potions, 2 exp potions,
     // 2 old coins (sell-only) and a fire crystal, plus the shop and bag answers.

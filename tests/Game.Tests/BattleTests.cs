@@ -10,7 +10,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    // Issue 14: the battle. battle.json answers the enter request with the init push (map 1: 8x8, wall at (4,3),(4,4);
+    // The battle. battle.json answers the enter request with the init push (map 1: 8x8, wall at (4,3),(4,4);
     // ours, group 1: Swordsman 1 at (2,2), Archer 2 at (2,3), Mage 3 at (2,5); the robot group 2: Slime 101 (lv 1) at
     // (5,5), Slime 102 (lv 3) at (7,2), and a second wave with Slime 103), the start request with Swordsman 1 to act,
     // and a replay. The tests hand the other pushes to the dispatcher and read the requests from the battle log.

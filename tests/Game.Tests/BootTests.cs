@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    // Issues 2 and 3: the first scene, the Engine's boot to the login opening, and the core it rests on.
+    // The first scene, the Engine's boot to the login opening, and the core it rests on.
     public class BootTests
     {
         [Fact]

@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    // Issue 8: the card collection, a card's detail and growth (skills, star-up, advance, crystals), super
+    // The card collection, a card's detail and growth (skills, star-up, advance, crystals), super
     // evolution, decompose, the universal-piece exchange, the new-card popup and the pokedex. cards.json is
     // login.json (player Tester, now level 20 with 10 skill points) with four cards: Swordsman (id 1, lv 12,
     // 2 stars, skills Slash lv 3 and Whirlwind, an attack crystal), Mage (id 3, lv 10), Archer (id 2, lv 8),

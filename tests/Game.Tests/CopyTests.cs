@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    // Issue 12: dungeon data, the dungeon map, stage details, entering a stage, side-stage chapters,
+    // Dungeon data, the dungeon map, stage details, entering a stage, side-stage chapters,
     // sweep/reset/buy attempts/star boxes and the activity-dungeon door. copy.json is main.json (player
     // Tester, VIP 1) with 100 diamonds in the bag, main stages 1-2 cleared (next: stage 3, chapter step 3),
     // side stage 1101 finished, 10 attempts left, 12 stars, plus the copy answers (the reset and the

@@ -4,7 +4,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    // Issue 10: friend list, recommend/search/add, accept/remove/strength, pushes (incl. the PK
+    // Friend list, recommend/search/add, accept/remove/strength, pushes (incl. the PK
     // invitation), the profile popup. The server answers with Data/friend.json: friends Alice
     // (offline 2 h), Bob (online), Carol (offline 10 min), request from Dave, suggestions Erin/Frank,
     // search result Grace.

@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    // Issue 13: the ranked arena, its rules screens and reward flip, and the team presets. login.json (player
+    // The ranked arena, its rules screens and reward flip, and the team presets. login.json (player
     // Tester 10001, cards 1-3, 860 diamonds, 300 medals), then jjc.json: rank 12 of the rows 1, 2, 11, 12, 13,
     // 1 fight left, and the arena answers (reward: 2 x item 21003; a bought fight brings it back to 1).
     public class JJCTests

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    // Issue 16: the library parts no screen uses yet, called as a caller would.
+    // The library parts no screen uses yet, called as a caller would.
     public class LibraryTests
     {
         enum TestEvent

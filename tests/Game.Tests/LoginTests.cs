@@ -8,7 +8,7 @@ using static Game.Tests.GameRun;
 
 namespace Game.Tests
 {
-    // Issue 5: the login screen — notice, account login over HTTP, server choice, register, forgotten password.
+    // The login screen — notice, account login over HTTP, server choice, register, forgotten password.
     public class LoginTests
     {
         public LoginTests()

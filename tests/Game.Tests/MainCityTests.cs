@@ -4,7 +4,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    // Issue 7: the main city, the top bar, navigation, ChangeIcon, SettingAbout, Topup, the notice banner
+    // The main city, the top bar, navigation, ChangeIcon, SettingAbout, Topup, the notice banner
     // and the world-view intro. main.json is login.json (player Tester, level 12, VIP 1, 52000 gold,
     // 860 diamonds) plus the answers these tests need.
     public class MainCityTests

@@ -4,7 +4,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    // Issue 11: the mine. mining.json is login.json with the player at level 20, a bag of 50 diamonds,
+    // The mine. mining.json is login.json with the player at level 20, a bag of 50 diamonds,
     // 30 stamina and 2 bombs, and the mining answers: an 18-tile field (tile 3 is common ore, 5 s to dig;
     // tile 14 is the boss) with one finished and one running sweep; digging answers for tile 3, whose
     // reward uncovers tiles 18-23; buying bombs or stamina and collecting a sweep answer with a bag push.

@@ -8,7 +8,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    // Issue 6: game server connection, game login, role creation, the initial data load, waiting and
+    // Game server connection, game login, role creation, the initial data load, waiting and
     // reconnect, account upkeep over the socket.
     public class NetTests
     {

@@ -9,7 +9,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    // Issue 15. The preview loads all configs itself (ConfigMgr.Init: once per process), so it runs as a user runs it,
+    // The preview loads all configs itself (ConfigMgr.Init: once per process), so it runs as a user runs it,
     // in its own Player process (`--scene TestSkillEffect`); the tests read its log. Attack (card_1001) plays row 9001
     // on Defense (card_1004).
     public class PreviewTests

@@ -9,7 +9,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    // Issue 4: the resource hot-update against a stand-in server that offers a newer version.
+    // The resource hot-update against a stand-in server that offers a newer version.
     public class UpdateTests
     {
         static string Entry(string name, byte[] data)
