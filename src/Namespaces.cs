@@ -1,4 +1,4 @@
-// Namespaces named by `using` lines of the first commit that hold no types in this code.
+// Namespaces that `using` lines name but that hold no types in this code.
 namespace TorleMex
 {
 }
