@@ -10,7 +10,7 @@ public abstract class TimerBaseManager<T> where T : TimerBaseManager<T>, new()
     private class TimerHandler
     {
         public bool repeat;
-        public bool userFrame;
+        public bool useFrame;
         public int delay;
         public long exeTime;
         public Delegate method;
@@ -51,7 +51,7 @@ public abstract class TimerBaseManager<T> where T : TimerBaseManager<T>, new()
             {
                 continue;
             }
-            long t = handler.userFrame ? currFrame : now;
+            long t = handler.useFrame ? currFrame : now;
             if (t < handler.exeTime)
             {
                 continue;
@@ -126,7 +126,7 @@ public abstract class TimerBaseManager<T> where T : TimerBaseManager<T>, new()
         Remove(method);
     }
 
-    private void Create(bool userFrame, bool repeat, int delay, Delegate method, bool cover, object[] args)
+    private void Create(bool useFrame, bool repeat, int delay, Delegate method, bool cover, object[] args)
     {
         if (method == null)
         {
@@ -137,10 +137,10 @@ public abstract class TimerBaseManager<T> where T : TimerBaseManager<T>, new()
             Remove(method);
         }
         TimerHandler handler = new TimerHandler();
-        handler.userFrame = userFrame;
+        handler.useFrame = useFrame;
         handler.repeat = repeat;
         handler.delay = delay;
-        handler.exeTime = delay + (userFrame ? currFrame : currentTime);
+        handler.exeTime = delay + (useFrame ? currFrame : currentTime);
         handler.method = method;
         handler.args = args;
         handlers.Add(handler);
