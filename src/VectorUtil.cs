@@ -45,9 +45,9 @@ public static class VectorUtil
         return new Vector2(point2.x, point2.y);
     }
 
-    public static Vector3 ToVector3(this Point3 point2)
+    public static Vector3 ToVector3(this Point3 point3)
     {
-        return new Vector3(point2.x, point2.y, point2.z);
+        return new Vector3(point3.x, point3.y, point3.z);
     }
 
     public static Point2 ToPoint2(this Vector2 vector2)
