@@ -63,7 +63,7 @@ public class Util
 		byte[] key = Encoding.ASCII.GetBytes(KEY_64);
 		byte[] iv = Encoding.ASCII.GetBytes(IV_64);
 		DESCryptoServiceProvider des = new DESCryptoServiceProvider();
-		int mode = des.KeySize;
+		int keySize = des.KeySize;
 		
 		MemoryStream ms = new MemoryStream();
 		CryptoStream cs = new CryptoStream(ms, des.CreateEncryptor(key, iv), CryptoStreamMode.Write);
