@@ -87,21 +87,21 @@ public static class StringUtil
         {
             return new List<Vector2>();
         }
-        List<Vector2> re = new List<Vector2>();
+        List<Vector2> result = new List<Vector2>();
         try
         {
             var items = mStr.Split(itemInterval);
             for (int i = 0; i < items.Length; i++)
             {
                 var args = items[i].Split(argInterval);
-                re.Add(new Vector2(float.Parse(args[0]), float.Parse(args[1])));
+                result.Add(new Vector2(float.Parse(args[0]), float.Parse(args[1])));
             }
         }
         catch (Exception)
         {
             OutLog.LogError("转换Point2错误：", mStr);
         }
-        return re;
+        return result;
     }
 
     public static List<Vector3> StringToVector3(string mStr, char itemInterval = '|', char argInterval = ',')
@@ -110,21 +110,21 @@ public static class StringUtil
         {
             return new List<Vector3>();
         }
-        List<Vector3> re = new List<Vector3>();
+        List<Vector3> result = new List<Vector3>();
         try
         {
             var items = mStr.Split(itemInterval);
             foreach (var item in items)
             {
                 var args = item.Split(argInterval);
-                re.Add(new Vector3 { x = float.Parse(args[0]), y = float.Parse(args[1]), z = float.Parse(args[2]) });
+                result.Add(new Vector3 { x = float.Parse(args[0]), y = float.Parse(args[1]), z = float.Parse(args[2]) });
             }
         }
         catch (Exception)
         {
             OutLog.LogError("转换Point3错误：", mStr);
         }
-        return re;
+        return result;
     }
 
     public static List<Point2> StringToPoint2(string mStr, char itemInterval = '|', char argInterval = ',')
@@ -143,25 +143,25 @@ public static class StringUtil
         {
             return new List<List<T>>();
         }
-        List<List<T>> re = new List<List<T>>();
+        List<List<T>> result = new List<List<T>>();
         try
         {
-            var lv1 = value.Split('|');
-            for (int i = 0; i < lv1.Length; i++)
+            var groups = value.Split('|');
+            for (int i = 0; i < groups.Length; i++)
             {
-                re.Add(new List<T>());
-                var lv2 = lv1[i].Split(',');
-                for (int j = 0; j < lv2.Length; j++)
+                result.Add(new List<T>());
+                var items = groups[i].Split(',');
+                for (int j = 0; j < items.Length; j++)
                 {
                     if (typeof(T) == typeof(string))
                     {
-                        object targetType = lv2[j];
-                        re[i].Add((T)targetType);
+                        object element = items[j];
+                        result[i].Add((T)element);
                     }
                     else
                     {
-                        object targetType = int.Parse(lv2[j]);
-                        re[i].Add((T)targetType);
+                        object element = int.Parse(items[j]);
+                        result[i].Add((T)element);
 
                     }
                 }
@@ -171,7 +171,7 @@ public static class StringUtil
         {
             OutLog.LogError("转换List<List<T>>错误：", value);
         }
-        return re;
+        return result;
     }
 
     public static string GetFileName(string path)
@@ -192,19 +192,19 @@ public static class StringUtil
 
     public static string GetFolderName(string path)
     {
-        string fileName = path;
+        string folderName = path;
 
-        if (fileName.LastIndexOf('/') >= 0)
+        if (folderName.LastIndexOf('/') >= 0)
         {
-            fileName = fileName.Substring(0, fileName.LastIndexOf('/'));
+            folderName = folderName.Substring(0, folderName.LastIndexOf('/'));
         }
 
 
-        if (fileName.LastIndexOf('/') >= 0)
+        if (folderName.LastIndexOf('/') >= 0)
         {
-            fileName = fileName.Substring(fileName.LastIndexOf('/') + 1);
+            folderName = folderName.Substring(folderName.LastIndexOf('/') + 1);
         }
 
-        return fileName;
+        return folderName;
     }
 }
