@@ -11,12 +11,12 @@ namespace UIEventSystem
 		/// <summary>
 		/// One event manager per enum type, keyed by Type; Clear disposes and empties it.
 		/// </summary>
-		static Dictionary<Type, IDisposable> dict = new Dictionary<Type, IDisposable>();
+		static Dictionary<Type, IDisposable> managers = new Dictionary<Type, IDisposable>();
 
 		internal class EvtMgr<E>: IDisposable where E: struct
 		{
 			Action<E, object>[] dels;
-			Dictionary<E, int> dict;
+			Dictionary<E, int> slotIndex;
 			/// <summary>
 			/// raisingEvent and trace exist only while a raise is in progress; trace marks the enum
 			/// slots already raised within that chain.
@@ -31,8 +31,8 @@ namespace UIEventSystem
 			{
 				GameDebug.LogWithFormat (debuglevel, "EvtMgr<{0}> is destroying", typeof(E));
 				dels = null;
-				dict.Clear ();
-				dict = null;
+				slotIndex.Clear ();
+				slotIndex = null;
 				trace = null;
 			}
 
@@ -42,9 +42,9 @@ namespace UIEventSystem
 				var es = t.getEnums ();
 				// Each enum value maps to a slot index, in the order getEnums returns them; a
 				// repeated value makes Add throw.
-				em.dict = new Dictionary<E, int> (es.Length);
+				em.slotIndex = new Dictionary<E, int> (es.Length);
 				for (int i = 0; i < es.Length; i++) {
-					em.dict.Add (es [i], i);
+					em.slotIndex.Add (es [i], i);
 				}
 				em.dels = new Action<E, object>[es.Length];
 				GameDebug.LogWithFormat (debuglevel, "event manager created for type {0}",typeof(E));
@@ -53,14 +53,14 @@ namespace UIEventSystem
 			
 			internal void Register(E typ, Action<E,object> del)
 			{
-				int index = dict [typ];
+				int index = slotIndex [typ];
 				// A null del leaves the slot as it was; registering the same delegate twice adds
 				// it twice.
 				dels [index] = dels [index] == null ? del : (del == null ? dels [index] : dels [index] + del);
 			}
 			internal void Remove(E typ, Action<E, object> del)
 			{
-				int index = dict [typ];
+				int index = slotIndex [typ];
 				dels [index] = dels [index] == null ? null : dels [index] - del;
 			}
 
@@ -100,7 +100,7 @@ namespace UIEventSystem
 
 			internal void Raise(E typ, object arg)
 			{
-				int index = dict [typ];
+				int index = slotIndex [typ];
 				if (dels [index] != null) {
 					Action safeRaise = ()=> {
 						// dels[index] is read when the raise runs, so the current handler list is
@@ -121,11 +121,11 @@ namespace UIEventSystem
 		private static void Clear()
 		{
 			GameDebug.LogWithFormat (debuglevel, "UIEventMgr Clear fired");
-			foreach (var kv in dict) {
+			foreach (var kv in managers) {
 				var disp = kv.Value;
 				disp.Dispose ();
 			}
-			dict.Clear ();
+			managers.Clear ();
 		}
 
 		private static EvtMgr<E> find<E>(E typ) where E: struct
@@ -135,15 +135,15 @@ namespace UIEventSystem
 			if (! t.IsEnum) {
 				throw new ArgumentException ("UIEventMgr support only enumeration type! " + typeof(E) + " is not enum");
 			}
-			if (dict.ContainsKey (t)) {
-				em = dict [t] as EvtMgr<E>;
+			if (managers.ContainsKey (t)) {
+				em = managers [t] as EvtMgr<E>;
 			}
 			if (em == null) {
 				GameDebug.LogWithFormat(GameDebug.LogLevel.NONE, "event manager for type {0} not found",t);
 				// An enum type gets a manager the first time it is used, so find never returns
 				// null.
 				em = EvtMgr<E>.Create<EnumerationHelper.DefaultIntEnum<E>> (EnumerationHelper.DefaultIntEnum<E>.instance);
-				dict.Add (t, em);
+				managers.Add (t, em);
 			}
 			return em;
 		}
@@ -153,8 +153,8 @@ namespace UIEventSystem
 			bool isExists = false;
 			var t = typeof(E);
 			// Returns true if a manager already existed, and then enumRepresentation is ignored.
-			if (! dict.ContainsKey (t)) {
-				dict.Add (t, EvtMgr<E>.Create(enumRepresentation));
+			if (! managers.ContainsKey (t)) {
+				managers.Add (t, EvtMgr<E>.Create(enumRepresentation));
 			}
 			else {
 				isExists = true;
