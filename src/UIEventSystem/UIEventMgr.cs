@@ -122,8 +122,7 @@ namespace UIEventSystem
 		{
 			GameDebug.LogWithFormat (debuglevel, "UIEventMgr Clear fired");
 			foreach (var kv in managers) {
-				var disp = kv.Value;
-				disp.Dispose ();
+				kv.Value.Dispose ();
 			}
 			managers.Clear ();
 		}
