@@ -48,7 +48,7 @@ public static class GameObjectUtil
     /// <summary>
     /// 实例化为子节点，保留预设自身的本地变换和层级（模型、特效）
     /// </summary>
-    public static GameObject AddChild2(GameObject parent, GameObject prefab)
+    public static GameObject AddChildKeepTransform(GameObject parent, GameObject prefab)
     {
         return Object.Instantiate(prefab, parent.transform, false) as GameObject;
     }

@@ -133,7 +133,7 @@ public class UICardEvolveView : UICardBaseView
 		{
 			FX_jiaxing = AssetMgr.LoadFx("FX_jiaxing");
 		}
-		GameObject effGo = GameObjectUtil.AddChild2(go, FX_jiaxing);
+		GameObject effGo = GameObjectUtil.AddChildKeepTransform(go, FX_jiaxing);
 		EffectControl effectControl = effGo.AddComponent<EffectControl>();
 		effectControl.m_target = cardPanel.centerView.starGrid.GetComponentInChildren<UIWidget>();
 		effectControl.m_type = EffectControl.RenderType.FRONT;
@@ -152,7 +152,7 @@ public class UICardEvolveView : UICardBaseView
 		{
 			FX_jingjie = AssetMgr.LoadFx("FX_jingjie");
 		}
-		GameObject effGo = GameObjectUtil.AddChild2(go, FX_jingjie);
+		GameObject effGo = GameObjectUtil.AddChildKeepTransform(go, FX_jingjie);
 		EffectControl effectControl = effGo.AddComponent<EffectControl>();
 		effectControl.m_target = cardPanel.centerView.starGrid.GetComponentInChildren<UIWidget>();
 		effectControl.m_type = EffectControl.RenderType.FRONT;

@@ -94,7 +94,7 @@ public class UIModel
 
 		// If loading fails, ModelObj and animator keep their old values.
 		if (bunnyModel != null) {
-			ModelObj = GameObjectUtil.AddChild2(modelObject, bunnyModel);
+			ModelObj = GameObjectUtil.AddChildKeepTransform(modelObject, bunnyModel);
 			ModelObj.name = ("CardModel");
 
 			animator = ModelObj.GetComponent<Animator> ();

@@ -14,7 +14,7 @@ namespace battle
         {
             GameObject go = new GameObject("Actor_" + info.groupId + "_" + info.cardId);
             go.transform.SetParent(HBattleMapUtil.GetBattleMapTf, false);
-            GameObjectUtil.AddChild2(go, AssetMgr.LoadCard(info.cfg.model));
+            GameObjectUtil.AddChildKeepTransform(go, AssetMgr.LoadCard(info.cfg.model));
             HBattleActor actor = go.AddComponent<HBattleActor>();
             actor.Init(info);
             return actor;
@@ -26,7 +26,7 @@ namespace battle
         public static TestSkillActor CreateTestSkillActor(TestSkillCardVo vo)
         {
             CardCfg cfg = CardCfgHelper.instance.GetCfgByName(vo.cardName);
-            GameObject go = GameObjectUtil.AddChild2(HBattleMapUtil.GetBattleMapTf.gameObject, AssetMgr.LoadCard(cfg.model));
+            GameObject go = GameObjectUtil.AddChildKeepTransform(HBattleMapUtil.GetBattleMapTf.gameObject, AssetMgr.LoadCard(cfg.model));
             TestSkillActor actor = go.AddComponent<TestSkillActor>();
             actor.x = vo.x;
             actor.y = vo.y;

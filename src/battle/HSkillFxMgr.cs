@@ -16,7 +16,7 @@ namespace battle
                 return;
             Transform bone = Util.FindSkeletonInChildren(parent, skeleton);
             OutLog.SkillPlayLog(Time.time.ToString("F2"), "[武器]", parent.name, weapon, skeleton);
-            GameObjectUtil.AddChild2(bone != null ? bone.gameObject : parent.gameObject, AssetMgr.LoadFx(weapon));
+            GameObjectUtil.AddChildKeepTransform(bone != null ? bone.gameObject : parent.gameObject, AssetMgr.LoadFx(weapon));
         }
 
         /// <summary>
@@ -27,7 +27,7 @@ namespace battle
             if (string.IsNullOrEmpty(fx))
                 return;
             OutLog.SkillPlayLog(Time.time.ToString("F2"), "[特效]", parent.name, fx);
-            GameObjectUtil.AddChild2(parent.gameObject, AssetMgr.LoadFx(fx));
+            GameObjectUtil.AddChildKeepTransform(parent.gameObject, AssetMgr.LoadFx(fx));
         }
 
         public void PlayFx(string fx, Transform parent)
@@ -43,7 +43,7 @@ namespace battle
             if (string.IsNullOrEmpty(fx))
                 return;
             OutLog.SkillPlayLog(Time.time.ToString("F2"), "[特效]", cell, fx);
-            GameObject go = GameObjectUtil.AddChild2(HBattleMapUtil.GetBattleMapTf.gameObject, AssetMgr.LoadFx(fx));
+            GameObject go = GameObjectUtil.AddChildKeepTransform(HBattleMapUtil.GetBattleMapTf.gameObject, AssetMgr.LoadFx(fx));
             go.transform.localPosition = new Vector3(cell.x - 0.5f, 0, cell.y - 0.5f);
         }
 
