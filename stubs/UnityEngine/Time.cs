@@ -30,11 +30,11 @@ namespace UnityEngine
             get { return s_FrameCount; }
         }
 
-        internal static void Advance(float frame)
+        internal static void Advance(float seconds)
         {
             s_FrameCount++;
-            s_DeltaTime = frame * timeScale;
-            s_Realtime += frame;
+            s_DeltaTime = seconds * timeScale;
+            s_Realtime += seconds;
             s_Time += s_DeltaTime;
         }
     }
