@@ -26,20 +26,20 @@ public abstract class Document
 		public abstract SNode[] putChildren(string key, int count);
 		
 		/// <summary>
-		/// Each get takes dfV as the fallback value; its overload also picks the stored type to
+		/// Each get takes defaultValue as the fallback value; its overload also picks the stored type to
 		/// read.
 		/// </summary>
-		public abstract int get(string key, int dfV);
-		public abstract long get(string key, long dfV);
-		public abstract double get(string key, double dfV);
-		public abstract bool get(string key, bool dfV);
-		public abstract string get(string key, string dfV);
+		public abstract int get(string key, int defaultValue);
+		public abstract long get(string key, long defaultValue);
+		public abstract double get(string key, double defaultValue);
+		public abstract bool get(string key, bool defaultValue);
+		public abstract string get(string key, string defaultValue);
 		
-		public abstract int[] get(string key, int[] dfV);
-		public abstract long[] get(string key, long[] dfV);
-		public abstract double[] get(string key, double[] dfV);
-		public abstract bool[] get(string key, bool[] dfV);
-		public abstract string[] get(string key, string[] dfV);
+		public abstract int[] get(string key, int[] defaultValue);
+		public abstract long[] get(string key, long[] defaultValue);
+		public abstract double[] get(string key, double[] defaultValue);
+		public abstract bool[] get(string key, bool[] defaultValue);
+		public abstract string[] get(string key, string[] defaultValue);
 		
 		public abstract SNode getChild(string key);
 		public abstract SNode[] getChildren(string key);
