@@ -68,7 +68,7 @@ public class TestSkillActor : MonoBehaviour
     /// <summary>
     /// 位置信息
     /// </summary>
-    public Vector2 vector2
+    public Vector2 cell
     {
         get
         {

@@ -47,7 +47,7 @@ public class TestSkillPlay
 
         // The target cell is captured now. The flight and explosion aim at this position even if
         // the target later moves.
-        this.targetPos = mTargetActor.vector2;
+        this.targetPos = mTargetActor.cell;
 
         // Config times are in seconds, while timers take whole milliseconds. For example, 0.25
         // becomes 250 and 0.0015 truncates to 1.
@@ -63,7 +63,7 @@ public class TestSkillPlay
         HSkillFxMgr.instance.PlayFx(cfgEffect.weapon1, cfgEffect.skeleton1, attackActor.transform);
         HSkillFxMgr.instance.PlayFx(cfgEffect.weapon2, cfgEffect.skeleton2, attackActor.transform);
         attackActor.actorAnimator.PlayAnimation(cfgEffect.startSelfAnim);
-        HSkillFxMgr.instance.PlayFx(cfgEffect.startSelfFx, attackActor.transform, attackActor.vector2, targetActor.vector2);
+        HSkillFxMgr.instance.PlayFx(cfgEffect.startSelfFx, attackActor.transform, attackActor.cell, targetActor.cell);
         TestSkillEffectMain.instance.PlaySound(cfgEffect.startSound);
         // In a merge-team play the target is left to the main attacker's play, so it is not
         // animated or turned twice.

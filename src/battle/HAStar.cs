@@ -19,7 +19,7 @@ namespace battle
             HBattleNodeUtil nodeUtil = PureSingleton<HBattleNodeUtil>.instance;
             Dictionary<int, Dictionary<int, HAStarState>> grid = nodeUtil.GetActorNodes(camp, strict);
             List<Point2> path = new List<Point2>();
-            HAStarState start = nodeUtil.GetNodeState(actor.vector2, grid);
+            HAStarState start = nodeUtil.GetNodeState(actor.cell, grid);
             HAStarState end = nodeUtil.GetNodeState(target, grid);
             if (end.type != EAStarState.EAStarState_Empty && end != start)
             {

@@ -78,7 +78,7 @@ namespace battle
                 PureSingleton<HBattleAIMgr>.instance.ContinuePlayAi();
                 return;
             }
-            actor.actorInfo.vector2 = path[path.Count - 1].ToVector2();
+            actor.actorInfo.cell = path[path.Count - 1].ToVector2();
             actor.actorInfo.moveEnd = moved;
             walking++;
             actor.Walk(path, () =>

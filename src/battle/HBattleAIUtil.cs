@@ -34,7 +34,7 @@ namespace battle
 			    OutLog.BattleTimeLog("-----End  检测敌方战斗力最高的卡牌", Time.time);
 
 			    if (enemyList.Count == 0)return null;
-			    return GetBossNearest(enemyList[0].actorInfo.vector2.ToPoint2(),curActorInfo);
+			    return GetBossNearest(enemyList[0].actorInfo.cell.ToPoint2(),curActorInfo);
 
 		    }
 		    catch (Exception e)
@@ -64,7 +64,7 @@ namespace battle
 			    OutLog.BattleTimeLog("-----End  检测敌方战斗力最低的卡牌", Time.time);
 
 			    if (enemyList.Count == 0)return null;
-			    return GetBossNearest(enemyList[0].actorInfo.vector2.ToPoint2(),curActorInfo);
+			    return GetBossNearest(enemyList[0].actorInfo.cell.ToPoint2(),curActorInfo);
 
 		    }
 		    catch (Exception e)
@@ -94,7 +94,7 @@ namespace battle
 			    OutLog.BattleTimeLog("-----End  检测敌人最小血量的机体", Time.time);
 
 			    if (enemyList.Count == 0)return null;
-			    return GetBossNearest(enemyList[0].actorInfo.vector2.ToPoint2(),curActorInfo);
+			    return GetBossNearest(enemyList[0].actorInfo.cell.ToPoint2(),curActorInfo);
 
 		    }
 		    catch (Exception e)
@@ -130,7 +130,7 @@ namespace battle
 
 			    if (targetList.Count == 0)return null;
 			    // Ally targets are returned without the large-boss adjustment.
-			    return targetList[0].actorInfo.vector2.ToPoint2();
+			    return targetList[0].actorInfo.cell.ToPoint2();
 
 		    }
 		    catch (Exception e)
@@ -179,7 +179,7 @@ namespace battle
                         
 					    for (int i = 0; i < skillInfo.cfgSkill.attackRangeList.Count; i++)
 					    {
-						    var targetTemp =(curActorInfo.vector2 + skillInfo.cfgSkill.attackRangeList[i]).ToPoint2();
+						    var targetTemp =(curActorInfo.cell + skillInfo.cfgSkill.attackRangeList[i]).ToPoint2();
 						    // Only the first four cells of the configured range are tried as
 						    // explosion centres.
 						    if (i >= 4)continue;
@@ -222,7 +222,7 @@ namespace battle
 		    }
 		    else if (tempList.Count == 1)
 		    {
-			    return GetBossNearest(tempList[0].actorInfo.vector2.ToPoint2(),actorInfo);
+			    return GetBossNearest(tempList[0].actorInfo.cell.ToPoint2(),actorInfo);
 		    }
 
 		    try
@@ -241,16 +241,16 @@ namespace battle
 				    for (int j = 0; j < nodeCount; j++)
 				    {
 					    var node = nodeList[j];
-					    var checkPos = curActorInfo.vector2 + node;
+					    var checkPos = curActorInfo.cell + node;
 					    if (!PureSingleton<HBattleNodeUtil>.instance.CheckRange(checkPos)) continue;
 					    for (int i = 0; i < tempCount; i++)
 					    {
 						    var tempActor = tempList[i];
-						    if (tempActor.actorInfo.vector2.Equals(checkPos))
+						    if (tempActor.actorInfo.cell.Equals(checkPos))
 						    {
 							    OutLog.BattleTimeLog("-----End  获取攻击范围内最近的目标", Time.time);
 
-							    return GetBossNearest(tempActor.actorInfo.vector2.ToPoint2(),actorInfo);
+							    return GetBossNearest(tempActor.actorInfo.cell.ToPoint2(),actorInfo);
 						    }
 
 					    }
@@ -284,7 +284,7 @@ namespace battle
 				    {
 					    var node = nodeList[j];
 
-					    var checkVector = curActorInfo.vector2 + node;
+					    var checkVector = curActorInfo.cell + node;
 					    if (!PureSingleton<HBattleNodeUtil>.instance.CheckRange(checkVector)) continue;
 					    var tempActor =
 						    HBattleAttackTargetUtil.GetPosActor(checkVector,
@@ -293,7 +293,7 @@ namespace battle
 					    {
 						    OutLog.BattleTimeLog("-----End  检测距离自己最近的敌人", Time.time);
 
-						    return GetBossNearest(tempActor.actorInfo.vector2.ToPoint2(),curActorInfo);
+						    return GetBossNearest(tempActor.actorInfo.cell.ToPoint2(),curActorInfo);
 					    }
 				    }
 			    }
@@ -313,9 +313,9 @@ namespace battle
 	    {
 		    // Returns an empty list when already on the target or already in range, which MoveAi
 		    // treats as no move.
-		    if (actorInfo.vector2.Equals(targetPos)) return new List<Point2>();
+		    if (actorInfo.cell.Equals(targetPos)) return new List<Point2>();
 		    var selfState = GetTargetNearbyVacancy(actorInfo,targetPos);
-		    if (selfState == actorInfo.vector2) return new List<Point2>();
+		    if (selfState == actorInfo.cell) return new List<Point2>();
 		    try
 		    {
 			    // First pathfinding call passes true; if the reachable end is occupied or too
@@ -368,7 +368,7 @@ namespace battle
 	    {
 		    try
 		    {
-			    if (actorInfo.vector2.Equals(targetPos)) return targetPos;
+			    if (actorInfo.cell.Equals(targetPos)) return targetPos;
 			    var tempActor =  PureSingleton<HBattleActorMgr>.instance.GetPositionTarget(targetPos);
 			    if (tempActor == null)return targetPos;
 			    var tempList = new List<Vector2>();
@@ -384,8 +384,8 @@ namespace battle
 			    }
 
 			    // Staying put is preferred when the unit can already hit the target from its cell.
-			    if (tempList.Contains(actorInfo.vector2))return actorInfo.vector2;
-			    return  HBattleMoveUtil.GetClosestToTheTarget(FilterActor(tempList),actorInfo.vector2);
+			    if (tempList.Contains(actorInfo.cell))return actorInfo.cell;
+			    return  HBattleMoveUtil.GetClosestToTheTarget(FilterActor(tempList),actorInfo.cell);
 		    }
 		    catch (Exception e)
 		    {
@@ -555,7 +555,7 @@ namespace battle
 		    {
 			    // For a large boss the point becomes its surrounding grid cell nearest the
 			    // attacker.
-			    return   HBattleMoveUtil.GetClosestToTheTarget(tempActor.actorInfo.GetGridRound9(),attackInfo.vector2).ToPoint2();
+			    return   HBattleMoveUtil.GetClosestToTheTarget(tempActor.actorInfo.GetGridRound9(),attackInfo.cell).ToPoint2();
 		    }
 		    return targetPos;
 	    }

@@ -20,7 +20,7 @@ namespace battle
         {
             actorInfo = info;
             actorAnimator = gameObject.AddComponent<HActorAnimator>().Init(GetComponentInChildren<Animator>());
-            SetCell(info.vector2);
+            SetCell(info.cell);
             transform.localRotation = Quaternion.Euler(0, info.vo.d * 90, 0);
         }
 

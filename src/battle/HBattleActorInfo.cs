@@ -52,7 +52,7 @@ namespace battle
         /// </summary>
         public float altitude { get { return 0; } }
 
-        public Vector2 vector2
+        public Vector2 cell
         {
             get { return new Vector2(vo.x, vo.y); }
             set { vo.x = (int)value.x; vo.y = (int)value.y; }
@@ -76,7 +76,7 @@ namespace battle
             {
                 for (int y = -1; y <= 1; y++)
                 {
-                    list.Add(vector2 + new Vector2(x, y));
+                    list.Add(cell + new Vector2(x, y));
                 }
             }
             return list;

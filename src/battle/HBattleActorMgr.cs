@@ -36,7 +36,7 @@ namespace battle
             foreach (HBattleActor actor in AllActors())
             {
                 HBattleActorInfo info = actor.actorInfo;
-                if (info.isLargeBoss ? info.GetGridRound9().Contains(cell) : info.vector2 == cell)
+                if (info.isLargeBoss ? info.GetGridRound9().Contains(cell) : info.cell == cell)
                 {
                     return actor;
                 }

@@ -15,9 +15,9 @@ namespace battle
         {
             HBattleNodeUtil nodeUtil = PureSingleton<HBattleNodeUtil>.instance;
             Dictionary<int, Dictionary<int, HAStarState>> grid = nodeUtil.GetActorNodes(actor.camp, false);
-            List<Vector2> result = new List<Vector2> { actor.vector2 };
-            List<Vector2> seen = new List<Vector2> { actor.vector2 };
-            List<Vector2> ring = new List<Vector2> { actor.vector2 };
+            List<Vector2> result = new List<Vector2> { actor.cell };
+            List<Vector2> seen = new List<Vector2> { actor.cell };
+            List<Vector2> ring = new List<Vector2> { actor.cell };
             for (int step = 0; step < actor.movement; step++)
             {
                 List<Vector2> next = new List<Vector2>();

@@ -41,7 +41,7 @@ namespace battle
             {
                 HBattleActorInfo info = actor.actorInfo;
                 EAStarState type = info.camp == camp && !allBlock ? EAStarState.EAStarState_Friend : EAStarState.EAStarState_Enemy;
-                foreach (Vector2 cell in info.isLargeBoss ? info.GetGridRound9() : new List<Vector2> { info.vector2 })
+                foreach (Vector2 cell in info.isLargeBoss ? info.GetGridRound9() : new List<Vector2> { info.cell })
                 {
                     if (CheckRange(cell))
                     {

@@ -16,7 +16,7 @@ namespace battle
                 if (actor != null)
                 {
                     actor.actorInfo.vo = card;
-                    actor.SetCell(actor.actorInfo.vector2);
+                    actor.SetCell(actor.actorInfo.cell);
                 }
             }
             HBattleDataMgr data = PureSingleton<HBattleDataMgr>.instance;

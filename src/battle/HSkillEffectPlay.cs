@@ -42,7 +42,7 @@ namespace battle
                     }
                     timer.DoOnce(Ms(fx.postSkillInterval), finish, false);
                 };
-                Vector2 to = defends.Count > 0 && defends[0].Actor() != null ? defends[0].Actor().actorInfo.vector2 : Vector2.zero;
+                Vector2 to = defends.Count > 0 && defends[0].Actor() != null ? defends[0].Actor().actorInfo.cell : Vector2.zero;
                 if (fx.isFly && attacker != null)
                 {
                     new HSkillFlyFxMgr(attacker.transform, fx.flyFx, fx.flyTriggerTime, fx.flySpeed, to, hit);

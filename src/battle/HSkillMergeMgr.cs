@@ -67,11 +67,11 @@ namespace battle
             attackList.ForEach(attack =>
             {
                 temp = HSkillUtil.GetSkillRangeList(attack.actorInfo, attack.actorInfo.mergeSkill);
-                temp.ForEach(vector2 =>
+                temp.ForEach(cell =>
                 {
-                    if (rangeList.Contains(vector2))
+                    if (rangeList.Contains(cell))
                     {
-                        result.Add(vector2);
+                        result.Add(cell);
                     }
                 });
             });
@@ -193,9 +193,9 @@ namespace battle
         HBattleActor GetCanMerge(HBattleActorInfo mActor, string mBaseName)
         {
 
-            foreach (Vector2 vector2 in assist)
+            foreach (Vector2 offset in assist)
             {
-                HBattleActor mergeActor = PureSingleton<HBattleActorMgr>.instance.GetPositionTarget(mActor.vector2 + vector2);
+                HBattleActor mergeActor = PureSingleton<HBattleActorMgr>.instance.GetPositionTarget(mActor.cell + offset);
                 // A partner must stand on a neighbouring cell, have the wanted base name, meet the
                 // combo condition and share the actor's group.
                 if (mergeActor != null && mergeActor.actorInfo.BaseName() == mBaseName && mergeActor.actorInfo.meetMerge && mActor.groupId == mergeActor.actorInfo.groupId)

@@ -18,7 +18,7 @@ namespace battle
         /// </summary>
         public static List<Vector2> GetSkillRangeList(HBattleActorInfo actor, HSkillInfo skill)
         {
-            return Offset(actor.vector2, skill, 1);
+            return Offset(actor.cell, skill, 1);
         }
 
         /// <summary>

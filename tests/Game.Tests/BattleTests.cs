@@ -115,7 +115,7 @@ namespace Game.Tests
             Assert.Equal(("CardMoveCVo:{'groupId':1,'cardId':1,'isMove':true,'paths':" + path + "}").Replace('\'', '"'), sent.Single());
             Frame(EBattleCmd.PUSH_CARD_MOVE, "{'isMove':true,'paths':" + path + "}");
             GameRun.Run(1.2f);
-            Assert.Equal(V(6, 2), Card(1).vector2);
+            Assert.Equal(V(6, 2), Card(1).cell);
             Assert.True(Card(1).moveEnd);
 
             sent = Sent(() => Assert.True(Act.ExecuteAction(EActorAction.Attack, V(7, 2))), 0);
@@ -134,7 +134,7 @@ namespace Game.Tests
                 + "'configSource':2,'level':3,'maxHp':500,'hp':250,'x':7,'y':3}]}");
             Assert.Equal(2, Data.mapInfo.currRound);
             Assert.Equal(250, Card(102).hp);
-            Assert.Equal(V(7, 3), Card(102).vector2);
+            Assert.Equal(V(7, 3), Card(102).cell);
             Assert.Same(Card(3), Data.curActorInfo);
         }
 
@@ -153,15 +153,15 @@ namespace Game.Tests
                 + "{'groupId':2,'cardId':101,'skillId':101},'defenDamageVos':[{'groupId':1,'cardId':3,'skillId':101,'dhp':100,'mp':200}]}]}"), 1.5f);
             Assert.Equal("CardRoundEndCVo:{\"groupId\":2,\"cardId\":101}", sent.Single());
             Assert.Equal(700, Card(3).hp);
-            Assert.Equal(V(3, 5), Card(101).vector2);
+            Assert.Equal(V(3, 5), Card(101).cell);
         }
 
         [Fact]
         public void Combo_PartnerAndSharedTargets_MergeRequest_PushPlaysAllParts()
         {
             Enter();
-            Card(101).vector2 = V(3, 2);
-            Card(102).vector2 = V(1, 1);
+            Card(101).cell = V(3, 2);
+            Card(102).cell = V(1, 1);
             Data.SetOffensiveCardId(1, 1);
             HSkillMergeMgr merge = PureSingleton<HSkillMergeMgr>.instance;
             Assert.True(Card(1).isCanMerge);
@@ -254,7 +254,7 @@ namespace Game.Tests
             Assert.Equal("2,2 2,3 2,4", string.Join(" ", HAStar.SeekRoad(sword, V(2, 4), sword.camp, false).Select(P)));
             Assert.Empty(HAStar.SeekRoad(sword, V(4, 3), sword.camp, false));
             Assert.Empty(HAStar.SeekRoad(sword, V(5, 5), sword.camp, false));
-            sword.vector2 = V(3, 4);
+            sword.cell = V(3, 4);
             List<Point2> path = HAStar.SeekRoad(sword, V(5, 4), sword.camp, true);
             Assert.Equal("3,4 3,3 3,2 4,2 5,2 5,3 5,4", string.Join(" ", path.Select(P)));
             Assert.Equal("3,4 3,3 3,2 4,2 5,2", string.Join(" ", HBattleMoveUtil.GetCanMoveTarget(path, sword.movement).Select(P)));
@@ -272,7 +272,7 @@ namespace Game.Tests
             HBattleActorInfo sword = Card(1);
             Assert.Equal(new[] { V(3, 2), V(1, 2), V(2, 3), V(2, 1) }, HSkillUtil.GetSkillRangeList(sword, sword.attackSkill));
             Assert.Equal(new[] { V(6, 2), V(8, 2), V(7, 1), V(7, 3) }, HSkillUtil.GetSkillRangeList(0, sword.attackSkill, V(7, 2)));
-            sword.vector2 = V(1, 1);
+            sword.cell = V(1, 1);
             Assert.Equal(new[] { V(2, 1), V(1, 2) }, HSkillUtil.GetSkillRangeList(sword, sword.attackSkill));
             List<Vector2> cells = new List<Vector2> { V(2, 3), V(5, 5), V(1, 1) };
             Assert.Equal(new long[] { 101 }, Ids(HBattleAttackTargetUtil.GetAttackTarget(cells, ETargetType.EnemySingle)));
@@ -281,7 +281,7 @@ namespace Game.Tests
             HBattleActorInfo mage = Card(3);
             HSkillUtil.ShowExplodeRange(mage, mage.attackSkill, V(5, 4));
             Assert.Equal(new long[] { 101 }, Ids(HSkillUtil.GetExplodeRangeActor(mage.attackSkill)));
-            Card(101).vector2 = V(5, 6);
+            Card(101).cell = V(5, 6);
             Data.SetOffensiveCardId(1, 3);
             Assert.Equal("5,5", P(HBattleAIUtil.GetAttackAndExplodeRangeTarget(mage.attackSkill)));
         }
@@ -290,11 +290,11 @@ namespace Game.Tests
         public void ComboPartners_MustBeAdjacentSameSideAndAbleToMerge()
         {
             Enter();
-            Card(101).vector2 = V(3, 2);
-            Card(2).vector2 = V(3, 4);
+            Card(101).cell = V(3, 2);
+            Card(2).cell = V(3, 4);
             Data.SetOffensiveCardId(1, 1);
             Assert.False(Card(1).isCanMerge);
-            Card(2).vector2 = V(1, 2);
+            Card(2).cell = V(1, 2);
             Card(2).vo.usedSkills.Add((int)ESkillType.Merge);
             Data.SetOffensiveCardId(1, 1);
             Assert.False(Card(1).isCanMerge);
