@@ -157,7 +157,7 @@ public class HBattleAIStep
 
 	bool MoveAi()
 	{
-		var tempList = HBattleAIUtil.GetTargetNearbyVacancy2(curActorInfo, targetActorPos.ToVector2());
+		var tempList = HBattleAIUtil.GetPathToNearbyVacancy(curActorInfo, targetActorPos.ToVector2());
 		OutLog.BattleAiLog("---[AI]---移动 MoveAi，获取到移动点：",Util.ToJson(targetActorPos));
 		// A path of one point or fewer means the unit would not leave its cell, so the move is
 		// skipped.

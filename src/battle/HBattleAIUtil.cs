@@ -24,9 +24,9 @@ namespace battle
 
 			    // The comparer never returns 0, so ties keep no stable order and the first of
 			    // equally strong enemies is arbitrary.
-			    enemyList.Sort((lift, right) =>
+			    enemyList.Sort((left, right) =>
 			    {
-				    if (lift.actorInfo.Fighting() < right.actorInfo.Fighting())
+				    if (left.actorInfo.Fighting() < right.actorInfo.Fighting())
 					    return 1;
 				    return -1;
 			    });
@@ -54,9 +54,9 @@ namespace battle
 			    OutLog.BattleTimeLog("---Start  检测敌方战斗力最低的卡牌", Time.time);
 			    List<HBattleActor> enemyList = GetEnemyList();
 
-			    enemyList.Sort((lift, right) =>
+			    enemyList.Sort((left, right) =>
 			    {
-				    if (lift.actorInfo.Fighting() < right.actorInfo.Fighting())
+				    if (left.actorInfo.Fighting() < right.actorInfo.Fighting())
 					    return -1;
 				    return 1;
 			    });
@@ -84,9 +84,9 @@ namespace battle
 			    OutLog.BattleTimeLog("---Start  检测敌人最小血量的机体", Time.time);
 			    List<HBattleActor> enemyList = GetEnemyList();
 
-			    enemyList.Sort((lift, right) =>
+			    enemyList.Sort((left, right) =>
 			    {
-				    if (lift.actorInfo.hp < right.actorInfo.hp)
+				    if (left.actorInfo.hp < right.actorInfo.hp)
 					    return -1;
 				    return 1;
 			    });
@@ -113,15 +113,15 @@ namespace battle
 		    {
 			    OutLog.BattleTimeLog("---Start  检测我方小于60%的机体", Time.time);
 			    List<HBattleActor> ourList = GetOurList();
-			    var targetList = ourList.Where((tempActor) =>
+			    var targetList = ourList.Where((actor) =>
 			    {
 				    // Only allies below 60% HP qualify; among them the lowest absolute HP, not
 				    // lowest ratio, is picked.
-				    return tempActor.actorInfo.hpRatio < 0.6f;
+				    return actor.actorInfo.hpRatio < 0.6f;
 			    }).ToList();
-			    targetList.Sort((lift, right) =>
+			    targetList.Sort((left, right) =>
 			    {
-				    if (lift.actorInfo.hp < right.actorInfo.hp)
+				    if (left.actorInfo.hp < right.actorInfo.hp)
 					    return -1;
 				    return 1;
 			    });
@@ -179,16 +179,16 @@ namespace battle
                         
 					    for (int i = 0; i < skillInfo.cfgSkill.attackRangeList.Count; i++)
 					    {
-						    var targetTemp =(curActorInfo.cell + skillInfo.cfgSkill.attackRangeList[i]).ToPoint2();
+						    var cell =(curActorInfo.cell + skillInfo.cfgSkill.attackRangeList[i]).ToPoint2();
 						    // Only the first four cells of the configured range are tried as
 						    // explosion centres.
 						    if (i >= 4)continue;
 						    // Showing the explosion range is what lets GetExplodeRangeActor report
 						    // who would be hit at this cell.
-						    HSkillUtil.ShowExplodeRange(curActorInfo,skillInfo ,targetTemp.ToVector2());
+						    HSkillUtil.ShowExplodeRange(curActorInfo,skillInfo ,cell.ToVector2());
 						    if (HSkillUtil.GetExplodeRangeActor(skillInfo).Count > 0)
 						    {
-							    targetPos = targetTemp;
+							    targetPos = cell;
 							    break;
 						    }
 
@@ -214,15 +214,15 @@ namespace battle
 		    PureSingleton<HBattleQuadMgr>.instance.ShowAttackRangeQuad(
 			    HSkillUtil.GetSkillRangeList(actorInfo, skillInfo), actorInfo.isEnemy);
 
-		    var tempList = HBattleAttackTargetUtil.GetAttackTarget(PureSingleton<HBattleQuadMgr>.instance.attackRangeList,skillInfo.cfgSkill.targetType);
+		    var targets = HBattleAttackTargetUtil.GetAttackTarget(PureSingleton<HBattleQuadMgr>.instance.attackRangeList,skillInfo.cfgSkill.targetType);
 
-		    if (tempList.Count == 0)
+		    if (targets.Count == 0)
 		    {
 			    return null;
 		    }
-		    else if (tempList.Count == 1)
+		    else if (targets.Count == 1)
 		    {
-			    return GetBossNearest(tempList[0].actorInfo.cell.ToPoint2(),actorInfo);
+			    return GetBossNearest(targets[0].actorInfo.cell.ToPoint2(),actorInfo);
 		    }
 
 		    try
@@ -236,21 +236,21 @@ namespace battle
 				    var nodeList = AppendNode(index);
                     
 				    var nodeCount = nodeList.Count;
-				    var tempCount = tempList.Count;
+				    var targetCount = targets.Count;
 
 				    for (int j = 0; j < nodeCount; j++)
 				    {
 					    var node = nodeList[j];
 					    var checkPos = curActorInfo.cell + node;
 					    if (!PureSingleton<HBattleNodeUtil>.instance.CheckRange(checkPos)) continue;
-					    for (int i = 0; i < tempCount; i++)
+					    for (int i = 0; i < targetCount; i++)
 					    {
-						    var tempActor = tempList[i];
-						    if (tempActor.actorInfo.cell.Equals(checkPos))
+						    var target = targets[i];
+						    if (target.actorInfo.cell.Equals(checkPos))
 						    {
 							    OutLog.BattleTimeLog("-----End  获取攻击范围内最近的目标", Time.time);
 
-							    return GetBossNearest(tempActor.actorInfo.cell.ToPoint2(),actorInfo);
+							    return GetBossNearest(target.actorInfo.cell.ToPoint2(),actorInfo);
 						    }
 
 					    }
@@ -286,14 +286,14 @@ namespace battle
 
 					    var checkVector = curActorInfo.cell + node;
 					    if (!PureSingleton<HBattleNodeUtil>.instance.CheckRange(checkVector)) continue;
-					    var tempActor =
+					    var actor =
 						    HBattleAttackTargetUtil.GetPosActor(checkVector,
 							    targetType);
-					    if (tempActor)
+					    if (actor)
 					    {
 						    OutLog.BattleTimeLog("-----End  检测距离自己最近的敌人", Time.time);
 
-						    return GetBossNearest(tempActor.actorInfo.cell.ToPoint2(),curActorInfo);
+						    return GetBossNearest(actor.actorInfo.cell.ToPoint2(),curActorInfo);
 					    }
 				    }
 			    }
@@ -309,48 +309,48 @@ namespace battle
 	    /// <summary>
 	    /// 获取目标附近的空位
 	    /// </summary>
-	    public static List<Point2> GetTargetNearbyVacancy2(HBattleActorInfo actorInfo,Vector2 targetPos)
+	    public static List<Point2> GetPathToNearbyVacancy(HBattleActorInfo actorInfo,Vector2 targetPos)
 	    {
 		    // Returns an empty list when already on the target or already in range, which MoveAi
 		    // treats as no move.
 		    if (actorInfo.cell.Equals(targetPos)) return new List<Point2>();
-		    var selfState = GetTargetNearbyVacancy(actorInfo,targetPos);
-		    if (selfState == actorInfo.cell) return new List<Point2>();
+		    var destination = GetTargetNearbyVacancy(actorInfo,targetPos);
+		    if (destination == actorInfo.cell) return new List<Point2>();
 		    try
 		    {
 			    // First pathfinding call passes true; if the reachable end is occupied or too
 			    // short, it retries with false.
-			    List<Point2> tempList = HAStar.SeekRoad(actorInfo, selfState,actorInfo.camp, true);
+			    List<Point2> path = HAStar.SeekRoad(actorInfo, destination,actorInfo.camp, true);
 			    // With no path, moves to the reachable cell closest to the destination instead.
-			    if (tempList.Count == 0)
+			    if (path.Count == 0)
 			    {
 				    List<Vector2> moveNode = HBattleMoveUtil.GetMoveNode(actorInfo);
-				    Vector2 vector = HBattleMoveUtil.GetClosestToTheTarget(moveNode,selfState);
-				    return HBattleMoveUtil.GetStarStateToList(vector);
+				    Vector2 closest = HBattleMoveUtil.GetClosestToTheTarget(moveNode,destination);
+				    return HBattleMoveUtil.GetStarStateToList(closest);
 			    }
             
-			    if (tempList.Count > 1)
+			    if (path.Count > 1)
 			    {
-				    List<Point2> tempList2 = HBattleMoveUtil.GetCanMoveTarget(tempList, actorInfo.movement);
-				    GetCanMoveList(tempList2);
+				    List<Point2> movePath = HBattleMoveUtil.GetCanMoveTarget(path, actorInfo.movement);
+				    GetCanMoveList(movePath);
 
 				    // A path shorter than two points after trimming, or still ending on an
 				    // occupied cell, triggers the retry.
-				    if (tempList2.Count < 2 ||
-				        PureSingleton<HBattleActorMgr>.instance.GetPositionTarget(tempList2[tempList2.Count - 1].ToVector2()))
+				    if (movePath.Count < 2 ||
+				        PureSingleton<HBattleActorMgr>.instance.GetPositionTarget(movePath[movePath.Count - 1].ToVector2()))
 				    {
-					    tempList = HAStar.SeekRoad(actorInfo, selfState, actorInfo.camp, false);
-					    if (tempList.Count == 0)
+					    path = HAStar.SeekRoad(actorInfo, destination, actorInfo.camp, false);
+					    if (path.Count == 0)
 					    {
 						    List<Vector2> moveNode = HBattleMoveUtil.GetMoveNode(actorInfo);
-						    Vector2 vector = HBattleMoveUtil.GetClosestToTheTarget(moveNode,selfState);
-						    return HBattleMoveUtil.GetStarStateToList(vector);
+						    Vector2 closest = HBattleMoveUtil.GetClosestToTheTarget(moveNode,destination);
+						    return HBattleMoveUtil.GetStarStateToList(closest);
 					    }
-					    tempList2 = HBattleMoveUtil.GetCanMoveTarget(tempList, actorInfo.movement);
-					    GetCanMoveList(tempList2);
+					    movePath = HBattleMoveUtil.GetCanMoveTarget(path, actorInfo.movement);
+					    GetCanMoveList(movePath);
 				    }
 
-				    return tempList2;
+				    return movePath;
 			    }
 			    return new List<Point2>();
 		    }
@@ -369,23 +369,23 @@ namespace battle
 		    try
 		    {
 			    if (actorInfo.cell.Equals(targetPos)) return targetPos;
-			    var tempActor =  PureSingleton<HBattleActorMgr>.instance.GetPositionTarget(targetPos);
-			    if (tempActor == null)return targetPos;
-			    var tempList = new List<Vector2>();
+			    var targetActor =  PureSingleton<HBattleActorMgr>.instance.GetPositionTarget(targetPos);
+			    if (targetActor == null)return targetPos;
+			    var candidates = new List<Vector2>();
 			    // Candidate cells are those from which the attack or active skill, if still
 			    // unused, would reach the target; if both are used the list is empty.
 			    if (!actorInfo.attackSkillEnd)
 			    {
-				    tempList = HSkillUtil.GetSkillRangeList(tempActor.actorInfo.altitude,actorInfo.attackSkill, targetPos);
+				    candidates = HSkillUtil.GetSkillRangeList(targetActor.actorInfo.altitude,actorInfo.attackSkill, targetPos);
 			    }
 			    if (!actorInfo.activeSkillEnd)
 			    {
-				    tempList.AddRange(HSkillUtil.GetSkillRangeList(tempActor.actorInfo.altitude,actorInfo.activeSkill, targetPos));
+				    candidates.AddRange(HSkillUtil.GetSkillRangeList(targetActor.actorInfo.altitude,actorInfo.activeSkill, targetPos));
 			    }
 
 			    // Staying put is preferred when the unit can already hit the target from its cell.
-			    if (tempList.Contains(actorInfo.cell))return actorInfo.cell;
-			    return  HBattleMoveUtil.GetClosestToTheTarget(FilterActor(tempList),actorInfo.cell);
+			    if (candidates.Contains(actorInfo.cell))return actorInfo.cell;
+			    return  HBattleMoveUtil.GetClosestToTheTarget(FilterActor(candidates),actorInfo.cell);
 		    }
 		    catch (Exception e)
 		    {
@@ -402,30 +402,30 @@ namespace battle
 	    /// </summary>
 	    public static Vector2 GetTargetNearbyVacancy(Vector2 targetPos)
 	    {
-		    var tempActor =  PureSingleton<HBattleActorMgr>.instance.GetPositionTarget((int)targetPos.x,(int)targetPos.y);
-		    if (tempActor)
+		    var targetActor =  PureSingleton<HBattleActorMgr>.instance.GetPositionTarget((int)targetPos.x,(int)targetPos.y);
+		    if (targetActor)
 		    {
 			    // An inactive actor on the cell does not count as occupying it.
-			    if (!tempActor.gameObject.activeSelf)return targetPos;
+			    if (!targetActor.gameObject.activeSelf)return targetPos;
 			    try
 			    {
 				    OutLog.BattleTimeLog("---Start  获取目标附近的空位", Time.time);
                    
-				    Dictionary<int, Dictionary<int, HAStarState>> tempDir =
+				    Dictionary<int, Dictionary<int, HAStarState>> nodes =
 					    PureSingleton<HBattleNodeUtil>.instance.GetActorNodes();
 				    for (int index = 0; index <= HBattleRule.NODE_MAX; index++)
 				    {
-					    List<Vector2> tempAppendNode = AppendNode(index);
-					    for (int i = 0, count = tempAppendNode.Count; i < count; i++)
+					    List<Vector2> ring = AppendNode(index);
+					    for (int i = 0, count = ring.Count; i < count; i++)
 					    {
-						    var vector = tempAppendNode[i];
-						    var tempState = vector + targetPos;
-						    if (!PureSingleton<HBattleNodeUtil>.instance.CheckRange(tempState))
+						    var offset = ring[i];
+						    var cell = offset + targetPos;
+						    if (!PureSingleton<HBattleNodeUtil>.instance.CheckRange(cell))
 						    {
 							    continue;
 						    }
-						    HAStarState tempActorState = PureSingleton<HBattleNodeUtil>.instance.GetNodeState(tempState,tempDir);
-						    if (tempActorState.type == EAStarState.EAStarState_Empty) return tempState;
+						    HAStarState state = PureSingleton<HBattleNodeUtil>.instance.GetNodeState(cell,nodes);
+						    if (state.type == EAStarState.EAStarState_Empty) return cell;
 					    }
 				    }
 				    OutLog.BattleTimeLog("-----End  获取目标附近的空位", Time.time);
@@ -517,13 +517,13 @@ namespace battle
 
 					    // Diagonal quadrants fill the whole rectangle, including cells on the
 					    // axes, which the Contains check keeps from duplicating.
-					    Vector2 temp = new Vector2(addedX * i, addedY * j);
-					    if(Mathf.Abs(temp.x) > mapInfo.width || Mathf.Abs(temp.y) >mapInfo.height)continue;
-					    int AbsSum = (int) temp.AbsSum(); 
+					    Vector2 offset = new Vector2(addedX * i, addedY * j);
+					    if(Mathf.Abs(offset.x) > mapInfo.width || Mathf.Abs(offset.y) >mapInfo.height)continue;
+					    int distance = (int) offset.AbsSum(); 
 					    // Offsets whose Manhattan distance exceeds NODE_MAX are dropped.
-					    if (mAppendNode.Count > AbsSum && !mAppendNode[AbsSum].Contains(temp))
+					    if (mAppendNode.Count > distance && !mAppendNode[distance].Contains(offset))
 					    {
-						    mAppendNode[AbsSum].Add(temp);
+						    mAppendNode[distance].Add(offset);
 					    }
 				    }
 			    }
@@ -532,12 +532,12 @@ namespace battle
 		    {
 			    for (int i = 0; i <= HBattleRule.NODE_MAX; i++)
 			    {
-				    Vector2 temp = new Vector2(addedX * i, addedY * i);
-				    if(Mathf.Abs(temp.x) > mapInfo.width || Mathf.Abs(temp.y) >mapInfo.height)continue;
-				    int AbsSum = (int) temp.AbsSum(); 
-				    if (mAppendNode.Count > AbsSum && !mAppendNode[AbsSum].Contains(temp))
+				    Vector2 offset = new Vector2(addedX * i, addedY * i);
+				    if(Mathf.Abs(offset.x) > mapInfo.width || Mathf.Abs(offset.y) >mapInfo.height)continue;
+				    int distance = (int) offset.AbsSum(); 
+				    if (mAppendNode.Count > distance && !mAppendNode[distance].Contains(offset))
 				    {
-					    mAppendNode[AbsSum].Add(temp);
+					    mAppendNode[distance].Add(offset);
 				    }
 			    }
 		    }
@@ -550,12 +550,12 @@ namespace battle
 	    private static Point2 GetBossNearest(Point2 targetPos,HBattleActorInfo attackInfo)
 	    {
 		    if (targetPos == null)return null;
-		    var tempActor =  PureSingleton<HBattleActorMgr>.instance.GetPositionTarget(targetPos.ToVector2());
-		    if (tempActor && tempActor.actorInfo.isLargeBoss)
+		    var targetActor =  PureSingleton<HBattleActorMgr>.instance.GetPositionTarget(targetPos.ToVector2());
+		    if (targetActor && targetActor.actorInfo.isLargeBoss)
 		    {
 			    // For a large boss the point becomes its surrounding grid cell nearest the
 			    // attacker.
-			    return   HBattleMoveUtil.GetClosestToTheTarget(tempActor.actorInfo.GetGridRound9(),attackInfo.cell).ToPoint2();
+			    return   HBattleMoveUtil.GetClosestToTheTarget(targetActor.actorInfo.GetGridRound9(),attackInfo.cell).ToPoint2();
 		    }
 		    return targetPos;
 	    }
