@@ -57,9 +57,9 @@ public class HBattleAIMgr : PureSingleton<HBattleAIMgr>, IDispose
 			return;
 		}
 		// Groups are consumed front to back and removed; isAiPlaying stays true until AiPlayFinish.
-		var tempAi = aiList[0];
+		var group = aiList[0];
 		aiList.RemoveAt(0);
-		aiStep.SetAiList(tempAi, NextStepAi);
+		aiStep.SetAiList(group, NextStepAi);
 	}
 
 

@@ -37,9 +37,9 @@ public class HBattleAIStep
 				if (handler != null) handler();
 				return;
 			}
-			var tempAi = aiList[0];
+			var aiType = aiList[0];
 			aiList.RemoveAt(0);
-			DoSomething(tempAi);
+			DoSomething(aiType);
 		});
 		
 		
@@ -157,17 +157,17 @@ public class HBattleAIStep
 
 	bool MoveAi()
 	{
-		var tempList = HBattleAIUtil.GetPathToNearbyVacancy(curActorInfo, targetActorPos.ToVector2());
+		var path = HBattleAIUtil.GetPathToNearbyVacancy(curActorInfo, targetActorPos.ToVector2());
 		OutLog.BattleAiLog("---[AI]---移动 MoveAi，获取到移动点：",Util.ToJson(targetActorPos));
 		// A path of one point or fewer means the unit would not leave its cell, so the move is
 		// skipped.
-		if (tempList.Count <= 1)
+		if (path.Count <= 1)
 		{
 			return false;
 		}
 		OutLog.BattleAiLog("---[AI]---移动点可移动，执行移动");
 		curActorInfo.curAction = EActorAction.Move;
-		return PureSingleton<HActorActionMgr>.instance.AiExecuteMove(tempList);
+		return PureSingleton<HActorActionMgr>.instance.AiExecuteMove(path);
 	}
 	
 	public bool IsEnd() { return aiList == null || aiList.Count == 0; }
