@@ -60,14 +60,14 @@ namespace battle
         /// </summary>
         public List<Vector2> GetAttackRange(HBattleActorInfo mainActorInfo)
         {
-            List<Vector2> temp;
+            List<Vector2> partnerRange;
             List<HBattleActor> attackList = GetAttackList();
             List<Vector2> rangeList = HSkillUtil.GetSkillRangeList(mainActorInfo, mainActorInfo.mergeSkill);
             List<Vector2> result = new List<Vector2>();
             attackList.ForEach(attack =>
             {
-                temp = HSkillUtil.GetSkillRangeList(attack.actorInfo, attack.actorInfo.mergeSkill);
-                temp.ForEach(cell =>
+                partnerRange = HSkillUtil.GetSkillRangeList(attack.actorInfo, attack.actorInfo.mergeSkill);
+                partnerRange.ForEach(cell =>
                 {
                     if (rangeList.Contains(cell))
                     {
@@ -97,11 +97,11 @@ namespace battle
             // The second fetter string is tried only when the first yields no partner or no
             // target. Both calls return the same shared dictionary, so the second call overwrites
             // the first result instead of being compared with it.
-            var tempList = GetMergeList(mActorInfo, mActorInfo.Fetters1());
-            if (tempList[ATTACK].Count == 0 || tempList[TARGET].Count == 0)
+            var candidate = GetMergeList(mActorInfo, mActorInfo.Fetters1());
+            if (candidate[ATTACK].Count == 0 || candidate[TARGET].Count == 0)
             {
-                tempList = GetMergeList(mActorInfo, mActorInfo.Fetters2());
-                if (tempList[ATTACK].Count == 0 || tempList[TARGET].Count == 0)
+                candidate = GetMergeList(mActorInfo, mActorInfo.Fetters2());
+                if (candidate[ATTACK].Count == 0 || candidate[TARGET].Count == 0)
                 {
                     // This drops both keys. GetMergeList() recreates them as empty lists on the
                     // next access.
@@ -110,14 +110,14 @@ namespace battle
                 }
                 else
                 {
-                    _mergeList = tempList;
+                    _mergeList = candidate;
                     isFind = true;
                 }
 
             }
             else
             {
-                _mergeList = tempList;
+                _mergeList = candidate;
                 isFind = true;
             }
             mActorInfo.isCanMerge = isFind;
@@ -131,19 +131,19 @@ namespace battle
         /// </summary>
         Dictionary<string, List<HBattleActor>> GetMergeList(HBattleActorInfo mActorInfo, string mFetters)
         {
-            String[] need = GetTargetList(mFetters);
+            String[] need = GetFetterNames(mFetters);
             var result = GetMergeList();
             result[ATTACK].Clear();
             result[TARGET].Clear();
             foreach (string name in need)
             {
-                HBattleActor targetName = GetCanMerge(mActorInfo, name);
-                if (targetName == null)
+                HBattleActor partner = GetCanMerge(mActorInfo, name);
+                if (partner == null)
                 {
                     result[ATTACK].Clear();
                     return result;
                 }
-                result[ATTACK].Add(targetName);
+                result[ATTACK].Add(partner);
             }
             if (result[ATTACK].Count > 0)
             {
@@ -205,7 +205,7 @@ namespace battle
             }
             return null;
         }
-        string[] GetTargetList(string mFetters)
+        string[] GetFetterNames(string mFetters)
         {
             // Fetter strings are comma-separated base names. For example, "a,b" needs two
             // partners, one with each name.
