@@ -39,7 +39,7 @@ public class HBattleAIStep
 			}
 			var aiType = aiList[0];
 			aiList.RemoveAt(0);
-			DoSomething(aiType);
+			ExecuteStep(aiType);
 		});
 		
 		
@@ -49,7 +49,7 @@ public class HBattleAIStep
 	/// A step that performs no action must call NextStepAi itself; a step that starts an action
 	/// instead relies on the action manager later calling ContinuePlayAi or ActionExecuteFail.
 	/// </summary>
-	void DoSomething(EAIType aiType)
+	void ExecuteStep(EAIType aiType)
 	{
 		OutLog.BattleAiLog("---[AI]---执行单步AI，AI类型：", aiType.ToString(),"未执行AI列表：",Util.ToJson(aiList));
 		switch (aiType)
@@ -60,7 +60,7 @@ public class HBattleAIStep
 				break;
 			case EAIType.Move://按优先级移动
 				// Only searches for the nearest enemy when no earlier Find step has set a target.
-				if (targetActorPos == null)targetActorPos = HBattleAIUtil.GetRecentlyEnemy(ETargetType.EnemySingle);
+				if (targetActorPos == null)targetActorPos = HBattleAIUtil.GetNearestEnemy(ETargetType.EnemySingle);
 				if (curActorInfo.moveEnd || targetActorPos == null || !MoveAi())
 				{
 					NextStepAi();

@@ -269,7 +269,7 @@ namespace battle
 	    /// <summary>
 	    /// 获取距离自己最近的敌人
 	    /// </summary>
-	    public static Point2 GetRecentlyEnemy(ETargetType targetType)
+	    public static Point2 GetNearestEnemy(ETargetType targetType)
 	    {
 
 		    try

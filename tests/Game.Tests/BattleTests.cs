@@ -316,7 +316,7 @@ namespace Game.Tests
             Card(2).hp = 500;
             Card(3).hp = 400;
             Assert.Equal("2,5", P(HBattleAIUtil.GetOurMinHp()));
-            Assert.Equal("7,2", P(HBattleAIUtil.GetRecentlyEnemy(ETargetType.EnemySingle)));
+            Assert.Equal("7,2", P(HBattleAIUtil.GetNearestEnemy(ETargetType.EnemySingle)));
             Card(101).vo.isBoss = true;
             Assert.Equal("4,4", P(HBattleAIUtil.GetEnemyMinFighting()));
         }
@@ -325,7 +325,7 @@ namespace Game.Tests
         public void AiNearestEnemy_ALaterBattleOnALargerMapReachesItsFarCells()
         {
             Enter();
-            Assert.Equal("7,2", P(HBattleAIUtil.GetRecentlyEnemy(ETargetType.EnemySingle)));
+            Assert.Equal("7,2", P(HBattleAIUtil.GetNearestEnemy(ETargetType.EnemySingle)));
             HBattleExitUtil.ExitBattle();
             GameRun.Run(0.2f);
             // map 2 is 10x10: ours at (1,1), the enemy at (10,10)
@@ -333,7 +333,7 @@ namespace Game.Tests
                 + "'baseCardId':1001,'configSource':1,'hp':100,'x':1,'y':1}]}]},'enemy':{'groupId':2,'cardSVos':[{'cardSVos':[{'groupId':2,'cardId':101,"
                 + "'baseCardId':101,'configSource':2,'hp':100,'x':10,'y':10}]}]}}");
             Assert.True(GameRun.RunUntil(() => Data.IsBattleing, 10), "the second battle did not start");
-            Assert.Equal("10,10", P(HBattleAIUtil.GetRecentlyEnemy(ETargetType.EnemySingle)));
+            Assert.Equal("10,10", P(HBattleAIUtil.GetNearestEnemy(ETargetType.EnemySingle)));
         }
     }
 }
