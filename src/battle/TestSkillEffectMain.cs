@@ -202,34 +202,34 @@ namespace battle
         /// Built anew on every loop, so inspector edits made while running show up in the next
         /// replay.
         /// </summary>
-        SkillEffectCfg CreateConfigEffect(TestSkillConfig skillActor)
+        SkillEffectCfg CreateConfigEffect(TestSkillConfig config)
         {
             return new SkillEffectCfg
             {
-                startSelfAnim = skillActor.起手自身动作,
-                startSelfFx = skillActor.起手自身特效,
-                startTargetAnim = skillActor.起手目标动作,
-                startTargetFx = skillActor.起手目标特效,
-                fly = skillActor.是否飞行,
-                flyFx = skillActor.飞行特效,
-                flyTriggerTime = skillActor.飞行特效触发时间,
-                flySpeed = skillActor.飞行速度,
-                flyExplosionFx = skillActor.爆炸特效,
-                hitAnim = skillActor.命中受击动作,
-                hitFx = skillActor.受击特效,
-                damageTriggerTime = skillActor.伤害触发时间,
-                evaTriggerTime = skillActor.闪避触发时间,
-                evaInterval = skillActor.闪避持续时间,
-                hitTriggerTime = skillActor.受击触发时间,
-                startSound = skillActor.起手音效,
-                hitSound = skillActor.受击音效,
-                hitInterval = skillActor.受击持续时间,
-                preSkillInterval = skillActor.前置技能时间间隔,
-                postSkillInterval = skillActor.后置技能时间间隔,
-                weapon1 = skillActor.武器1,
-                skeleton1 = skillActor.绑定骨骼1,
-                weapon2 = skillActor.武器2,
-                skeleton2 = skillActor.绑定骨骼2,
+                startSelfAnim = config.起手自身动作,
+                startSelfFx = config.起手自身特效,
+                startTargetAnim = config.起手目标动作,
+                startTargetFx = config.起手目标特效,
+                fly = config.是否飞行,
+                flyFx = config.飞行特效,
+                flyTriggerTime = config.飞行特效触发时间,
+                flySpeed = config.飞行速度,
+                flyExplosionFx = config.爆炸特效,
+                hitAnim = config.命中受击动作,
+                hitFx = config.受击特效,
+                damageTriggerTime = config.伤害触发时间,
+                evaTriggerTime = config.闪避触发时间,
+                evaInterval = config.闪避持续时间,
+                hitTriggerTime = config.受击触发时间,
+                startSound = config.起手音效,
+                hitSound = config.受击音效,
+                hitInterval = config.受击持续时间,
+                preSkillInterval = config.前置技能时间间隔,
+                postSkillInterval = config.后置技能时间间隔,
+                weapon1 = config.武器1,
+                skeleton1 = config.绑定骨骼1,
+                weapon2 = config.武器2,
+                skeleton2 = config.绑定骨骼2,
             };
 
         }
@@ -238,25 +238,25 @@ namespace battle
         /// <summary>
         /// Validates the ID and the cell, logging every failure rather than only the first.
         /// </summary>
-        bool CheckConfig(TestSkillConfigBase skillActor)
+        bool CheckConfig(TestSkillConfigBase config)
         {
             bool result = true;
-            if (string.IsNullOrEmpty(skillActor.配置ID))
+            if (string.IsNullOrEmpty(config.配置ID))
             {
-                OutLog.LogError("必要参数配置错误，检查" + skillActor.gameObject.name + "的'配置ID'参数");
+                OutLog.LogError("必要参数配置错误，检查" + config.gameObject.name + "的'配置ID'参数");
                 result = false;
             }
 
             // x and y must be from 1 to 10 inclusive, so 0 or 11 fails.
-            if (skillActor.x <= 0 || skillActor.x > 10)
+            if (config.x <= 0 || config.x > 10)
             {
-                OutLog.LogError("必要参数配置错误，检查" + skillActor.gameObject.name + "的'x'参数");
+                OutLog.LogError("必要参数配置错误，检查" + config.gameObject.name + "的'x'参数");
                 result = false;
             }
 
-            if (skillActor.y <= 0 || skillActor.y > 10)
+            if (config.y <= 0 || config.y > 10)
             {
-                OutLog.LogError("必要参数配置错误，检查" + skillActor.gameObject.name + "的'y'参数");
+                OutLog.LogError("必要参数配置错误，检查" + config.gameObject.name + "的'y'参数");
                 result = false;
             }
 
