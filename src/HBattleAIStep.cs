@@ -37,9 +37,9 @@ public class HBattleAIStep
 				if (handler != null) handler();
 				return;
 			}
-			var tempAi = aiList[0];
+			var aiType = aiList[0];
 			aiList.RemoveAt(0);
-			DoSomething(tempAi);
+			ExecuteStep(aiType);
 		});
 		
 		
@@ -49,7 +49,7 @@ public class HBattleAIStep
 	/// A step that performs no action must call NextStepAi itself; a step that starts an action
 	/// instead relies on the action manager later calling ContinuePlayAi or ActionExecuteFail.
 	/// </summary>
-	void DoSomething(EAIType aiType)
+	void ExecuteStep(EAIType aiType)
 	{
 		OutLog.BattleAiLog("---[AI]---执行单步AI，AI类型：", aiType.ToString(),"未执行AI列表：",Util.ToJson(aiList));
 		switch (aiType)
@@ -60,7 +60,7 @@ public class HBattleAIStep
 				break;
 			case EAIType.Move://按优先级移动
 				// Only searches for the nearest enemy when no earlier Find step has set a target.
-				if (targetActorPos == null)targetActorPos = HBattleAIUtil.GetRecentlyEnemy(ETargetType.EnemySingle);
+				if (targetActorPos == null)targetActorPos = HBattleAIUtil.GetNearestEnemy(ETargetType.EnemySingle);
 				if (curActorInfo.moveEnd || targetActorPos == null || !MoveAi())
 				{
 					NextStepAi();
@@ -157,17 +157,17 @@ public class HBattleAIStep
 
 	bool MoveAi()
 	{
-		var tempList = HBattleAIUtil.GetTargetNearbyVacancy2(curActorInfo, targetActorPos.ToVector2());
+		var path = HBattleAIUtil.GetPathToNearbyVacancy(curActorInfo, targetActorPos.ToVector2());
 		OutLog.BattleAiLog("---[AI]---移动 MoveAi，获取到移动点：",Util.ToJson(targetActorPos));
 		// A path of one point or fewer means the unit would not leave its cell, so the move is
 		// skipped.
-		if (tempList.Count <= 1)
+		if (path.Count <= 1)
 		{
 			return false;
 		}
 		OutLog.BattleAiLog("---[AI]---移动点可移动，执行移动");
 		curActorInfo.curAction = EActorAction.Move;
-		return PureSingleton<HActorActionMgr>.instance.AiExecuteMove(tempList);
+		return PureSingleton<HActorActionMgr>.instance.AiExecuteMove(path);
 	}
 	
 	public bool IsEnd() { return aiList == null || aiList.Count == 0; }
