@@ -17,11 +17,11 @@ namespace GuideView
 		private Vector3 lastOutPosition;
 		public static bool DetectMoving(Vector3 nowPos, Vector3 lastPos, float deltaTime)
 		{
-			Vector3 pRDir = nowPos - lastPos;
+			Vector3 offset = nowPos - lastPos;
 			GameDebug.LogWithFormat(lvl, "nowPos={0}:sqr={5},lastPos={1}:sqr={4},delta={2}:sqr={3}", 
-			                        nowPos, lastPos, pRDir, pRDir.sqrMagnitude, 
+			                        nowPos, lastPos, offset, offset.sqrMagnitude, 
 			                        lastPos.sqrMagnitude, nowPos.sqrMagnitude);
-			if (pRDir.sqrMagnitude < movingThreshHole) {
+			if (offset.sqrMagnitude < movingThreshHole) {
 				return false;
 			}
 			// Also returns false unless the squared distance from the local origin fell by at
@@ -62,8 +62,7 @@ namespace GuideView
 				acts[i] = movingCheck;
 			}
 			
-			Action sub = MultiTasks.DelayTween.StartDelay(target, duration, whenTimeout, acts);
-			return sub;		
+			return MultiTasks.DelayTween.StartDelay(target, duration, whenTimeout, acts);
 		}
 	}
 }
