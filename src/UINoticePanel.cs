@@ -50,7 +50,7 @@ public class UINoticePanel : UIBasePanel
         this.data = panelData.data as UIChatSVo;
         // With no notice config the text scrolls once; otherwise it repeats loopTime times before
         // the next notice is shown.
-        loopTimes = data.notice == null ? 1 : (int)data.notice.loopTime;
+        loopTimes = data.notice == null ? 1 : data.notice.loopTime;
         Text.text = data.notice == null ? data.content : data.LanguageContent;
         // The label starts 235 units right of centre and ends its own width past 235 on the left,
         // so it fully enters and fully leaves the 470-wide strip.
