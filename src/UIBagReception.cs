@@ -63,9 +63,9 @@ public class UIBagReception : NetBaseReception<UIBagReception>, INetReception
                     //如果是通用碎片，弹出碎片兑换弹框
                     var reqVo = clientJson.ToObject<GoodsNetVo.CompoundGoodsCVo>();
                     ItemCfg cfg = ItemCfgHelper.instance.GetCfg(reqVo.targetGoodsId);
-                    // A recipe whose first required item is 10000, the universal piece id in
-                    // UIBagConst, opens the exchange dialog instead of the success dialog.
-                    if (cfg != null && cfg.needItem != null && cfg.needItem.Count > 0 && cfg.needItem[0].item == 10000)
+                    // A recipe whose first required item is the universal piece opens the exchange
+                    // dialog instead of the success dialog.
+                    if (cfg != null && cfg.needItem != null && cfg.needItem.Count > 0 && cfg.needItem[0].item == UIBagConst.UniversalPieceID)
                     {
                         UIDialog.Show("ui_bag_exchangePiece");
                     }
