@@ -20,7 +20,7 @@ public class UIShopReception : NetBaseReception<UIShopReception>, INetReception
                 //购买物品
             case UIShopCmd.BUY_ITEM:
                 var buyVo = Util.ToObject<UIShopNetVo.BuyItemSVo>(json);
-                if (buyVo.result != 0)
+                if (buyVo.result != EResultCode.Success)
                 {
                     NetResultCode.TipResult(buyVo.result);
                     return;
@@ -31,7 +31,7 @@ public class UIShopReception : NetBaseReception<UIShopReception>, INetReception
                 break;
             case UIShopCmd.REFESH_SHOP:
                 var refreshVo = Util.ToObject<UIShopNetVo.RefreshShopSVo>(json);
-                if (refreshVo.result != 0)
+                if (refreshVo.result != EResultCode.Success)
                 {
                     NetResultCode.TipResult(refreshVo.result);
                     return;
@@ -41,7 +41,7 @@ public class UIShopReception : NetBaseReception<UIShopReception>, INetReception
                 break;
             case UIShopCmd.GET_SHOP_INFO:
                 var shopInfoVo = Util.ToObject<UIShopNetVo.GetShopInfoSVo>(json);
-                if (shopInfoVo.result != 0)
+                if (shopInfoVo.result != EResultCode.Success)
                 {
                     NetResultCode.TipResult(shopInfoVo.result);
                     return;
@@ -50,7 +50,7 @@ public class UIShopReception : NetBaseReception<UIShopReception>, INetReception
                 break;
             case UIShopCmd.OPEN_TREASURE:
                 var treasureVo = Util.ToObject<UIShopNetVo.OpenTreasureSVo>(json);
-                if (treasureVo.result != 0)
+                if (treasureVo.result != EResultCode.Success)
                 {
                     NetResultCode.TipResult(treasureVo.result);
                     return;
@@ -79,7 +79,7 @@ public class UIShopReception : NetBaseReception<UIShopReception>, INetReception
                 break;
             case UIShopCmd.BUY_VIP_GIFT:
                 var giftVo = Util.ToObject<UIShopNetVo.BuyVipGiftSVo>(json);
-                if (giftVo.result != 0)
+                if (giftVo.result != EResultCode.Success)
                 {
                     NetResultCode.TipResult(giftVo.result);
                     return;
@@ -93,7 +93,7 @@ public class UIShopReception : NetBaseReception<UIShopReception>, INetReception
                 break;
             case UIShopCmd.DIMAOND_BUY_GOLD:
                 var buyGoldVo = Util.ToObject<UIShopNetVo.BuyGoldSVo>(json);
-                if (buyGoldVo.result != 0)
+                if (buyGoldVo.result != EResultCode.Success)
                 {
                     NetResultCode.TipResult(buyGoldVo.result);
                     return;
