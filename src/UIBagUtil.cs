@@ -61,12 +61,12 @@ public class UIBagUtil
     public static bool CheckItemEnough(int itemID, int num)
     {
         // A num of zero or less always passes.
-        bool b = PureSingleton<UIBagDataMgr>.instance.GetItemNum(itemID) >= num;        
-        if (!b)
+        bool isEnough = PureSingleton<UIBagDataMgr>.instance.GetItemNum(itemID) >= num;        
+        if (!isEnough)
         {
             UIDialog.Show("ui_Item_NotEnough");
         }
-        return b;
+        return isEnough;
     }
           
     /// <summary>
