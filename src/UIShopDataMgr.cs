@@ -70,12 +70,12 @@ public class UIShopDataMgr : PureSingleton<UIShopDataMgr>, IDispose
     //是否有
     public bool ContainsKey(ShopType key)
     {
-        var rst= allShopData.ContainsKey(key);
-        if (!rst)
+        var hasData= allShopData.ContainsKey(key);
+        if (!hasData)
         {
             UIShopRequest.GetShopInfo(key);
         }
-        return rst;
+        return hasData;
     }
     internal void SetIsBuy(ShopType shopType, int index)
     {
