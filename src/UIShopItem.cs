@@ -67,11 +67,11 @@ public class UIShopItem : GridPartItem ,IDispose
         };
         //长按
         MyEventListener.Get(go).AddDelayPress(
-            (g, b) =>
+            (g, pressed) =>
             {
                 // After the 300 ms press, true opens the detail view and release hides it; a cell
                 // with no config has no details to show.
-                if (b && curCfg != null)
+                if (pressed && curCfg != null)
                 {
                     UIFramework.PanelData detailData;
                     //物品
