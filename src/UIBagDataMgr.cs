@@ -254,14 +254,14 @@ public class UIBagDataMgr : PureSingleton<UIBagDataMgr>
     /// <summary>
     /// 检查碎片合成的红点
     /// </summary>
-    /// <param name="sysList"></param>
+    /// <param name="recipes"></param>
     /// <returns></returns>
-    public int GetCanSynthesisNum(ref List<ItemCfg> sysList)
+    public int GetCanSynthesisNum(ref List<ItemCfg> recipes)
     {
         List<ItemCfg> list = new List<ItemCfg>();
-        for (int i = sysList.Count - 1; i >= 0; i--)
+        for (int i = recipes.Count - 1; i >= 0; i--)
         {
-            ItemCfg cfg = sysList[i];
+            ItemCfg cfg = recipes[i];
             bool isMatch = false;
             // A recipe with no required items never matches.
             for (int j = 0; j < cfg.needItem.Count; j++)
@@ -284,14 +284,14 @@ public class UIBagDataMgr : PureSingleton<UIBagDataMgr>
             if (isMatch)
             {
                 list.Add(cfg);
-                sysList.Remove(cfg);
+                recipes.Remove(cfg);
             }
         }
         // Inserting each at 0 reverses list, which was built back to front, so the matches keep
         // their original order.
         for (int i = 0; i < list.Count; i++)
         {
-            sysList.Insert(0, list[i]);
+            recipes.Insert(0, list[i]);
         }
         return list.Count;
     }
@@ -303,8 +303,8 @@ public class UIBagDataMgr : PureSingleton<UIBagDataMgr>
     {
         int count = 0;
         var cfgList = BaseCfgHelper<ItemCfgHelper, ItemCfg>.instance.SynItemsList;
-        int sysListCount = cfgList.Count;
-        for (int i = 0; i < sysListCount; i++)
+        int recipeCount = cfgList.Count;
+        for (int i = 0; i < recipeCount; i++)
         {
             var cfg = cfgList[i];
             for (int j = 0; j < cfg.needItem.Count; j++)
