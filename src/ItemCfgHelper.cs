@@ -36,6 +36,6 @@ public class ItemCfgHelper : BaseCfgHelper<ItemCfgHelper, ItemCfg>
     /// </summary>
     public bool IsCanSynItem(int itemId)
     {
-        return SynItemsList.Exists(a => a.needItem.Exists(b => b.item == itemId));
+        return SynItemsList.Exists(cfg => cfg.needItem.Exists(need => need.item == itemId));
     }
 }
