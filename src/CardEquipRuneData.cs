@@ -5,6 +5,6 @@ public class CardEquipRuneData
 {
     public long CardId;
     public int grid;
-    public RuneType aren;
+    public RuneType runeType;
     public ItemCfg Current;
 }

@@ -12,7 +12,7 @@ public class UICardEquipRuneLogic : UIBaseLogic<UICardEquipRunePanel>
             if (panel.afterInfo.data != null)
             {
                 CardEquipRuneData data = panel.data;
-                UICardRequest.EquipCrystal(data.CardId, (int)data.aren + 1, data.grid, panel.afterInfo.data.baseId);
+                UICardRequest.EquipCrystal(data.CardId, (int)data.runeType + 1, data.grid, panel.afterInfo.data.baseId);
             }
         };
         panel.OnDown = g =>
@@ -20,7 +20,7 @@ public class UICardEquipRuneLogic : UIBaseLogic<UICardEquipRunePanel>
             if (panel.data.Current != null)
             {
                 CardEquipRuneData data = panel.data;
-                UICardRequest.UnloadCrystal(data.CardId, (int)data.aren + 1, data.grid);
+                UICardRequest.UnloadCrystal(data.CardId, (int)data.runeType + 1, data.grid);
             }
         };
         panel.OnClose = g =>

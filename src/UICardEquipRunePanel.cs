@@ -5,7 +5,7 @@ using UnityEngine;
 
 
 /// <summary>
-/// Lists the bag items that fit the crystal slot in data.aren, leaving out the one already
+/// Lists the bag items that fit the crystal slot in data.runeType, leaving out the one already
 /// equipped, and compares the current and selected crystal.
 /// </summary>
 public class UICardEquipRunePanel : UIBasePanel
@@ -62,7 +62,7 @@ public class UICardEquipRunePanel : UIBasePanel
 	{
 		// An item is kept when its childType is one of the slot's limitType values in CrystalCfg.
 		// The list is rebuilt on every show.
-		List<GoodsSVo> list = PureSingleton<UIBagDataMgr>.instance.bagAllList.FindAll(a => BaseCfgHelper<CrystalCfgHelper, CrystalCfg>.instance.GetCfg(data.aren).limitType.Contains(a.Cfg.childType));
+		List<GoodsSVo> list = PureSingleton<UIBagDataMgr>.instance.bagAllList.FindAll(a => BaseCfgHelper<CrystalCfgHelper, CrystalCfg>.instance.GetCfg(data.runeType).limitType.Contains(a.Cfg.childType));
 		if (data.Current != null) {
 			// Items with the equipped crystal's baseId are removed so the equipped crystal is not
 			// offered again.

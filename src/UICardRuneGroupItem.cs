@@ -137,10 +137,10 @@ public class UICardRuneItem
     /// Slot context captured at update time so the click handler opens the equip panel for this
     /// card, group and slot.
     /// </summary>
-    RuneType aren;
+    RuneType runeType;
     int grid;
     long cardId;
-    CrystalData crytal;
+    CrystalData crystal;
     public UICardRuneItem(GameObject go)
     {
         Texture = GameObjectUtil.FindChildComponent<UITexture>(go, "Texture");
@@ -149,9 +149,9 @@ public class UICardRuneItem
         MyEventListener.Get(go).onClick = g =>
         {
             CardEquipRuneData data = new CardEquipRuneData();
-            data.aren = aren;
+            data.runeType = runeType;
             data.CardId = cardId;
-            data.Current = crytal == null ? null : BaseCfgHelper<ItemCfgHelper, ItemCfg>.instance.GetCfg(crytal.baseItemId);
+            data.Current = crystal == null ? null : BaseCfgHelper<ItemCfgHelper, ItemCfg>.instance.GetCfg(crystal.baseItemId);
             data.grid = grid;
             MessageCenter.PostMessage(EMessage.Open_View, EPanelID.Card_EquipRune, new PanelData(data));
         };
@@ -159,11 +159,11 @@ public class UICardRuneItem
 
     public void UpdateItem(CrystalData data,RuneType type,int grid,long cardId)
     {
-        aren = type;
+        runeType = type;
         this.grid = grid;
         this.cardId = cardId;
 
-        crytal = data;
+        crystal = data;
         // A baseItemId of 0 counts as an empty slot, the same as no crystal.
         if (data == null|| data.baseItemId==0)
         {
