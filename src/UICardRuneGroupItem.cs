@@ -30,13 +30,13 @@ public class UICardRuneGroupItem
             // Slot i shows the crystal whose grid equals i, or an empty slot if none matches.
             RuneItems[i].UpdateItem(groupData.Find(a => a.grid == i),type,i,cardId);
         }
-        var t = groupData.Select(a => BaseCfgHelper<AttrPlusCfgHelper, AttrPlusCfg>.instance.GetCfg(a.baseItemId)).ToList();
+        var attrCfgs = groupData.Select(a => BaseCfgHelper<AttrPlusCfgHelper, AttrPlusCfg>.instance.GetCfg(a.baseItemId)).ToList();
 
         // Crystals without an attribute config are dropped so the sums below skip them.
-        t.RemoveAll(a => a==null);
+        attrCfgs.RemoveAll(a => a==null);
 
         // With no configured crystals both values show 0.
-        if (t.Count == 0)
+        if (attrCfgs.Count == 0)
         {
             Attribute1Value.text = 0.ToString();
             Attribute2Value.text = 0.ToString();
@@ -48,24 +48,24 @@ public class UICardRuneGroupItem
             switch (type)
             {
                 case RuneType.Atk:
-                    Attribute1Value.text = t.Sum(a => a.patk).ToString();
-                    Attribute2Value.text = t.Sum(a => a.matk).ToString();
+                    Attribute1Value.text = attrCfgs.Sum(a => a.patk).ToString();
+                    Attribute2Value.text = attrCfgs.Sum(a => a.matk).ToString();
                     break;
                 case RuneType.Def:
-                    Attribute1Value.text = t.Sum(a => a.pdef).ToString();
-                    Attribute2Value.text = t.Sum(a => a.mdef).ToString();
+                    Attribute1Value.text = attrCfgs.Sum(a => a.pdef).ToString();
+                    Attribute2Value.text = attrCfgs.Sum(a => a.mdef).ToString();
                     break;
                 case RuneType.HPMP:
-                    Attribute1Value.text = t.Sum(a => a.hp).ToString();
-                    Attribute2Value.text = t.Sum(a => a.mp).ToString();
+                    Attribute1Value.text = attrCfgs.Sum(a => a.hp).ToString();
+                    Attribute2Value.text = attrCfgs.Sum(a => a.mp).ToString();
                     break;
                 case RuneType.DEXEVA:
-                    Attribute1Value.text = t.Sum(a => a.hit).ToString();
-                    Attribute2Value.text = t.Sum(a => a.eva).ToString();
+                    Attribute1Value.text = attrCfgs.Sum(a => a.hit).ToString();
+                    Attribute2Value.text = attrCfgs.Sum(a => a.eva).ToString();
                     break;
                 case RuneType.CRI:
-                    Attribute1Value.text = t.Sum(a => a.critical).ToString();
-                    Attribute2Value.text = t.Sum(a => a.resistCritical).ToString();
+                    Attribute1Value.text = attrCfgs.Sum(a => a.critical).ToString();
+                    Attribute2Value.text = attrCfgs.Sum(a => a.resistCritical).ToString();
                     break;
                 default:
                     break;
