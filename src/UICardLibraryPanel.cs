@@ -21,24 +21,24 @@ public class UICardLibraryPanel : UIBasePanel
     {
         libraryListView = new CardLibraryView(transform.Find("Scroll View").gameObject, new CardItemNture(OnCardItemClick,1f,true,true,true,false,false,true,false,false));
 
-        System.Collections.Generic.List<GameObject> go1 = new System.Collections.Generic.List<GameObject>();
+        System.Collections.Generic.List<GameObject> careerTabs = new System.Collections.Generic.List<GameObject>();
         // Tab i is TapBtn(i+1), and careerGroup.value is cast to EUICareerType, so the tab order
         // must match that enum.
         for (int i = 0; i < 7; ++i)
         {
-            go1.Add(transform.Find("CategoryPanel/Guide_Cards_TapBtn" + (i + 1)).gameObject);
+            careerTabs.Add(transform.Find("CategoryPanel/Guide_Cards_TapBtn" + (i + 1)).gameObject);
         }
-        careerGroup = new UIGroup(go1, OnCareerGroupChange);
+        careerGroup = new UIGroup(careerTabs, OnCareerGroupChange);
 
-        System.Collections.Generic.List<GameObject> go2 = new System.Collections.Generic.List<GameObject>();
+        System.Collections.Generic.List<GameObject> cardTabs = new System.Collections.Generic.List<GameObject>();
         for (int i = 0; i < 2; ++i)
         {
-            go2.Add(transform.Find("TapSelect/Guide_Card_TapBtn" + (i + 1)).gameObject);
+            cardTabs.Add(transform.Find("TapSelect/Guide_Card_TapBtn" + (i + 1)).gameObject);
         }
         PieceMark = GameObjectUtil.FindChildGO(transform, "TapSelect/Guide_Card_TapBtn2/mark");
         // Both groups share one handler, and either tab change rebuilds the list from both groups'
         // current values.
-        cardGroup = new UIGroup(go2, OnCareerGroupChange);
+        cardGroup = new UIGroup(cardTabs, OnCareerGroupChange);
 
         PieceNum = GameObjectUtil.FindChildComponent<UILabel>(transform, "wanning/PieceNum");
     }
@@ -46,9 +46,9 @@ public class UICardLibraryPanel : UIBasePanel
     {
         careerGroup.Change((int)careerType);
     }
-    public void GotoCardTable(EUICardType careerType)
+    public void GotoCardTable(EUICardType cardType)
     {
-        cardGroup.Change((int)careerType);
+        cardGroup.Change((int)cardType);
     }
 
     private void OnCardItemClick(PartCardItem vo)
@@ -70,14 +70,14 @@ public class UICardLibraryPanel : UIBasePanel
         cardGroup.Change(cardGroup.value);
         careerGroup.Change(careerGroup.value);
 
-        PieceNum.text = Language.text("UI_cards_ChangeP2", PureSingleton<UIBagDataMgr>.instance.GetItemNum(10000));
+        PieceNum.text = Language.text("UI_cards_ChangeP2", PureSingleton<UIBagDataMgr>.instance.GetItemNum(UIBagConst.UniversalPieceID));
     }
 
     public override void InitData(PanelData panelData)
     {
-        EUICardType cType = panelData == null ? EUICardType.Card : (EUICardType)panelData.data;
+        EUICardType cardType = panelData == null ? EUICardType.Card : (EUICardType)panelData.data;
         GotoCareerTable(EUICareerType.All);
-        GotoCardTable(cType);
+        GotoCardTable(cardType);
     }
 
     protected override void OnShowPanel()
