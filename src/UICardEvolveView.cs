@@ -123,8 +123,8 @@ public class UICardEvolveView : UICardBaseView
             PieceGrid.repositionNow = true;
         }
 
-        // Shows the bag count of item 10000, the same as the library panel.
-        PieceNum.text = Language.text("UI_cards_ChangeP2", PureSingleton<UIBagDataMgr>.instance.GetItemNum(10000));
+        // Shows the bag count of universal pieces, the same as the library panel.
+        PieceNum.text = Language.text("UI_cards_ChangeP2", PureSingleton<UIBagDataMgr>.instance.GetItemNum(UIBagConst.UniversalPieceID));
     }
 
 	public void OnUpStart()
