@@ -127,7 +127,7 @@ public class UICardEvolveView : UICardBaseView
         PieceNum.text = Language.text("UI_cards_ChangeP2", PureSingleton<UIBagDataMgr>.instance.GetItemNum(UIBagConst.UniversalPieceID));
     }
 
-	public void OnUpStart()
+	public void OnUpStar()
 	{
 		if (FX_jiaxing == null)
 		{

@@ -102,7 +102,7 @@ public class UICardLogic : UIBaseLogic<UICardPanel>
 
     private void OnUpStar()
     {
-        panel.evolveView.OnUpStart();
+        panel.evolveView.OnUpStar();
     }
 
     private void OnEvolutionMark(bool show)
