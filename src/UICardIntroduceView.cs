@@ -2,8 +2,8 @@ using System.Collections.Generic;
 using UnityEngine;
 
 public class UICardIntroduceView : UICardBaseView {
-	UITexture Image2;
-    UITexture Image3;
+	UITexture halfBodyTexture;
+    UITexture qiYueTexture;
     UILabel CardName;
 	UIScrollView DescView;
     UILabel Desc;
@@ -18,8 +18,8 @@ public class UICardIntroduceView : UICardBaseView {
 
     protected override void OnBindPanelElements()
     {
-        Image2 = GameObjectUtil.FindChildComponent<UITexture>(go, "BigTexturePanel/Image2");
-        Image3 = GameObjectUtil.FindChildComponent<UITexture>(go, "BigTexturePanel/Image3");
+        halfBodyTexture = GameObjectUtil.FindChildComponent<UITexture>(go, "BigTexturePanel/Image2");
+        qiYueTexture = GameObjectUtil.FindChildComponent<UITexture>(go, "BigTexturePanel/Image3");
         CardName = GameObjectUtil.FindChildComponent<UILabel>(go, "introducebk/Title/CardName");
         DescView = GameObjectUtil.FindChildComponent<UIScrollView>(go, "introducebk/Panel");
         Desc = GameObjectUtil.FindChildComponent<UILabel>(go, "introducebk/Panel/Label");
@@ -40,8 +40,8 @@ public class UICardIntroduceView : UICardBaseView {
 
     protected override void UpdateData(bool wantReset)
     {
-        Image2.mainTexture = AssetMgr.LoadIcon(cardVo.cfg.halfBody);
-        Image3.mainTexture = AssetMgr.LoadIcon(cardVo.cfg.QiYueIcon);
+        halfBodyTexture.mainTexture = AssetMgr.LoadIcon(cardVo.cfg.halfBody);
+        qiYueTexture.mainTexture = AssetMgr.LoadIcon(cardVo.cfg.QiYueIcon);
         CardName.text = cardVo.cfg.name;
         Desc.text = cardVo.cfg.description;
         // The collider is resized after the text changes so scrolling matches the new length. Each
@@ -49,16 +49,16 @@ public class UICardIntroduceView : UICardBaseView {
         Desc.ResizeCollider();
         ScrollViewUtil.ResetPositionToTop(DescView);
 
-        int learnlvl = cardVo.cfg.Fetters.Count;
-        for (int i = 0; i < learnlvl; ++i)
+        int count = cardVo.cfg.Fetters.Count;
+        for (int i = 0; i < count; ++i)
         {
             FriendCard[i].go.SetActive(true);
             // Linked cards are always shown at level 1.
             FriendCard[i].UpdateItem(cardVo.cfg.Fetters[i], 1);
         }
-        // learnlvl now holds the slot count, and the slots past Fetters are hidden.
-        learnlvl = FriendCard.Count;
-        for (int i = cardVo.cfg.Fetters.Count; i < learnlvl; ++i)
+        // count now holds the slot count, and the slots past Fetters are hidden.
+        count = FriendCard.Count;
+        for (int i = cardVo.cfg.Fetters.Count; i < count; ++i)
         {
             FriendCard[i].go.SetActive(false);
         }
