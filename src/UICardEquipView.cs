@@ -18,15 +18,15 @@ public class UICardEquipView : UICardBaseView
 		// the child order sets the slot.
 		for (int i = 0; i < trans.childCount; i++)
 		{
-			GameObject temp = trans.Find("Guide_Card_PART_Equip" + i).gameObject;
-			EquipItems.Add(new UICardEquipItem(temp));
+			GameObject itemGo = trans.Find("Guide_Card_PART_Equip" + i).gameObject;
+			EquipItems.Add(new UICardEquipItem(itemGo));
 			// One message per slot is captured by the click handler. Card is set at click time so
 			// it names the card shown at that moment.
-			ChangeEquipMessage cem = new ChangeEquipMessage()
+			ChangeEquipMessage message = new ChangeEquipMessage()
 			{
 				equipSlot = (EEquipSlot)i
 			};
-			MyEventListener.Get(temp).onClick = (g) =>
+			MyEventListener.Get(itemGo).onClick = (g) =>
 			{
 				if (cardVo.cfg.career == ECareerType.Pet) //宠物不能装备
 				{
@@ -34,8 +34,8 @@ public class UICardEquipView : UICardBaseView
 				}
 				else
 				{
-					cem.Card = cardVo;
-					MessageCenter.PostMessage(EMessage.Open_View, new object[] { EPanelID.CardChangeEquip, new PanelData(cem) });
+					message.Card = cardVo;
+					MessageCenter.PostMessage(EMessage.Open_View, new object[] { EPanelID.CardChangeEquip, new PanelData(message) });
 				}
 			};
 		}
