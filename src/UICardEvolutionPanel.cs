@@ -48,11 +48,11 @@ public class UICardEvolutionPanel : UIBasePanel
         cardRank = transform.Find("CenterPart/StarsAndName/QualityAndName/Rank").GetComponent<UISprite>();
         modelTexture = GameObjectUtil.FindChildComponent<UITexture>(transform, "CenterPart/model");
 
-        Transform temp = transform.Find("Condition/Grid");
-        ItemGrid = temp.GetComponent<UIGrid>();
-        for (int i = 0; i < temp.childCount; ++i)
+        Transform costGrid = transform.Find("Condition/Grid");
+        ItemGrid = costGrid.GetComponent<UIGrid>();
+        for (int i = 0; i < costGrid.childCount; ++i)
         {
-            CostItems.Add(new UIBagItem(GameObjectUtil.FindChildGO(temp, "PART_Item" + i)));
+            CostItems.Add(new UIBagItem(GameObjectUtil.FindChildGO(costGrid, "PART_Item" + i)));
         }
 
         GoldCost = GameObjectUtil.FindChildComponent<UILabel>(transform, "GoldCost/GoldCost");
