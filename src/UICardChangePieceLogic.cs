@@ -17,8 +17,8 @@ public class UICardChangePieceLogic : UIBaseLogic<UICardChangePiecePanel>
         {
             if (panel.data == null) return;
             // 与按钮上显示的数量一致：拥有的万能碎片数，最多 10 个
-            int num = PureSingleton<UIBagDataMgr>.instance.GetItemNum(panel.data.item.needItem[0].item);
-            UIBagRequest.SynthesisItem(panel.data.item.id, num >= 10 ? 10 : num == 0 ? 1 : num);
+            int sourceNum = PureSingleton<UIBagDataMgr>.instance.GetItemNum(panel.data.item.needItem[0].item);
+            UIBagRequest.SynthesisItem(panel.data.item.id, sourceNum >= 10 ? 10 : sourceNum == 0 ? 1 : sourceNum);
         };
         panel.OnClose = g =>
         {

@@ -64,18 +64,18 @@ public class UICardChangePiecePanel : UIFramework.UIBasePanel
     {
         if (data == null)
             return;
-        // num counts the source pieces owned. The many-exchange button shows min(num, 10), or 1
+        // sourceNum counts the source pieces owned. The many-exchange button shows min(sourceNum, 10), or 1
         // when none are owned so the label never reads 0.
-        int num = PureSingleton<UIBagDataMgr>.instance.GetItemNum(data.item.needItem[0].item);
-        ManyChangeBtnText.text = Language.text("UI_Change_2", num >= 10 ? 10 : num == 0 ? 1 : num);
-        int num2 = PureSingleton<UIBagDataMgr>.instance.GetItemNum(data.item.id);
-        ProgressText.text = TextUtil.GetProgressText(num2, data.maxNum);
+        int sourceNum = PureSingleton<UIBagDataMgr>.instance.GetItemNum(data.item.needItem[0].item);
+        ManyChangeBtnText.text = Language.text("UI_Change_2", sourceNum >= 10 ? 10 : sourceNum == 0 ? 1 : sourceNum);
+        int targetNum = PureSingleton<UIBagDataMgr>.instance.GetItemNum(data.item.id);
+        ProgressText.text = TextUtil.GetProgressText(targetNum, data.maxNum);
         // A maxNum of 0 makes this float division give Infinity or NaN rather than throw.
-        ProgressBar.fillAmount = num2 / (float) data.maxNum;
+        ProgressBar.fillAmount = targetNum / (float) data.maxNum;
 
         // Both buttons are greyed out when no source pieces are owned; the look changes, the click
         // handlers stay.
-        if (num == 0)
+        if (sourceNum == 0)
         {
             ColorUtil.Gray(Change1Btn, true);
             ColorUtil.Gray(Change10Btn, true);
