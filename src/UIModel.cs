@@ -14,7 +14,7 @@ public class UIModel
     private static int index = 0;
 	public Animator animator;
     private GameObject modelObject;
-	private GameObject ModelObj;
+	private GameObject cardModel;
 
     public RenderTexture modelTexture { get; private set; }
     public GameObject cameraGo{ get; private set; }
@@ -30,12 +30,12 @@ public class UIModel
         index++;
         CreateCamera(card.model, wantBase);
     }
-    private void CreateCamera(string cardId, bool wantBase = true)
+    private void CreateCamera(string modelName, bool wantBase = true)
     {
         modelTexture = new RenderTexture(1024, 1024, 1);
         modelTexture.name = "ModelTexture";
         modelTexture.wrapMode = TextureWrapMode.Repeat;
-        cameraGo = new GameObject("Model_" + cardId);
+        cameraGo = new GameObject("Model_" + modelName);
         Camera cameraNode = cameraGo.AddComponent<Camera>();
         cameraNode.clearFlags = CameraClearFlags.Color;
         // The camera renders the UII layer alone; the model root and the base are put on that layer.
@@ -77,38 +77,38 @@ public class UIModel
     {
         if (modelObject)
         {
-            Transform cmodel = modelObject.transform.Find("CardModel");
-            if (cmodel)
+            Transform oldModel = modelObject.transform.Find("CardModel");
+            if (oldModel)
             {
-                UnityEngine.Object.DestroyImmediate(cmodel.gameObject);
+                UnityEngine.Object.DestroyImmediate(oldModel.gameObject);
             }
         }
 		// 释放资源
-		if (ModelObj != null) {
+		if (cardModel != null) {
 			AssetMgr.UnloadCard(curCard.model);
 			Resources.UnloadUnusedAssets();
 		}
         curCard = card;
         // 加载资源
-		GameObject bunnyModel = AssetMgr.LoadCard(card.model);
+		GameObject modelPrefab = AssetMgr.LoadCard(card.model);
 
-		// If loading fails, ModelObj and animator keep their old values.
-		if (bunnyModel != null) {
-			ModelObj = GameObjectUtil.AddChild2(modelObject, bunnyModel);
-			ModelObj.name = ("CardModel");
+		// If loading fails, cardModel and animator keep their old values.
+		if (modelPrefab != null) {
+			cardModel = GameObjectUtil.AddChild2(modelObject, modelPrefab);
+			cardModel.name = ("CardModel");
 
-			animator = ModelObj.GetComponent<Animator> ();
+			animator = cardModel.GetComponent<Animator> ();
 		}
 
         // Only CardCfg instances are tinted: cards the player owns are white and unowned ones are
         // black. A model that failed to load is not tinted.
-        if (checkGray && ModelObj)
+        if (checkGray && cardModel)
         {
             var cardCfg = card as CardCfg;
             if (cardCfg != null)
             {
                 bool haveCard = PureSingleton<UICardDataMgr>.instance.HaveThisCard(cardCfg);
-                ModelObj.GetComponentsInChildren<Renderer>().ForEach(a => a.material.color = haveCard  ? Color.white:Color.black);
+                cardModel.GetComponentsInChildren<Renderer>().ForEach(a => a.material.color = haveCard  ? Color.white:Color.black);
             }
         }
     }
@@ -136,7 +136,7 @@ public class UIModel
                 // in range when the list is non-empty.
                 SkillCfg skillCfg = BaseCfgHelper<SkillCfgHelper, SkillCfg>.instance.GetCfg(skillIds[UnityEngine.Random.Range(0, skillIds.Count)]);
 
-                Transform parent = this.ModelObj.transform;
+                Transform parent = this.cardModel.transform;
 
                 PureSingleton<battle.HSkillFxMgr>.instance.PlayFx (skillCfg.cfgEffect.weapon1, skillCfg.cfgEffect.skeleton1, parent);
                 PureSingleton<battle.HSkillFxMgr>.instance.PlayFx (skillCfg.cfgEffect.weapon2, skillCfg.cfgEffect.skeleton2, parent);
@@ -149,11 +149,11 @@ public class UIModel
 
     public void Rotate(Vector2 delta)
     {
-        if (ModelObj != null)
+        if (cardModel != null)
         {
             // Horizontal drag spins the model around its own vertical axis, and a positive x turns
             // it the other way.
-            ModelObj.transform.Rotate(Vector3.down, delta.x, Space.Self);
+            cardModel.transform.Rotate(Vector3.down, delta.x, Space.Self);
         }
     }
 }
