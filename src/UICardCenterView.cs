@@ -9,7 +9,7 @@ public class UICardCenterView : UICardBaseView
     private UISprite elementSprite;
     private UILabel fightingBitmap;
     private UILabel levelLabel;
-    private UILabel exp;
+    private UILabel expLabel;
     private UISprite expBar;
     private UISprite careerIcon;
     private UILabel cardName;
@@ -33,19 +33,19 @@ public class UICardCenterView : UICardBaseView
         get { return curExp; }
         set
         {
-            CardExpCfg tempCfg = CardExpCfgHelper.instance.GetCfg(CurLevel);
-            if (value > tempCfg.exp && CurLevel < cardVo.level)
+            CardExpCfg levelCfg = CardExpCfgHelper.instance.GetCfg(CurLevel);
+            if (value > levelCfg.exp && CurLevel < cardVo.level)
             {
                 CurLevel++;
                 // Recursive, so gains that cross several levels move up one level per call.
-                CurExp = value - tempCfg.exp;
+                CurExp = value - levelCfg.exp;
                 CreateFX();
             }
             else
             {
                 curExp = value;
-                exp.text = TextUtil.GetProgressText((int) value, tempCfg.exp);
-                expBar.fillAmount = value / tempCfg.exp;
+                expLabel.text = TextUtil.GetProgressText((int) value, levelCfg.exp);
+                expBar.fillAmount = value / levelCfg.exp;
             }
         }
     }
@@ -86,7 +86,7 @@ public class UICardCenterView : UICardBaseView
         elementSprite = go.transform.Find("LevelAndFighting/Image").GetComponent<UISprite>();
         fightingBitmap = go.transform.Find("LevelAndFighting/LevelAndFight/Fight/BitmapFont").GetComponent<UILabel>();
         levelLabel = go.transform.Find("LevelAndFighting/LevelAndFight/Level/Label").GetComponent<UILabel>();
-        exp = go.transform.Find("LevelAndFighting/Exp/Expadd").GetComponent<UILabel>();
+        expLabel = go.transform.Find("LevelAndFighting/Exp/Expadd").GetComponent<UILabel>();
         expBar = go.transform.Find("LevelAndFighting/Exp/ExpEmptyBar/ExpFullBar").GetComponent<UISprite>();
         careerIcon = go.transform.Find("StarsAndName/QualityAndName/Quality").GetComponent<UISprite>();
         cardName = go.transform.Find("StarsAndName/QualityAndName/Name").GetComponent<UILabel>();
@@ -176,18 +176,18 @@ public class UICardCenterView : UICardBaseView
 
     private IEnumerator _UpdateExp()
     {
-        int tempLv = 0;
+        int stepLevel = 0;
         float curNeed, speed = 0;
 
         while (CurLevel < cardVo.level || (CurExp < cardVo.exp && CurLevel == cardVo.level))
         {
-            if (tempLv != CurLevel)
+            if (stepLevel != CurLevel)
             {
-                CardExpCfg tempCfg = CardExpCfgHelper.instance.GetCfg(CurLevel);
-                tempLv = CurLevel;
+                CardExpCfg levelCfg = CardExpCfgHelper.instance.GetCfg(CurLevel);
+                stepLevel = CurLevel;
                 if (CurLevel < cardVo.level)
                 {
-                    curNeed = tempCfg.exp - CurExp;
+                    curNeed = levelCfg.exp - CurExp;
                 }
                 else
                 {
