@@ -33,7 +33,7 @@ public class UICardDataMgr : PureSingleton<UICardDataMgr>, IDispose
             }
         });
         cardAllList = cardList;
-        // Resets the filtered view; it stays empty until GetByCareerList runs, so the Next/Last
+        // Resets the filtered view; it stays empty until GetByCareerList runs, so the Next/Previous
         // lookups find nothing before that.
         cardLibliryList = new List<CardVo>();
         MessageCenter.PostMessage(EMessage.RedPoint_CardPiece_Check);
@@ -72,20 +72,20 @@ public class UICardDataMgr : PureSingleton<UICardDataMgr>, IDispose
     //卡牌职业列表
     public List<CardVo> GetByCareerList(EUICareerType careerType)
     {
-        List<CardVo> temp;
+        List<CardVo> list;
         if (careerType == EUICareerType.All)
         {
             // For All, the view is the same list object as cardAllList, not a copy, so the two
             // change together.
-            temp = cardAllList;
-		    this.cardLibliryList = temp;
-		    return temp;
+            list = cardAllList;
+		    this.cardLibliryList = list;
+		    return list;
         }
         // The EUICareerType value is cast straight to ECardCareer, so every career entry other
         // than All must share its numeric value with the matching ECardCareer.
-        temp = cardAllList.FindAll(cardVo => cardVo.career == (ECardCareer)careerType);
-    	this.cardLibliryList = temp;
-    	return temp;
+        list = cardAllList.FindAll(cardVo => cardVo.career == (ECardCareer)careerType);
+    	this.cardLibliryList = list;
+    	return list;
     	
     }
 
@@ -99,7 +99,7 @@ public class UICardDataMgr : PureSingleton<UICardDataMgr>, IDispose
         return cardLibliryList.FindIndex(cardVo => cardVo.cardId == vo.cardId);
     }
 
-    public CardVo GetCardLibliryNextIndex(CardVo vo)
+    public CardVo GetCardLibliryNext(CardVo vo)
     {
         // At the ends, and when the card is missing from the view, these return the card itself so
         // paging stays put. With index -1, Next returns the first card.
@@ -109,7 +109,7 @@ public class UICardDataMgr : PureSingleton<UICardDataMgr>, IDispose
         return this.cardLibliryList[index + 1];
     }
 
-    public CardVo GetCardLibliryLastIndex(CardVo vo)
+    public CardVo GetCardLibliryPrevious(CardVo vo)
     {
         int index = GetCardLibliryIndex(vo);
         // An index of -1 also lands here and returns the card unchanged.
@@ -144,8 +144,8 @@ public class UICardDataMgr : PureSingleton<UICardDataMgr>, IDispose
         // The view is updated only if it already held this card, so a filtered view never picks up
         // a card of another career. When the view is the same object as cardAllList (the All
         // case), the card is already removed and re-inserted above and this branch is skipped.
-        var temp = this.cardLibliryList.Find(a => a.cardId == vo.cardId);
-    	if (temp != null)
+        var viewCard = this.cardLibliryList.Find(a => a.cardId == vo.cardId);
+    	if (viewCard != null)
     	{
     		this.cardLibliryList.RemoveAll(a => a.cardId == vo.cardId);
     		if (this.cardLibliryList.Count == 0)
@@ -188,8 +188,8 @@ public class UICardDataMgr : PureSingleton<UICardDataMgr>, IDispose
     {
         // Two cards count as the same when they share a piece item: the first piece of the given
         // cfg matches any piece of an owned card.
-        var _card = cardAllList.Find(a => a.cfg.pcs.Contains(card.pcs[0]));
-        return _card != null;
+        var ownedCard = cardAllList.Find(a => a.cfg.pcs.Contains(card.pcs[0]));
+        return ownedCard != null;
     }
 
     internal void OnResetTraining()
@@ -219,14 +219,14 @@ public class UICardDataMgr : PureSingleton<UICardDataMgr>, IDispose
         // better item is free.
         if (card.equipList.Count == 0 || cardEquipList.Find(a => a.equip.slot == slot) == null)
         {
-            var cardEquipNoHave = equipList.FindAll(a => a.slot == slot);
-            int len = cardEquipNoHave.Count;
+            var freeEquips = equipList.FindAll(a => a.slot == slot);
+            int len = freeEquips.Count;
             if (len > 0)
             {
-                var cardHaveEquip = card.cfg.occupation;
+                var wearableIds = card.cfg.occupation;
                 for (int i = 0; i < len; i++)
                 {
-                    if (cardHaveEquip.Contains(cardEquipNoHave[i].equipId))
+                    if (wearableIds.Contains(freeEquips[i].equipId))
                         have = true;
                 }
             }

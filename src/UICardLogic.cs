@@ -10,11 +10,11 @@ public class UICardLogic : UIBaseLogic<UICardPanel>
         // 切换卡牌时传 false，经验条直接设为新卡牌的值，不从上一张卡牌播放动画
         panel.OnLeftSwitchCard = g =>
         {
-            panel.UpdateData(PureSingleton<UICardDataMgr>.instance.GetCardLibliryLastIndex(panel.cardVo), false);
+            panel.UpdateData(PureSingleton<UICardDataMgr>.instance.GetCardLibliryPrevious(panel.cardVo), false);
         };
         panel.OnRightSwitchCard = g =>
         {
-            panel.UpdateData(PureSingleton<UICardDataMgr>.instance.GetCardLibliryNextIndex(panel.cardVo), false);
+            panel.UpdateData(PureSingleton<UICardDataMgr>.instance.GetCardLibliryNext(panel.cardVo), false);
         };
         panel.OnNormalEvolve = g =>
         {

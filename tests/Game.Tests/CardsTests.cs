@@ -357,11 +357,11 @@ namespace Game.Tests
             Assert.Single(archers);
             Assert.Equal(2, archers[0].cardId);
             // Paging at both ends of a one-card view stays on the card.
-            Assert.Same(archers[0], Cards.GetCardLibliryNextIndex(archers[0]));
-            Assert.Same(archers[0], Cards.GetCardLibliryLastIndex(archers[0]));
+            Assert.Same(archers[0], Cards.GetCardLibliryNext(archers[0]));
+            Assert.Same(archers[0], Cards.GetCardLibliryPrevious(archers[0]));
             Assert.Empty(Cards.GetByCareerList(EUICareerType.Pet));
             Assert.Equal(4, Cards.GetByCareerList(EUICareerType.All).Count);
-            Assert.Same(Cards.GetCard(3), Cards.GetCardLibliryNextIndex(Cards.GetCard(1)));
+            Assert.Same(Cards.GetCard(3), Cards.GetCardLibliryNext(Cards.GetCard(1)));
         }
 
         [Fact]
