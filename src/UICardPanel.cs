@@ -110,34 +110,34 @@ public class UICardPanel : UIBasePanel
 
 			GameObject go = transform.Find ("BottomPart/Panel/Guide_CardInfo_Bottom_Btn" + i).gameObject;
 
-			bool CheckOpen;
+			bool isOpen;
 
 			switch(type) {
 			case EUICardAction.Equip:
 				// Passing false here only reads the open state for greying; CheckActionType passes
 				// true when the player actually taps.
-				CheckOpen=BaseCfgHelper<ModuleOpenCfgHelper,ModuleOpenCfg>.instance.CheackOpenFlag(ModuleType.CardMain_Equip,false)==OpenFlag.Open;
+				isOpen=BaseCfgHelper<ModuleOpenCfgHelper,ModuleOpenCfg>.instance.CheackOpenFlag(ModuleType.CardMain_Equip,false)==OpenFlag.Open;
 				EquipMark=GameObjectUtil.FindChild(go,"SpriteMark");
 				break;
 			case EUICardAction.Evolve:
-				CheckOpen=BaseCfgHelper<ModuleOpenCfgHelper,ModuleOpenCfg>.instance.CheackOpenFlag(ModuleType.CardMain_Evolution,false)==OpenFlag.Open;
+				isOpen=BaseCfgHelper<ModuleOpenCfgHelper,ModuleOpenCfg>.instance.CheackOpenFlag(ModuleType.CardMain_Evolution,false)==OpenFlag.Open;
 				EvolutionMark=GameObjectUtil.FindChild(go,"SpriteMark");
 				break;
 			case EUICardAction.Skill:
-				CheckOpen=BaseCfgHelper<ModuleOpenCfgHelper,ModuleOpenCfg>.instance.CheackOpenFlag(ModuleType.CardMain_SkillUpLv,false)==OpenFlag.Open;
+				isOpen=BaseCfgHelper<ModuleOpenCfgHelper,ModuleOpenCfg>.instance.CheackOpenFlag(ModuleType.CardMain_SkillUpLv,false)==OpenFlag.Open;
 				SkillMark=GameObjectUtil.FindChild(go,"SpriteMark");
 				break;
 			case EUICardAction.Rune:
-				CheckOpen=BaseCfgHelper<ModuleOpenCfgHelper,ModuleOpenCfg>.instance.CheackOpenFlag(ModuleType.Card_Gem,false)==OpenFlag.Open;
+				isOpen=BaseCfgHelper<ModuleOpenCfgHelper,ModuleOpenCfg>.instance.CheackOpenFlag(ModuleType.Card_Gem,false)==OpenFlag.Open;
 				break;
 			default:
-				CheckOpen=true;
+				isOpen=true;
 				break;
 			}
 
 			// Locked features stay clickable in the group but look grey; CheckActionType is what
 			// refuses the switch.
-			if (CheckOpen)
+			if (isOpen)
 				ColorUtil.Colour (go);
 			else
 				ColorUtil.Gray (go,false);
@@ -277,13 +277,13 @@ public class UICardPanel : UIBasePanel
 	{
 		int index = PureSingleton<UICardDataMgr>.instance.GetCardLibliryIndex (cardVo);
 
-		int TotalCardIndex = PureSingleton<UICardDataMgr>.instance.cardLibliryList.Count - 1;
+		int lastIndex = PureSingleton<UICardDataMgr>.instance.cardLibliryList.Count - 1;
 
 		// Arrows hide at the ends of the library list: index 0 hides left, index Count - 1 hides
 		// right.
 		leftGo.SetActive (index != 0);
 
-		rightGo.SetActive (index != TotalCardIndex);
+		rightGo.SetActive (index != lastIndex);
 	}
 
 	public void RefreshData()
@@ -309,7 +309,7 @@ public class UICardPanel : UIBasePanel
 
 		// Group value 1 is the Equip tab (second button); its view gets a reset refresh when the
 		// equip red dot changes.
-		if (actionGroup.value == 1)
+		if (actionGroup.value == (int)EUICardAction.Equip)
 			currentView.UpdateData (cardVo, true);
 	}
 	#endregion
