@@ -48,9 +48,9 @@ public class UICardPieceItem : GridPartItem,IDispose
         SummonBtn.SetActive(true);
 
         // Holding for 300 ms opens item details for CurCard; releasing hides them.
-        MyEventListener.Get(go).AddDelayPress((g, b) =>
+        MyEventListener.Get(go).AddDelayPress((g, isPress) =>
         {
-            if (b)
+            if (isPress)
             {
                 MessageCenter.PostMessage(EMessage.Open_View, EPanelID.ItemDetails, new PanelData(new UIBagItemDetailsData(CurCard, go.transform.UIPosition(), Vector2.zero)));
             }

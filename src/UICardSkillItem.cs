@@ -71,11 +71,11 @@ public class UICardSkillItem : IDispose
             UICardRequest.SkillAdvanced(card.cardId, (int)card.GetSkillType(skillVo));
         };
 
-        MyEventListener.Get(go).AddDelayPress((g, b) =>
+        MyEventListener.Get(go).AddDelayPress((g, isPress) =>
         {
             // Holding 300 ms shows the skill tips offset from the row; releasing hides them.
             SkillTipsVo skillTipsVo = new SkillTipsVo(skillVo, g.transform.UIPosition(), new Vector2(-150, -50));
-            if (b)
+            if (isPress)
             {
                 MessageCenter.PostMessage(EMessage.Open_View, EPanelID.SkillTips, new PanelData(skillTipsVo));
             }
