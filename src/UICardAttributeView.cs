@@ -18,7 +18,7 @@ public class UICardAttributeView : UICardBaseView
     private UILabel mdefLabel;
     private UILabel hitLabel;
     private UILabel criLabel;
-    private UILabel pcriLabel;
+    private UILabel resistCriLabel;
 
     public UICardAttributeView(UICardPanel mCardPanel, GameObject mGo) : base(mCardPanel, mGo)
     {
@@ -38,7 +38,7 @@ public class UICardAttributeView : UICardBaseView
         mdefLabel = go.transform.Find("MDEF/Value").GetComponent<UILabel>();
         hitLabel = go.transform.Find("DEX/Value").GetComponent<UILabel>();
         criLabel = GameObjectUtil.FindChildComponent<UILabel>(go, "CRI/Value");
-        pcriLabel = GameObjectUtil.FindChildComponent<UILabel>(go, "RCRI/Value");
+        resistCriLabel = GameObjectUtil.FindChildComponent<UILabel>(go, "RCRI/Value");
     }
 
     protected override void UpdateData(bool wantReset)
@@ -61,7 +61,7 @@ public class UICardAttributeView : UICardBaseView
             mdefLabel.text = cfg.mdef.ToString();
             hitLabel.text = cfg.hit.ToString();
             criLabel.text = cfg.critical.ToString();
-            pcriLabel.text = cfg.resistCritical.ToString();
+            resistCriLabel.text = cfg.resistCritical.ToString();
         }
         else
         {
@@ -77,7 +77,7 @@ public class UICardAttributeView : UICardBaseView
             mdefLabel.text = cardVo.mdef.ToString();
             hitLabel.text = cardVo.hit.ToString();
             criLabel.text = cardVo.critical.ToString();
-            pcriLabel.text = cardVo.resistCritical.ToString();
+            resistCriLabel.text = cardVo.resistCritical.ToString();
         }
     }
 }
