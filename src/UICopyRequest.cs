@@ -13,7 +13,7 @@ public class UICopyRequest
     {
         UIWaiting.Show();
         // Command 3 carries no body; the reply is expected to feed UICopyDataMgr.SetCopyInfo.
-        GameSocket.SendMessage(ENetModule.Copy, 3, null, false);
+        GameSocket.SendMessage(ENetModule.Copy, (int)ECopyCmd.GET_FUBEN_INFO, null, false);
     }
 
     /// <summary>
@@ -28,7 +28,7 @@ public class UICopyRequest
         OutLog.BattleLog(string.Format("-----请求进入副本;EnterFuBenCVo:{0}", Util.ToJson(vo)));
         // The caller is expected to have already stored the same level id and battle type in
         // UIPresetTeamMgr.
-        GameSocket.SendMessage(ENetModule.Copy, 1, vo, false);
+        GameSocket.SendMessage(ENetModule.Copy, (int)ECopyCmd.ENTER_FUBEN, vo, false);
     }
 
     /// <summary>
@@ -42,7 +42,7 @@ public class UICopyRequest
         OutLog.BattleLog(string.Format("-----扫荡技线;FubenSweepCVo:{0}", Util.ToJson(vo)));
         // Only the level id is sent; the battle type for the sweep is set in UIPresetTeamMgr by
         // the caller.
-        GameSocket.SendMessage(ENetModule.Copy, 5, vo, false);
+        GameSocket.SendMessage(ENetModule.Copy, (int)ECopyCmd.FUBEN_SWEEP, vo, false);
     }
 
     /// <summary>
@@ -51,7 +51,7 @@ public class UICopyRequest
     public static void RefeshBranch()
     {
         UIWaiting.Show();
-        GameSocket.SendMessage(ENetModule.Copy, 4, null, false);
+        GameSocket.SendMessage(ENetModule.Copy, (int)ECopyCmd.REFESH_BRANCH, null, false);
     }
 
     /// <summary>
@@ -63,7 +63,7 @@ public class UICopyRequest
         UICopyNetVo.GetStarRewardCVo vo = new UICopyNetVo.GetStarRewardCVo();
         vo.rewardIndex = index;
         // Unlike the other requests, star rewards and resets pass true as the last argument.
-        GameSocket.SendMessage(ENetModule.Copy, 6, vo,true);
+        GameSocket.SendMessage(ENetModule.Copy, (int)ECopyCmd.GET_STAR_REWARD, vo,true);
     }
 
     /// <summary>
@@ -72,7 +72,7 @@ public class UICopyRequest
     internal static void BuyCopy()
     {
         UIWaiting.Show();
-        GameSocket.SendMessage(ENetModule.Copy, 7, null, false);
+        GameSocket.SendMessage(ENetModule.Copy, (int)ECopyCmd.BUY_FUBEN_COUNTS, null, false);
     }
 
     /// <summary>
@@ -84,6 +84,6 @@ public class UICopyRequest
         UIWaiting.Show();
         UICopyNetVo.ResetFubenCVo vo = new UICopyNetVo.ResetFubenCVo();
         vo.fubenId = id;
-        GameSocket.SendMessage(ENetModule.Copy, 8, vo, true);
+        GameSocket.SendMessage(ENetModule.Copy, (int)ECopyCmd.RESET_FUBEN, vo, true);
     }
 }
