@@ -20,7 +20,7 @@ public class UIEscortDataMgr : BattleTeam
     /// </summary>
     public EscortCfg CurrentChoose;
 
-    public List<long> tempcarIdList { get { return cardIdList; } }
+    public List<long> TempCardIdList { get { return cardIdList; } }
     public List<CardVo> TempCardList { get { return cardList; } }
     public List<long> LootTempCardIdList { get { return loot.cardIdList; } }
     public List<CardVo> LootTempCardList { get { return loot.cardList; } }

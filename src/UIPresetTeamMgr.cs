@@ -33,11 +33,11 @@ public class UIPresetTeamMgr : PureSingleton<UIPresetTeamMgr>
                 }
                 else if (battleType == EBattleType.Training)
                 {
-                    return PureSingleton<UITrainingCampDataMgr>.instance.tempcarIdList;
+                    return PureSingleton<UITrainingCampDataMgr>.instance.TempCardIdList;
                 }
                 else if (battleType == EBattleType.Escort)
                 {
-                    return PureSingleton<UIEscortDataMgr>.instance.tempcarIdList;
+                    return PureSingleton<UIEscortDataMgr>.instance.TempCardIdList;
                 }
                 else if (battleType == EBattleType.Loot)
                 {

@@ -100,13 +100,13 @@ public class UIPresetTeamPanel : UIBasePanel
             {
                 // Training starts each visit from the server's on-battle cards, throwing away
                 // unsaved temporary picks.
-                PureSingleton<UITrainingCampDataMgr>.instance.tempcarIdList.Clear();
-                PureSingleton<UITrainingCampDataMgr>.instance.tempcarIdList.AddRange(PureSingleton<UITrainingCampDataMgr>.instance.trainingInfo.onBattleCards.Select(a => a.cardId));
+                PureSingleton<UITrainingCampDataMgr>.instance.TempCardIdList.Clear();
+                PureSingleton<UITrainingCampDataMgr>.instance.TempCardIdList.AddRange(PureSingleton<UITrainingCampDataMgr>.instance.trainingInfo.onBattleCards.Select(a => a.cardId));
             }
             else if (PureSingleton<UIPresetTeamMgr>.instance.battleType == EBattleType.Escort)
             {
                 // Escort and CopyActivity start each visit with an empty team.
-                PureSingleton<UIEscortDataMgr>.instance.tempcarIdList.Clear();
+                PureSingleton<UIEscortDataMgr>.instance.TempCardIdList.Clear();
             }else if(PureSingleton<UIPresetTeamMgr>.instance.battleType == EBattleType.CopyActivity)
             {
                 PureSingleton<UICopyActivityDataMgr>.instance.CardIdList.Clear();

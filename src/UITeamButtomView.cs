@@ -75,7 +75,7 @@ public class UITeamButtomView : UIJJCEmbattleButtomView
                 case EBattleType.Training:
                     // Training only saves the chosen cards to the server and does not enter a
                     // battle here.
-                    UITrainingCampRequest.SetBattleCards(PureSingleton<UITrainingCampDataMgr>.instance.tempcarIdList);
+                    UITrainingCampRequest.SetBattleCards(PureSingleton<UITrainingCampDataMgr>.instance.TempCardIdList);
                     break;
                 // Miracle moves on to its battle screen without checking team size.
                 case EBattleType.Miracle:
@@ -193,8 +193,8 @@ public class UITeamButtomView : UIJJCEmbattleButtomView
 
         public void StartEscort()
         {
-            // Sends tempcarIdList, the same list the escort team checks used.
+            // Sends TempCardIdList, the same list the escort team checks used.
             UIEscortRequest.Convoy(PureSingleton<UIEscortDataMgr>.instance.CurrentChoose.id,
-                PureSingleton<UIEscortDataMgr>.instance.tempcarIdList);
+                PureSingleton<UIEscortDataMgr>.instance.TempCardIdList);
         }
     }

@@ -5,7 +5,7 @@ using System.Collections.Generic;
 /// </summary>
 public class UITrainingCampDataMgr : BattleTeam
 {
-    public List<long> tempcarIdList { get { return cardIdList; } }
+    public List<long> TempCardIdList { get { return cardIdList; } }
     public List<CardVo> TempCardList { get { return cardList; } }
 
     /// <summary>
