@@ -30,19 +30,19 @@ public class UIJJCRankRequest
     public static void Fight(int rank, long id)
     {
         UIWaiting.Show();
-        UIJJCRankNetVo.FightRoleCVo getRoleInfoCVo = new UIJJCRankNetVo.FightRoleCVo();
-        getRoleInfoCVo.rank = rank;
-        getRoleInfoCVo.playerId = id;
-        GameSocket.SendMessage(ENetModule.RANK_ARENA, (int)EJJCRankCmd.FIGHT, getRoleInfoCVo);
+        UIJJCRankNetVo.FightRoleCVo fightRoleCVo = new UIJJCRankNetVo.FightRoleCVo();
+        fightRoleCVo.rank = rank;
+        fightRoleCVo.playerId = id;
+        GameSocket.SendMessage(ENetModule.RANK_ARENA, (int)EJJCRankCmd.FIGHT, fightRoleCVo);
     }
 
     public static void ArenaSweep(int rank, long id)
     {
         UIWaiting.Show();
-        UIJJCRankNetVo.ArenaSweepCVo getRoleInfoCVo = new UIJJCRankNetVo.ArenaSweepCVo();
-        getRoleInfoCVo.rank = rank;
-        getRoleInfoCVo.playerId = id;
-        GameSocket.SendMessage(ENetModule.RANK_ARENA, (int)EJJCRankCmd.SWEEP, getRoleInfoCVo);
+        UIJJCRankNetVo.ArenaSweepCVo arenaSweepCVo = new UIJJCRankNetVo.ArenaSweepCVo();
+        arenaSweepCVo.rank = rank;
+        arenaSweepCVo.playerId = id;
+        GameSocket.SendMessage(ENetModule.RANK_ARENA, (int)EJJCRankCmd.SWEEP, arenaSweepCVo);
     }
 
     public static void GetReward()
@@ -68,11 +68,11 @@ public class UIJJCRankRequest
     public static void Share(string id)
     {
         UIWaiting.Show();
-        UIJJCRankNetVo.ShareBattleVideoCVo getRoleInfoCVo = new UIJJCRankNetVo.ShareBattleVideoCVo();
-        getRoleInfoCVo.videoId = id;
+        UIJJCRankNetVo.ShareBattleVideoCVo shareBattleVideoCVo = new UIJJCRankNetVo.ShareBattleVideoCVo();
+        shareBattleVideoCVo.videoId = id;
         // The trailing true is the one difference from the other sends. The reception relies on
         // the echoed client JSON for this command.
-        GameSocket.SendMessage(ENetModule.RANK_ARENA, (int)EJJCRankCmd.SHARE_BATTLE_VIDEO, getRoleInfoCVo,true);
+        GameSocket.SendMessage(ENetModule.RANK_ARENA, (int)EJJCRankCmd.SHARE_BATTLE_VIDEO, shareBattleVideoCVo,true);
     }
 
 
