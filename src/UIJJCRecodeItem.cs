@@ -27,7 +27,7 @@ public class UIJJCRecodeItem
         };
     }
 
-    public void UpdaeItem()
+    public void ResetItem()
     {
         Befor.SetActive(true);
         After.SetActive(false);
@@ -36,15 +36,15 @@ public class UIJJCRecodeItem
         isOnClick = true;
     }
 
-    public void UpdateItem(int id)
+    public void UpdateItem(int dropGroupId)
     {
         Befor.SetActive(false);
         After.SetActive(true);
-        List<DropOutCfg> inDropMapIds = BaseCfgHelper<DropOutCfgHelper, DropOutCfg>.instance.GetByGroup(id);
-        DropOutCfg dropOutList = inDropMapIds[UnityEngine.Random.Range(0, inDropMapIds.Count)];
-        ItemData reward = new ItemData(dropOutList.itemId, dropOutList.number);
-        this.reward.UpdateItem(reward);
-        rewardName.text = BaseCfgHelper<ItemCfgHelper, ItemCfg>.instance.GetCfg(reward.item).name;
+        List<DropOutCfg> dropOutCfgs = BaseCfgHelper<DropOutCfgHelper, DropOutCfg>.instance.GetByGroup(dropGroupId);
+        DropOutCfg dropOutCfg = dropOutCfgs[UnityEngine.Random.Range(0, dropOutCfgs.Count)];
+        ItemData rewardItem = new ItemData(dropOutCfg.itemId, dropOutCfg.number);
+        this.reward.UpdateItem(rewardItem);
+        rewardName.text = BaseCfgHelper<ItemCfgHelper, ItemCfg>.instance.GetCfg(rewardItem.item).name;
         Selected.SetActive(false);
     }
 
@@ -63,7 +63,7 @@ public class UIJJCRecodeItem
         Selected.SetActive(true);
     }
 
-    public void Range()
+    public void Pick()
     {
         isSelected = true;
         UIJJCRankRequest.GetReward();

@@ -6,8 +6,8 @@ using UnityEngine;
 public class UIJJCRecodePanel : UIBasePanel
 {
     List<UIJJCRecodeItem> reward = new List<UIJJCRecodeItem>();
-    UILabel num;
-    int times;
+    UILabel countdownLabel;
+    int secondsLeft;
     BattleRewardCfg cfg;
     public bool isGet = false;
 
@@ -19,7 +19,7 @@ public class UIJJCRecodePanel : UIBasePanel
 
     protected override void OnBindPanelElements()
     {
-        num = GameObjectUtil.FindChildComponent<UILabel>(transform, "Countdown");
+        countdownLabel = GameObjectUtil.FindChildComponent<UILabel>(transform, "Countdown");
         Transform tran = transform.Find("Paizi");
         for (int j = 1; j <= 3; j++)
         {
@@ -38,8 +38,8 @@ public class UIJJCRecodePanel : UIBasePanel
 
     protected override void OnShowPanel()
     {
-        reward.ForEach(a => a.UpdaeItem());
-        times = WorldRule.ui_jjc_rank_reward_time;
+        reward.ForEach(a => a.ResetItem());
+        secondsLeft = WorldRule.ui_jjc_rank_reward_time;
         TimeChange();
         TimerBaseManager<TimerManager>.instance.DoLoop(1000, new Handler(TimeChange));
         cfg = BaseCfgHelper<BattleRewardCfgHelper, BattleRewardCfg>.instance.GetCfg(1);
@@ -47,16 +47,16 @@ public class UIJJCRecodePanel : UIBasePanel
 
     public void TimeChange()
     {
-        if (times <= 0 || isGet)
+        if (secondsLeft <= 0 || isGet)
         {
             TimerBaseManager<TimerManager>.instance.RemoveHandler(new Handler(TimeChange));
-            reward[UnityEngine.Random.Range(0, reward.Count)].Range();
+            reward[UnityEngine.Random.Range(0, reward.Count)].Pick();
             reward.ForEach(a => a.isOnClick = false);
         }
         else
         {
-            num.text = times.ToString();
-            times--;
+            countdownLabel.text = secondsLeft.ToString();
+            secondsLeft--;
         }
     }
 
@@ -72,11 +72,11 @@ public class UIJJCRecodePanel : UIBasePanel
         ItemData data = new ItemData(PureSingleton<UIJJCRankDataMgr>.instance.RewardInfo.itemId, PureSingleton<UIJJCRankDataMgr>.instance.RewardInfo.itemNum);
 
         reward.Find(a => a.isSelected == true).UpdateItem(data);
-        int n = cfg.rewardId[UnityEngine.Random.Range(0, cfg.rewardId.Count)];
-        if (n == PureSingleton<UIJJCRankDataMgr>.instance.RewardInfo.dropGroupId)
+        int dropGroupId = cfg.rewardId[UnityEngine.Random.Range(0, cfg.rewardId.Count)];
+        if (dropGroupId == PureSingleton<UIJJCRankDataMgr>.instance.RewardInfo.dropGroupId)
         {
-            n = cfg.rewardId[UnityEngine.Random.Range(0, cfg.rewardId.Count)];
+            dropGroupId = cfg.rewardId[UnityEngine.Random.Range(0, cfg.rewardId.Count)];
         }
-        reward.FindAll(a => a.isSelected == false).ForEach(a => a.UpdateItem(n));
+        reward.FindAll(a => a.isSelected == false).ForEach(a => a.UpdateItem(dropGroupId));
     }
 }
