@@ -157,7 +157,7 @@ public class UIBranchTaskItem :IDispose
 	public void Dispose()
 	{
 		// The texture is cleared so the panel's unload of unused assets can free it.
-		if((bool)firstMasterIcon)
+		if(firstMasterIcon)
 		{
 			firstMasterIcon.mainTexture = null;
 		}
