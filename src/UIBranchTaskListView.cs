@@ -68,7 +68,7 @@ public class UIBranchTaskListView : IDispose
 		// Only the missing rows are created, one per frame; the rows that already exist are kept.
 		for (int i = this.itemList.Count; i < CurrentBranch.Count; i++)
         {
-            this.CreateCardItem();
+            this.CreateItem();
             yield return null;
         }
 
@@ -85,7 +85,7 @@ public class UIBranchTaskListView : IDispose
 		grid.repositionNow = true;
     }
 	
-	private void CreateCardItem()
+	private void CreateItem()
 	{        
         if (this.partBranchPrefab == null)
 		{

@@ -55,7 +55,7 @@ public class UICopyMapView : IDispose
 		{
 			for (int i = itemList.Count; i < AllCfg.Count; i++)
 			{
-				CreateCardItem();
+				CreateItem();
 			}
 		}
 		
@@ -83,7 +83,7 @@ public class UICopyMapView : IDispose
 	}
 
 	
-	private void CreateCardItem()
+	private void CreateItem()
 	{        
 		if (this.partBranchPrefab == null)
 		{
@@ -94,15 +94,15 @@ public class UICopyMapView : IDispose
 		itemList.Add(new UIBranchEnterItem(item));
 	}
 
-	public void GotoEnterPoint(Vector2 vector2)
+	public void GotoEnterPoint(Vector2 enterPoint)
 	{
 		// Adding a quarter of the screen width moves the target point away from the screen center
 		// before the map is scrolled.
-		vector2.x += EngineRule.GameWidth / 4;
+		enterPoint.x += EngineRule.GameWidth / 4;
 
 		// The map moves by the negated point, so the target ends up inside the view, clamped to
 		// the map edges.
-		TweenPosition.Begin(go,0.2f,CheckLimitPostion(-vector2));
+		TweenPosition.Begin(go,0.2f,CheckLimitPostion(-enterPoint));
 	}
 
     public void SetEffectPosition()
