@@ -64,9 +64,9 @@ public class UIMiningLogic : UIBaseLogic<UIMiningPanel>
         panel.SetProjectMark(value);
     }
 
-    void MiningOnDrag(GameObject index)
+    void MiningOnDrag(GameObject dragged)
     {
-        panel.diggingsView.SetOtherActive(index);
+        panel.diggingsView.SetOtherActive(dragged);
     }
 
     void OnAttackBossSuccess(int miningIndex, List<MiningElementVo> addItems)
