@@ -118,7 +118,7 @@ public class UIMiningLogic : UIBaseLogic<UIMiningPanel>
         bool isBoom = false;
         if (panel.OnDiggingIndex == -1)
         {
-            if (item.data.status != 0)
+            if (item.data.status != (int)MiningStatus.Obstacle)
             {
                 MiningDropCfg cfg = BaseCfgHelper<MiningDropCfgHelper, MiningDropCfg>.instance.GetCfg(item.data.status);
                 // For example, a waitTime of 3 gives a finish time 3000 ms after the server time.
@@ -126,7 +126,7 @@ public class UIMiningLogic : UIBaseLogic<UIMiningPanel>
             }
             isBoom = panel.BoomSelect;
         }
-        else if (item.data.status != 0)
+        else if (item.data.status != (int)MiningStatus.Obstacle)
         {
             MiningDropCfg cfg = BaseCfgHelper<MiningDropCfgHelper, MiningDropCfg>.instance.GetCfg(item.data.status);
             item.data.finishTime = TimerManager.serviceTime + 500;
