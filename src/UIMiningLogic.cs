@@ -128,7 +128,6 @@ public class UIMiningLogic : UIBaseLogic<UIMiningPanel>
         }
         else if (item.data.status != (int)MiningStatus.Obstacle)
         {
-            MiningDropCfg cfg = BaseCfgHelper<MiningDropCfgHelper, MiningDropCfg>.instance.GetCfg(item.data.status);
             item.data.finishTime = TimerManager.serviceTime + 500;
             isBoom = true;
         }
