@@ -100,7 +100,6 @@ public class UIFriendLogic : UIBaseLogic<UIFriendPanel>
     
     void OnRecommendRefresh()
     {
-        // View index 1 is passed directly; this assumes the recommend tab sits at that index.
-        panel.UpdateData(1);
+        panel.UpdateData((int)UIFriendView.RecommendFriend);
     }
 }
