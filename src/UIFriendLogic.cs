@@ -77,12 +77,12 @@ public class UIFriendLogic : UIBaseLogic<UIFriendPanel>
         panel.friendListView.SetItemHide(playerId);
     }
     
-    void OnReplySuccess(long player)
+    void OnReplySuccess(long playerId)
     {
         // The mark shows only while requests are still pending; it is evaluated after the data
         // manager has already removed the answered one.
         panel.Btn_AppMark.SetActive(PureSingleton<UIFriendDataMgr>.instance.AcceptFriendList.Count>0);
-        panel.friendListView.SetItemHide(player);
+        panel.friendListView.SetItemHide(playerId);
         panel.UpdateListNum();
     }
     
