@@ -136,7 +136,7 @@ public class UIPresetTeamMgr : PureSingleton<UIPresetTeamMgr>
             {
                 // The player's group is capped at a fixed 5 here, not at GetMaxNum, so a Main or
                 // Branch level that allows fewer can briefly hold more until SetLock trims it.
-                if (PlayerData.playerVo.GetBattleGroup().Count < 5)
+                if (PlayerData.playerVo.GetBattleGroup().Count < maxIntoNum)
                 {
                     PlayerData.playerVo.GetBattleGroup().Add(cardId);
                 }
@@ -227,7 +227,7 @@ public class UIPresetTeamMgr : PureSingleton<UIPresetTeamMgr>
                 case EBattleType.UnionBoss:
                 case EBattleType.FriendPk:
                 case EBattleType.CopyActivity:
-                        num = 5;
+                        num = maxIntoNum;
                     break;
                 case EBattleType.TeamCopy:
                     num = 2;
