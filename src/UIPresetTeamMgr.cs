@@ -211,14 +211,14 @@ public class UIPresetTeamMgr : PureSingleton<UIPresetTeamMgr>
         /// </summary>
         public int GetMaxNum()
         {
-            int num = maxIntoNum;
+            int maxNum = maxIntoNum;
             // Reads the singleton instance rather than this, which gives the same result since the
             // class is a singleton.
             switch (PureSingleton<UIPresetTeamMgr>.instance.battleType)
             {
                 case EBattleType.Main:
                 case EBattleType.Branch:
-                    num = PureSingleton<UICopyDataMgr>.instance.
+                    maxNum = PureSingleton<UICopyDataMgr>.instance.
                         GetMapIntoBattleNum(PureSingleton<UIPresetTeamMgr>.instance.levelId,
                         PureSingleton<UIPresetTeamMgr>.instance.battleType);
                 break;
@@ -227,12 +227,12 @@ public class UIPresetTeamMgr : PureSingleton<UIPresetTeamMgr>
                 case EBattleType.UnionBoss:
                 case EBattleType.FriendPk:
                 case EBattleType.CopyActivity:
-                        num = maxIntoNum;
+                        maxNum = maxIntoNum;
                     break;
                 case EBattleType.TeamCopy:
-                    num = 2;
+                    maxNum = 2;
                     break;
             }
-            return num;
+            return maxNum;
         }
     }
