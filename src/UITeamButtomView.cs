@@ -18,13 +18,13 @@ public class UITeamButtomView : UIJJCEmbattleButtomView
         public UITeamButtomView(GameObject mGo, CardItemNture mItemNture)
             : base(mGo, mItemNture)
         {
-            Transform tip = GameObjectUtil.FindChildTrans(mGo, "MyRanks/RanksPanel/LockParent");
-            LockParent = tip.gameObject;
+            Transform lockParentTf = GameObjectUtil.FindChildTrans(mGo, "MyRanks/RanksPanel/LockParent");
+            LockParent = lockParentTf.gameObject;
             // Lock markers are named Lock0, Lock1 and so on, one per child of LockParent, in slot
             // order.
-            for (int i = 0, length = tip.childCount; i < length; i++)
+            for (int i = 0, length = lockParentTf.childCount; i < length; i++)
             {
-                LockItems.Add(GameObjectUtil.FindChildGO(tip, "Lock" + i));
+                LockItems.Add(GameObjectUtil.FindChildGO(lockParentTf, "Lock" + i));
             }
         }
 
