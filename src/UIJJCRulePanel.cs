@@ -42,23 +42,23 @@ public class UIJJCRulePanel : UIBasePanel
             bagItems.Add(new UIBagItem(GameObjectUtil.FindChildGO(tran, "PART_Item" + i)));
         }
         tran = transform.Find("duanweiPanel/duanwei/Grid");
-        List<GameObject> gs = new List<GameObject>();
+        List<GameObject> buttons = new List<GameObject>();
         count = tran.childCount;
         for (int i = 0; i < count; i++)
         {
-            gs.Add(GameObjectUtil.FindChildGO(tran, "duanwei" + i));
+            buttons.Add(GameObjectUtil.FindChildGO(tran, "duanwei" + i));
         }
-        DanGroup = new UIGroup(gs, OnDanChange);
+        DanGroup = new UIGroup(buttons, OnDanChange);
         ChildDanGrid = GameObjectUtil.FindChildGO(transform, "duanweiPanel/MyRecode/TapBtn");
 
         tran = transform.Find("duanweiPanel/MyRecode/TapBtn/Grid");
-        gs = new List<GameObject>();
+        buttons = new List<GameObject>();
         count = tran.childCount;
         for (int i = 0; i < count; i++)
         {
-            gs.Add(GameObjectUtil.FindChildGO(tran, "btn" + i));
+            buttons.Add(GameObjectUtil.FindChildGO(tran, "btn" + i));
         }
-        ChildDanGroup = new UIGroup(gs, OnDanChange);
+        ChildDanGroup = new UIGroup(buttons, OnDanChange);
 
         RulePanel = GameObjectUtil.FindChildComponent<UIScrollView>(transform, "RulePanel");
 
