@@ -104,7 +104,7 @@ public class UIJJCRankingItem : GridPartItem, IDispose
         // ranked 10 or better do.
         if (PureSingleton<UIJJCRankDataMgr>.instance.JJCRankInfo.myRank <= 10)
         {
-            IsTopTen();
+            SetTopTenLayout();
         }
         else
         {
@@ -148,7 +148,7 @@ public class UIJJCRankingItem : GridPartItem, IDispose
     /// <summary>
     /// Top-ten layout: there is never a sweep, and every other row can be inspected and challenged.
     /// </summary>
-    public void IsTopTen()
+    public void SetTopTenLayout()
     {
         Di.spriteName = "排名底框绿";
         SweepBtn.SetActive(false);
