@@ -43,12 +43,12 @@ public class UIPresetTeamPanel : UIBasePanel
 
 
             scrollView = libraryListView.go.GetComponent<UIScrollView>();
-            System.Collections.Generic.List<GameObject> list = new System.Collections.Generic.List<GameObject>();
+            System.Collections.Generic.List<GameObject> careerBtns = new System.Collections.Generic.List<GameObject>();
             for (int i = 0; i < 7; i++)
             {
-                list.Add(transform.Find("CardLibrary/CategoryPanel/Btn" + (i + 1)).gameObject);
+                careerBtns.Add(transform.Find("CardLibrary/CategoryPanel/Btn" + (i + 1)).gameObject);
             }
-            careerGroup = new UIGroup(list, OnCareerGroupChange);
+            careerGroup = new UIGroup(careerBtns, OnCareerGroupChange);
             embattleBtn = transform.Find("PART_Buttom/EmbattleBtn").gameObject;
             // Hidden by default; OnShowPanel shows it only for arena modes.
             embattleBtn.SetActive(false);
