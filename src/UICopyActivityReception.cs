@@ -15,8 +15,8 @@ public class UICopyActivityReception : NetBaseReception<UICopyActivityReception>
         switch ((ECopyActivityCmd)mCmd)
         {
             case ECopyActivityCmd.GET_FUBEN_INFO:
-                UICopyActivityNetVo.GetFubenInfoSVo vo1 = Util.ToObject<UICopyActivityNetVo.GetFubenInfoSVo>(json);
-                PureSingleton<UICopyActivityDataMgr>.instance.SetFubenInfo(vo1);
+                UICopyActivityNetVo.GetFubenInfoSVo infoSVo = Util.ToObject<UICopyActivityNetVo.GetFubenInfoSVo>(json);
+                PureSingleton<UICopyActivityDataMgr>.instance.SetFubenInfo(infoSVo);
                 if (GameInitRequest.isInitRequest)
                 {
                     GameInitRequest.Reception();
@@ -26,10 +26,10 @@ public class UICopyActivityReception : NetBaseReception<UICopyActivityReception>
                 break;
 
             case ECopyActivityCmd.ENTER_BATTLE:
-                CommonResult vo2 = Util.ToObject<CommonResult>(json);
-                if (vo2.result != EResultCode.Success)
+                CommonResult enterResult = Util.ToObject<CommonResult>(json);
+                if (enterResult.result != EResultCode.Success)
                 {
-                    NetResultCode.TipResult(vo2.result);
+                    NetResultCode.TipResult(enterResult.result);
                     return;
                 }
                 HBattleRequest.EnterBattleScene(EBattleType.CopyActivity, PureSingleton<UICopyActivityDataMgr>.instance.CardIdList);

@@ -19,10 +19,10 @@ public class UICopyReception : NetBaseReception<UICopyReception>, INetReception
             #region 进入战斗
             case ECopyCmd.ENTER_FUBEN:
                 OutLog.BattleLog(string.Format("-----返回：请求进入副本;EnterFuBenCVo:{0}", json));
-                UICopyNetVo.EnterFubenSVo vo1 = Util.ToObject<UICopyNetVo.EnterFubenSVo>(json);
-                if (vo1.result != EResultCode.RC_SUCCEED)
+                UICopyNetVo.EnterFubenSVo enterSVo = Util.ToObject<UICopyNetVo.EnterFubenSVo>(json);
+                if (enterSVo.result != EResultCode.RC_SUCCEED)
                 {
-                    NetResultCode.TipResult(vo1.result);
+                    NetResultCode.TipResult(enterSVo.result);
                     return;
                 }
 
@@ -41,10 +41,10 @@ public class UICopyReception : NetBaseReception<UICopyReception>, INetReception
 
             #region 支线刷新
             case ECopyCmd.REFESH_BRANCH:
-                UICopyNetVo.BranchRefeshSVo vo2 = Util.ToObject<UICopyNetVo.BranchRefeshSVo>(json);
-                if (vo2.result != EResultCode.RC_SUCCEED)
+                UICopyNetVo.BranchRefeshSVo refreshSVo = Util.ToObject<UICopyNetVo.BranchRefeshSVo>(json);
+                if (refreshSVo.result != EResultCode.RC_SUCCEED)
                 {
-                    NetResultCode.TipResult(vo2.result);
+                    NetResultCode.TipResult(refreshSVo.result);
                     return;
                 }
                 PureSingleton<UICopyDataMgr>.instance.RefreshBranch();
@@ -54,8 +54,8 @@ public class UICopyReception : NetBaseReception<UICopyReception>, INetReception
             #region 取得副本信息
             // This case has no result check. During init, each reply advances the init sequence.
             case ECopyCmd.GET_FUBEN_INFO:
-                UICopyNetVo.FubenInfoSVo vo3 = Util.ToObject<UICopyNetVo.FubenInfoSVo>(json);
-                PureSingleton<UICopyDataMgr>.instance.SetCopyInfo(vo3);
+                UICopyNetVo.FubenInfoSVo infoSVo = Util.ToObject<UICopyNetVo.FubenInfoSVo>(json);
+                PureSingleton<UICopyDataMgr>.instance.SetCopyInfo(infoSVo);
                 if (GameInitRequest.isInitRequest)
                 {
                     GameInitRequest.Reception();
@@ -65,64 +65,64 @@ public class UICopyReception : NetBaseReception<UICopyReception>, INetReception
 
             #region 副本扫荡
             case ECopyCmd.FUBEN_SWEEP:
-                UICopyNetVo.FubenSweepSVo vo4 = Util.ToObject<UICopyNetVo.FubenSweepSVo>(json);
-                if (vo4.result != EResultCode.RC_SUCCEED)
+                UICopyNetVo.FubenSweepSVo sweepSVo = Util.ToObject<UICopyNetVo.FubenSweepSVo>(json);
+                if (sweepSVo.result != EResultCode.RC_SUCCEED)
                 {
-                    NetResultCode.TipResult(vo4.result);
+                    NetResultCode.TipResult(sweepSVo.result);
                     return;
                 }
                 var rewardMgr = PureSingleton<UIGetRewardMgr>.instance;
-                rewardMgr.ShowReward(vo4.myReward);
+                rewardMgr.ShowReward(sweepSVo.myReward);
                 break;
             #endregion 
 
             #region 领取关卡奖励
             case ECopyCmd.GET_STAR_REWARD:
-                UICopyNetVo.GetStarRewardSVo vo5 = Util.ToObject<UICopyNetVo.GetStarRewardSVo>(json);
-                if (vo5.result != EResultCode.RC_SUCCEED)
+                UICopyNetVo.GetStarRewardSVo starRewardSVo = Util.ToObject<UICopyNetVo.GetStarRewardSVo>(json);
+                if (starRewardSVo.result != EResultCode.RC_SUCCEED)
                 {
-                    NetResultCode.TipResult(vo5.result);
+                    NetResultCode.TipResult(starRewardSVo.result);
                     return;
                 }
-                PureSingleton<UIGetRewardMgr>.instance.ShowReward(vo5.resultVo);
+                PureSingleton<UIGetRewardMgr>.instance.ShowReward(starRewardSVo.resultVo);
                 // The reward index comes from the request the client sent, because the reply does
                 // not carry it.
-                UICopyNetVo.GetStarRewardCVo vo6 = Util.ToObject<UICopyNetVo.GetStarRewardCVo>(clientJson);
-                PureSingleton<UICopyDataMgr>.instance.SetStarRewrdIsGet(vo6.rewardIndex);
+                UICopyNetVo.GetStarRewardCVo starRewardCVo = Util.ToObject<UICopyNetVo.GetStarRewardCVo>(clientJson);
+                PureSingleton<UICopyDataMgr>.instance.SetStarRewrdIsGet(starRewardCVo.rewardIndex);
                 break;
             #endregion
 
             #region 副本重置
             case ECopyCmd.RESET_FUBEN:
-                CommonResult vo8 = Util.ToObject<CommonResult>(json);
-                if (vo8.result != EResultCode.RC_SUCCEED)
+                CommonResult resetResult = Util.ToObject<CommonResult>(json);
+                if (resetResult.result != EResultCode.RC_SUCCEED)
                 {
-                    NetResultCode.TipResult(vo8.result);
+                    NetResultCode.TipResult(resetResult.result);
                     return;
                 }
                 // The reset id also comes from the client's request. Removing it from the finished
                 // list makes that stage playable again.
-                UICopyNetVo.ResetFubenCVo vo9 = Util.ToObject<UICopyNetVo.ResetFubenCVo>(clientJson);
+                UICopyNetVo.ResetFubenCVo resetCVo = Util.ToObject<UICopyNetVo.ResetFubenCVo>(clientJson);
 
-                PureSingleton<UICopyDataMgr>.instance.copyInfo.finishedList.Remove(vo9.fubenId);
+                PureSingleton<UICopyDataMgr>.instance.copyInfo.finishedList.Remove(resetCVo.fubenId);
                 MessageCenter.PostMessage(EMessage.Copy_On_Refresh_Branch);
                 break;
             #endregion
 
             #region 购买副本次数
             case ECopyCmd.BUY_FUBEN_COUNTS:
-                UICopyNetVo.BuyFubenCountsSVo vo12 = Util.ToObject<UICopyNetVo.BuyFubenCountsSVo>(json);
-                if (vo12.result != EResultCode.RC_SUCCEED)
+                UICopyNetVo.BuyFubenCountsSVo buyCountsSVo = Util.ToObject<UICopyNetVo.BuyFubenCountsSVo>(json);
+                if (buyCountsSVo.result != EResultCode.RC_SUCCEED)
                 {
-                    NetResultCode.TipResult(vo12.result);
+                    NetResultCode.TipResult(buyCountsSVo.result);
                     return;
                 }
 
 
                 // Takes the server's totals rather than incrementing locally, so the counts stay
                 // in sync.
-                PureSingleton<UICopyDataMgr>.instance.copyInfo.buyNum = vo12.currBuyFubenCounts;
-                PureSingleton<UICopyDataMgr>.instance.copyInfo.canFinihsNum = vo12.canFinishCounts;
+                PureSingleton<UICopyDataMgr>.instance.copyInfo.buyNum = buyCountsSVo.currBuyFubenCounts;
+                PureSingleton<UICopyDataMgr>.instance.copyInfo.canFinihsNum = buyCountsSVo.canFinishCounts;
 
                 MessageCenter.PostMessage(EMessage.Copy_On_Refresh_Branch);
                 break;
