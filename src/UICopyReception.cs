@@ -71,8 +71,7 @@ public class UICopyReception : NetBaseReception<UICopyReception>, INetReception
                     NetResultCode.TipResult(sweepSVo.result);
                     return;
                 }
-                var rewardMgr = PureSingleton<UIGetRewardMgr>.instance;
-                rewardMgr.ShowReward(sweepSVo.myReward);
+                PureSingleton<UIGetRewardMgr>.instance.ShowReward(sweepSVo.myReward);
                 break;
             #endregion 
 
