@@ -33,11 +33,11 @@ public class UIPresetTeamMgr : PureSingleton<UIPresetTeamMgr>
                 }
                 else if (battleType == EBattleType.Training)
                 {
-                    return PureSingleton<UITrainingCampDataMgr>.instance.tempcarIdList;
+                    return PureSingleton<UITrainingCampDataMgr>.instance.TempCardIdList;
                 }
                 else if (battleType == EBattleType.Escort)
                 {
-                    return PureSingleton<UIEscortDataMgr>.instance.tempcarIdList;
+                    return PureSingleton<UIEscortDataMgr>.instance.TempCardIdList;
                 }
                 else if (battleType == EBattleType.Loot)
                 {
@@ -136,7 +136,7 @@ public class UIPresetTeamMgr : PureSingleton<UIPresetTeamMgr>
             {
                 // The player's group is capped at a fixed 5 here, not at GetMaxNum, so a Main or
                 // Branch level that allows fewer can briefly hold more until SetLock trims it.
-                if (PlayerData.playerVo.GetBattleGroup().Count < 5)
+                if (PlayerData.playerVo.GetBattleGroup().Count < maxIntoNum)
                 {
                     PlayerData.playerVo.GetBattleGroup().Add(cardId);
                 }
@@ -211,14 +211,14 @@ public class UIPresetTeamMgr : PureSingleton<UIPresetTeamMgr>
         /// </summary>
         public int GetMaxNum()
         {
-            int num = maxIntoNum;
+            int maxNum = maxIntoNum;
             // Reads the singleton instance rather than this, which gives the same result since the
             // class is a singleton.
             switch (PureSingleton<UIPresetTeamMgr>.instance.battleType)
             {
                 case EBattleType.Main:
                 case EBattleType.Branch:
-                    num = PureSingleton<UICopyDataMgr>.instance.
+                    maxNum = PureSingleton<UICopyDataMgr>.instance.
                         GetMapIntoBattleNum(PureSingleton<UIPresetTeamMgr>.instance.levelId,
                         PureSingleton<UIPresetTeamMgr>.instance.battleType);
                 break;
@@ -227,12 +227,12 @@ public class UIPresetTeamMgr : PureSingleton<UIPresetTeamMgr>
                 case EBattleType.UnionBoss:
                 case EBattleType.FriendPk:
                 case EBattleType.CopyActivity:
-                        num = 5;
+                        maxNum = maxIntoNum;
                     break;
                 case EBattleType.TeamCopy:
-                    num = 2;
+                    maxNum = 2;
                     break;
             }
-            return num;
+            return maxNum;
         }
     }

@@ -43,12 +43,12 @@ public class UIPresetTeamPanel : UIBasePanel
 
 
             scrollView = libraryListView.go.GetComponent<UIScrollView>();
-            System.Collections.Generic.List<GameObject> list = new System.Collections.Generic.List<GameObject>();
+            System.Collections.Generic.List<GameObject> careerBtns = new System.Collections.Generic.List<GameObject>();
             for (int i = 0; i < 7; i++)
             {
-                list.Add(transform.Find("CardLibrary/CategoryPanel/Btn" + (i + 1)).gameObject);
+                careerBtns.Add(transform.Find("CardLibrary/CategoryPanel/Btn" + (i + 1)).gameObject);
             }
-            careerGroup = new UIGroup(list, OnCareerGroupChange);
+            careerGroup = new UIGroup(careerBtns, OnCareerGroupChange);
             embattleBtn = transform.Find("PART_Buttom/EmbattleBtn").gameObject;
             // Hidden by default; OnShowPanel shows it only for arena modes.
             embattleBtn.SetActive(false);
@@ -100,13 +100,13 @@ public class UIPresetTeamPanel : UIBasePanel
             {
                 // Training starts each visit from the server's on-battle cards, throwing away
                 // unsaved temporary picks.
-                PureSingleton<UITrainingCampDataMgr>.instance.tempcarIdList.Clear();
-                PureSingleton<UITrainingCampDataMgr>.instance.tempcarIdList.AddRange(PureSingleton<UITrainingCampDataMgr>.instance.trainingInfo.onBattleCards.Select(a => a.cardId));
+                PureSingleton<UITrainingCampDataMgr>.instance.TempCardIdList.Clear();
+                PureSingleton<UITrainingCampDataMgr>.instance.TempCardIdList.AddRange(PureSingleton<UITrainingCampDataMgr>.instance.trainingInfo.onBattleCards.Select(a => a.cardId));
             }
             else if (PureSingleton<UIPresetTeamMgr>.instance.battleType == EBattleType.Escort)
             {
                 // Escort and CopyActivity start each visit with an empty team.
-                PureSingleton<UIEscortDataMgr>.instance.tempcarIdList.Clear();
+                PureSingleton<UIEscortDataMgr>.instance.TempCardIdList.Clear();
             }else if(PureSingleton<UIPresetTeamMgr>.instance.battleType == EBattleType.CopyActivity)
             {
                 PureSingleton<UICopyActivityDataMgr>.instance.CardIdList.Clear();
